@@ -1,0 +1,203 @@
+using System;
+using Xamarin.Forms;
+using SelraRia.Views;
+using SelraRia.Helpers;
+using SelraRia.DataModel;
+
+namespace SelraRia.Helpers
+{
+    /// <summary>
+    /// Holds app-wide state shared through the single Default instance, so every page reads and
+    /// writes the same values rather than its own copy.
+    /// </summary>
+    public class Settings
+    {
+        public static readonly Settings Default = new Settings();
+
+        public System.DateTime AppTime { get; set; }
+        public System.Boolean AppLogin { get; set; }
+        public System.Boolean AppSleeping { get; set; }
+        public System.Boolean AppBusy { get; set; }
+        public System.Boolean NotificationBusy { get; set; }
+
+        public System.Boolean AppShowReference { get; set; }
+
+
+        public System.String DevicePlatform { get; set; }
+        public System.String DeviceVersion { get; set; }
+        public System.String AppVersion { get; set; }
+        public System.String AppBuild { get; set; }
+        public System.String DeviceKey { get; set; }
+        public System.String DeviceLanguage { get; set; }
+        public System.String DeviceID { get; set; }
+        public System.String UserToken { get; set; }
+        public System.String UserEmail { get; set; }
+        public object FeesData { get; set; }
+        public string ExchangeRateData { get; set; }
+        public object UserProfile { get; set; }
+        public object UserBankAccounts { get; set; }
+
+
+        public object SendMoneyBeneficiaries { get; set; }
+        public object MoneyTransferTransactionHistory { get; set; }
+        public object UserMobilePmts { get; set; }
+        public object UserCreditCards { get; set; }
+        public object SendMoneyPayers { get; set; }
+        public SendMoneyData sendMoneyData { get; set; }
+
+        public object UserMobileMoney { get; set; }
+
+        public object FilteredCompanies { get; set; }
+
+        public object UserPayPalAccounts { get; set; }
+
+        public object UserSelraRiaCards { get; set; }
+
+        public object BankList { get; set; }
+        public object NetworkList { get; set; }
+
+        public object ProductList { get; set; }
+
+        public object VoucherProductList { get; set; }
+
+        public object UserProductList { get; set; }
+
+        public object SelraRiaProductList { get; set; }
+
+        public object MobilePmts { get; set; }
+        public object MobileMons { get; set; }
+        public object Retailers { get; set; }
+        public object Countries { get; set; }
+        public object AccountDetails { get; set; }
+        public object UserDetails { get; set; }
+
+        public object UserCountryDetails { get; set; }
+        public object UserCurrencyDetails { get; set; }
+
+        public object UserTransactions { get; set; }
+        public object UserFriends { get; set; }
+        public object UserNotifications { get; set; }
+
+        public System.String InvoiceNumber { get; set; }
+        public System.DateTime InvoiceDate { get; set; }
+        public System.Int32 InvoiceID { get; set; }
+
+        public System.String CurrentAccount { get; set; }
+
+        /// <summary>
+        /// Shows an error popup on the main thread; when the popup closes, every open popup is
+        /// popped too, so nothing stacked beneath it stays on screen.
+        /// </summary>
+        public void ShowError(string Message)
+        {
+            var ErrorMessage = Message;
+
+            // Popups must be pushed from the UI thread, so this method can be called from
+            // background work such as network callbacks.
+            Device.BeginInvokeOnMainThread(async () =>
+            {
+                var popup = new ErrorMessagePopup(ErrorMessage);
+                popup.Disappearing += async (sender, e) =>
+                {
+                    // Failures while popping are swallowed so that closing a popup never crashes
+                    // the app.
+                    try
+                    {
+                        await Rg.Plugins.Popup.Extensions.NavigationExtension.PopAllPopupAsync(Application.Current.MainPage.Navigation, true);
+                    }
+                    catch (Exception ex) { }
+                };
+
+                await Rg.Plugins.Popup.Extensions.NavigationExtension.PushPopupAsync(Application.Current.MainPage.Navigation, popup, true);
+            });
+        }
+
+
+        /// <summary>
+        /// Shows an error popup like ShowError, but closing it leaves any other open popups in
+        /// place.
+        /// </summary>
+        public void ShowError2(string Message)
+        {
+            var ErrorMessage = Message;
+
+            Device.BeginInvokeOnMainThread(async () =>
+            {
+                var popup = new ErrorMessagePopup(ErrorMessage);
+                popup.Disappearing += async (sender, e) =>
+                {
+
+                };
+
+                await Rg.Plugins.Popup.Extensions.NavigationExtension.PushPopupAsync(Application.Current.MainPage.Navigation, popup, true);
+            });
+        }
+
+        /// <summary>
+        /// Shows a success popup and pops all popups when it closes, but stays on the current page.
+        /// </summary>
+        public void ShowSuccess2(string Message)
+        {
+            var ErrorMessage = Message;
+
+            Device.BeginInvokeOnMainThread(async () =>
+            {
+                var popup = new SuccessMessagePopup(ErrorMessage);
+                popup.Disappearing += async (sender, e) =>
+                {
+                    try
+                    {
+
+                        await Rg.Plugins.Popup.Extensions.NavigationExtension.PopAllPopupAsync(Application.Current.MainPage.Navigation, true);
+
+                    }
+                    catch (Exception ex) { }
+                };
+
+                await Rg.Plugins.Popup.Extensions.NavigationExtension.PushPopupAsync(Application.Current.MainPage.Navigation, popup, true);
+            });
+        }
+
+        /// <summary>
+        /// Shows a success popup; when it closes, all popups are popped and then the current page
+        /// is popped, returning the user to the previous page.
+        /// </summary>
+        public void ShowSuccess(string Message)
+        {
+            var ErrorMessage = Message;
+
+            Device.BeginInvokeOnMainThread(async () =>
+            {
+                var popup = new SuccessMessagePopup(ErrorMessage);
+                popup.Disappearing += async (sender, e) =>
+                {
+                    try
+                    {
+
+                        await Rg.Plugins.Popup.Extensions.NavigationExtension.PopAllPopupAsync(Application.Current.MainPage.Navigation, true);
+
+                        // Runs only after the popups are gone, so the page pop acts on the
+                        // navigation stack and not on a popup.
+                        await Application.Current.MainPage.Navigation.PopAsync();
+                    }
+                    catch (Exception ex) { }
+                };
+
+                await Rg.Plugins.Popup.Extensions.NavigationExtension.PushPopupAsync(Application.Current.MainPage.Navigation, popup, true);
+            });
+        }
+
+
+        /// <summary>
+        /// Converts an amount to whole cents, rounding to two decimals first, so 12.345 becomes
+        /// 1235 (or 1234, depending on how the formatter rounds the midpoint).
+        /// </summary>
+        public int cleanNumber(double amount)
+        {
+            // "N2" formats with group separators and the current culture, so parsing it back
+            // depends on the culture being the same in both steps.
+            return (int)Math.Round(double.Parse(amount.ToString("N2")) * 100);
+        }
+
+    }
+}

@@ -1,0 +1,138 @@
+using SelraRia.Controls;
+using SelraRia.DB;
+using SelraRia.Helpers;
+using SelraRia.Resx;
+using SelraRia.ViewModels;
+using Newtonsoft.Json;
+using Rg.Plugins.Popup.Extensions;
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace SelraRia.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SignupPage : ContentPage
+    {
+        /// <summary>
+        /// Despite its name, this handler starts registration: it opens the PIN page and does all
+        /// the sign-up work when that page closes.
+        /// </summary>
+        async void Handle_Clicked_ChangeLanguage(object sender, ItemTappedEventArgs e)
+        {
+            var oPinPage = new PinPage(PinPage.PinVerify.CustomerRegistration);
+            // The PIN is read when the page disappears, so closing it without entering a PIN ends
+            // in the alert branch below.
+            oPinPage.Disappearing += async (sender2, e2) =>
+             {
+                 // PinPage hands the entered PIN back through its BindingContext; a non-string
+                 // value would throw here.
+                 string PIN = (string)oPinPage.BindingContext;
+                 if (String.IsNullOrWhiteSpace(PIN))
+                 {
+                     Device.BeginInvokeOnMainThread(async () =>
+                     {
+                         await DisplayAlert("Alert", "Please Provide a Pin Code", "OK");
+                     });
+                 }
+                 else
+                 {
+                     // The PIN is stored on the shared input before the form content is built, so
+                     // it is included in both requests.
+                     oSignupStartInput.PIN = PIN;
+                     var webApiUrl = "https://webapi.wallet.example/User/";
+                     var client = new HttpClient();
+                     // Limits buffered response bodies to 256,000 bytes; a larger reply makes the
+                     // read fail.
+                     client.MaxResponseContentBufferSize = 256000;
+                     client.BaseAddress = new Uri(webApiUrl);
+                     // This same content object is posted again to SignupCustomer once the code
+                     // popup closes, so both calls send identical fields.
+                     var fromUrlEncodedContent = new FormUrlEncodedContent(new[]
+                     {
+                    new KeyValuePair<string, string>("DevicePlatform", Settings.Default.DevicePlatform),
+                    new KeyValuePair<string, string>("DeviceVersion", Settings.Default.DeviceVersion),
+                    new KeyValuePair<string, string>("SelraRiaAppVersion", Settings.Default.AppVersion),
+                    new KeyValuePair<string, string>("SelraRiaAppVersionName", Settings.Default.AppBuild),
+                    new KeyValuePair<string, string>("DeviceKey", Settings.Default.DeviceKey),
+                    new KeyValuePair<string, string>("DeviceToken", Settings.Default.DeviceKey),
+                    new KeyValuePair<string, string>("DeviceLanguage", Settings.Default.DeviceLanguage),
+                    new KeyValuePair<string, string>("DeviceID", Settings.Default.DeviceID),
+                    new KeyValuePair<string, string>("RequestData", ""),
+                    new KeyValuePair<string, string>("UserToken", Settings.Default.UserToken),
+                    new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken),
+                    new KeyValuePair<string, string>("CountryCode", oSignupStartInput.CountryCode),
+                    new KeyValuePair<string, string>("CountryPhoneCode", oSignupStartInput.CountryPhoneCode),
+                    new KeyValuePair<string, string>("DateofBirth", oSignupStartInput.DateofBirth),
+                    new KeyValuePair<string, string>("Email", oSignupStartInput.Email),
+                    new KeyValuePair<string, string>("FirstName", oSignupStartInput.FirstName),
+                    new KeyValuePair<string, string>("FriendReferralCode", oSignupStartInput.FriendReferralCode),
+                    new KeyValuePair<string, string>("LastName", oSignupStartInput.LastName),
+                    new KeyValuePair<string, string>("PhoneNumber", oSignupStartInput.PhoneNumber),
+                    new KeyValuePair<string, string>("PIN", oSignupStartInput.PIN)
+                });
+
+                     // The loader popup stays on the stack until one of the PopPopupAsync calls
+                     // below removes it.
+                     await Navigation.PushPopupAsync(oPageLoader);
+                     System.Net.Http.HttpResponseMessage result = await client.PostAsync("SignupStart", fromUrlEncodedContent);
+                     if (result.IsSuccessStatusCode)
+                     {
+                         dynamic JsonDe = JsonConvert.DeserializeObject(await result.Content.ReadAsStringAsync());
+                         // The call only counts as accepted when the body's ResponseStatus equals
+                         // "success"; an HTTP success alone is not enough.
+                         if (JsonDe.ResponseStatus == "success")
+                         {
+                             var oOTPPopupPage = new OTPPopupPage();
+
+                             // SignupCustomer runs whenever the code popup disappears, however it
+                             // was closed; if that call fails, the user gets no message.
+                             oOTPPopupPage.Disappearing += async (sender3, e3) =>
+                             {
+
+                                 System.Net.Http.HttpResponseMessage result2 = await client.PostAsync("SignupCustomer", fromUrlEncodedContent);
+                                 if (result2.IsSuccessStatusCode)
+                                 {
+                                     dynamic JsonDe2 = JsonConvert.DeserializeObject(await result2.Content.ReadAsStringAsync());
+                                     if (JsonDe2.ResponseStatus == "success")
+                                     {
+                                         // This removes the top popup before the login page is
+                                         // pushed.
+                                         await Navigation.PopPopupAsync();
+                                         await Navigation.PushAsync(new LoginPage());
+                                     }
+                                 }
+                             };
+
+                             await Navigation.PushPopupAsync(oOTPPopupPage);
+                         } else
+                         {
+                             string ErrorMessage = JsonDe.ResponseError;
+                             // The alert and popup removal go through the main thread because this
+                             // code can resume after an await off the UI thread.
+                             Device.BeginInvokeOnMainThread(async () =>
+                             {
+                                 await Navigation.PopPopupAsync(false);
+                                 await DisplayAlert("Alert", ErrorMessage, "OK");
+                             });
+                         }
+                     }
+                     else
+                     {
+                         // HTTP failures show a localized generic message instead of the service's
+                         // own error text.
+                         var ErrorMessage = SelraRia.Resx.AppResources.Wewereunabletoprocesthisrequest;
+                         Device.BeginInvokeOnMainThread(async () =>
+                         {
+                             await Navigation.PopPopupAsync(false);
+                             await DisplayAlert("Alert", ErrorMessage, "OK");
+                         });
+                     }
+                 }
+             };
+        }
+    }
+    }
