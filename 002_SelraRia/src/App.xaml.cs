@@ -147,7 +147,7 @@ namespace SelraRia
                 // is pushed, and OnStart clears it.
                 if (!Settings.Default.NotificationBusy)
                 {
-                    var uri = "https://api.wallet.example/User/";
+                    var uri = Settings.Default.ApiUrl + "User/";
 
                     var HttpNofiticationService = new HttpClient();
                     // Responses over 256000 bytes make the read throw, and the catch at the end of

@@ -13,7 +13,6 @@ using Plugin.SecureStorage;
 
 using SelraRia.SettingViews;
 using SelraRia.Views;
-using SelraRia.ViewModels;
 
 using SelraRia.Helpers.TransitionNavigationPage.Enums;
 
@@ -46,7 +45,7 @@ namespace SelraRia
 
                 if (oTransitionNavigationPage != null)
                 {
-                    var baseAddress = "https://webapi.wallet.example/Settings/";
+                    var baseAddress = Settings.Default.ApiUrl + "Settings/";
 
                     // Responses larger than 256000 bytes make the read throw. The outer catch then
                     // reports the message through ShowError.
@@ -220,7 +219,7 @@ namespace SelraRia
                         }
                         else
                         {
-                            var baseAddress = "https://webapi.wallet.example/User/";
+                            var baseAddress = Settings.Default.ApiUrl + "User/";
 
                             var AppUserClient = new HttpClient()
                             {
@@ -523,7 +522,7 @@ namespace SelraRia
                     }
                     else
                     {
-                        var baseAddress = "https://webapi.wallet.example/User/";
+                        var baseAddress = Settings.Default.ApiUrl + "User/";
 
                         var Forgotclient = new HttpClient()
                         {

@@ -1,4 +1,4 @@
-// Stand-in for Rg.Plugins.Popup's popup stack (PopupNavigation and the INavigation extensions): a real stack whose pages get Appearing/Disappearing; tasks finish at once.
+// Stand-in for Rg.Plugins.Popup's popup stack (PopupNavigation and the INavigation extensions): a real stack whose pages get Appearing/Disappearing; an animated close ends on the UI thread's next turn, as the animation would.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -99,22 +99,21 @@ namespace Rg.Plugins.Popup.Services
             {
                 return Task.FromException(new InvalidOperationException("No popup is shown."));
             }
-            Remove(_stack[_stack.Count - 1], animate);
-            return Task.CompletedTask;
+            var page = _stack[_stack.Count - 1];
+            return Close(() => Remove(page, animate), animate);
         }
 
         public Task PopAllAsync(bool animate = true)
         {
             // Pages pushed by a Disappearing handler while this runs stay shown.
             var shown = new List<PopupPage>(_stack);
-            for (int i = shown.Count - 1; i >= 0; i--)
+            return Close(() =>
             {
-                if (_stack.Contains(shown[i]))
+                for (int i = shown.Count - 1; i >= 0; i--)
                 {
                     Remove(shown[i], animate);
                 }
-            }
-            return Task.CompletedTask;
+            }, animate);
         }
 
         public Task RemovePageAsync(PopupPage page, bool animate = true)
@@ -123,13 +122,42 @@ namespace Rg.Plugins.Popup.Services
             {
                 return Task.FromException(new InvalidOperationException("The popup is not shown."));
             }
-            Remove(page, animate);
-            return Task.CompletedTask;
+            return Close(() => Remove(page, animate), animate);
+        }
+
+        /// <summary>
+        /// Runs the removal at once, or, when animated, once the caller's code has run on, as the
+        /// closing animation would let it.
+        /// </summary>
+        private static Task Close(Action removal, bool animate)
+        {
+            if (!animate)
+            {
+                removal();
+                return Task.CompletedTask;
+            }
+            var closed = new TaskCompletionSource<bool>();
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                try
+                {
+                    removal();
+                    closed.SetResult(true);
+                }
+                catch (Exception e)
+                {
+                    closed.SetException(e);
+                }
+            });
+            return closed.Task;
         }
 
         private void Remove(PopupPage page, bool animate)
         {
-            _stack.Remove(page);
+            if (!_stack.Remove(page))
+            {
+                return;
+            }
             page.SendDisappearing();
             if (_parented.Remove(page))
             {

@@ -73,7 +73,7 @@ namespace SelraRia.CardViews
 
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                string WebAPIUrl = "https://webapi.example/AppTransactions/";
+                string WebAPIUrl = Settings.Default.ApiUrl + "AppTransactions/";
                 HttpClient client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
                 client.BaseAddress = new Uri(WebAPIUrl);

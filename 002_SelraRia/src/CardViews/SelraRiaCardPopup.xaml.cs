@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using SelraRia.Helpers;
 using SelraRia.DataModel;
-using SelraRia.Interface;
 using SelraRia.Resx;
-using SelraRia.Validation;
 using SelraRia.Views;
 using Newtonsoft.Json;
 using Plugin.Share;
@@ -46,7 +44,7 @@ namespace SelraRia.CardViews
             {
                 
                    await Navigation.PushPopupAsync(oPageLoader);
-                string uri1 = "https://webapi.example/User/";
+                string uri1 = Settings.Default.ApiUrl + "User/";
                 var client2 = new HttpClient();
                 client2.MaxResponseContentBufferSize = 256000;
                 client2.BaseAddress = new Uri(uri1);

@@ -34,55 +34,59 @@ namespace SelraRia.Helpers
         public System.String UserEmail { get; set; }
         public object FeesData { get; set; }
         public string ExchangeRateData { get; set; }
-        public object UserProfile { get; set; }
-        public object UserBankAccounts { get; set; }
+        public dynamic UserProfile { get; set; }
+        public dynamic UserBankAccounts { get; set; }
 
 
-        public object SendMoneyBeneficiaries { get; set; }
-        public object MoneyTransferTransactionHistory { get; set; }
+        public dynamic SendMoneyBeneficiaries { get; set; }
+        public dynamic MoneyTransferTransactionHistory { get; set; }
         public object UserMobilePmts { get; set; }
-        public object UserCreditCards { get; set; }
-        public object SendMoneyPayers { get; set; }
+        public dynamic UserCreditCards { get; set; }
+        public dynamic SendMoneyPayers { get; set; }
         public SendMoneyData sendMoneyData { get; set; }
 
         public object UserMobileMoney { get; set; }
 
-        public object FilteredCompanies { get; set; }
+        public dynamic FilteredCompanies { get; set; }
 
         public object UserPayPalAccounts { get; set; }
 
-        public object UserSelraRiaCards { get; set; }
+        public dynamic UserSelraRiaCards { get; set; }
 
-        public object BankList { get; set; }
-        public object NetworkList { get; set; }
+        public dynamic BankList { get; set; }
+        public dynamic NetworkList { get; set; }
 
-        public object ProductList { get; set; }
+        public dynamic ProductList { get; set; }
 
-        public object VoucherProductList { get; set; }
+        public dynamic VoucherProductList { get; set; }
 
-        public object UserProductList { get; set; }
+        public dynamic UserProductList { get; set; }
 
-        public object SelraRiaProductList { get; set; }
+        public dynamic SelraRiaProductList { get; set; }
 
         public object MobilePmts { get; set; }
         public object MobileMons { get; set; }
         public object Retailers { get; set; }
-        public object Countries { get; set; }
-        public object AccountDetails { get; set; }
-        public object UserDetails { get; set; }
+        public dynamic Countries { get; set; }
+        public dynamic AccountDetails { get; set; }
+        public dynamic UserDetails { get; set; }
 
         public object UserCountryDetails { get; set; }
-        public object UserCurrencyDetails { get; set; }
+        public dynamic UserCurrencyDetails { get; set; }
 
         public object UserTransactions { get; set; }
-        public object UserFriends { get; set; }
-        public object UserNotifications { get; set; }
+        public dynamic UserFriends { get; set; }
+        public dynamic UserNotifications { get; set; }
 
         public System.String InvoiceNumber { get; set; }
         public System.DateTime InvoiceDate { get; set; }
         public System.Int32 InvoiceID { get; set; }
 
         public System.String CurrentAccount { get; set; }
+        public System.String BaseCurrencyCode { get; set; }
+        public System.Int32 PayFlow { get; set; }
+
+        public System.String ApiUrl { get; set; } = "https://webapi.payments.example/";
 
         /// <summary>
         /// Shows an error popup on the main thread; when the popup closes, every open popup is

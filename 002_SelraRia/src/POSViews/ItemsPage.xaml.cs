@@ -48,7 +48,7 @@ namespace SelraRia.POSViews
                 // The loader must be removed on both the success and the failure branch; if the
                 // request throws, the catch below does not remove it.
                 await Navigation.PushPopupAsync(oPageLoader, true);
-                var address = "https://webapi.shop.example/User/";
+                var address = Settings.Default.ApiUrl + "User/";
 
                 HttpClient client = new HttpClient();
                 // Responses larger than 256000 bytes make the read throw, which ends in the
@@ -148,7 +148,7 @@ namespace SelraRia.POSViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader, true);
-                var address = "https://webapi.shop.example/User/";
+                var address = Settings.Default.ApiUrl + "User/";
 
                 HttpClient client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
@@ -221,7 +221,7 @@ namespace SelraRia.POSViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader, true);
-                var address = "https://webapi.shop.example/User/";
+                var address = Settings.Default.ApiUrl + "User/";
 
                 HttpClient client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;

@@ -147,7 +147,7 @@ namespace SelraRia.POSViews
                 // The loader is removed on both response paths before anything else is shown.
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                var url = "https://webapi.walletapp.example/Settings/";
+                var url = Settings.Default.ApiUrl + "Settings/";
                 var client = new System.Net.Http.HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
                 client.BaseAddress = new Uri(url);

@@ -1,4 +1,3 @@
-using SelraRia.Popups;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
 using System;

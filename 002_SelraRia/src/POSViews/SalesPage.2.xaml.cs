@@ -1,16 +1,12 @@
 using System;
 using System.Text;
-using SelraRia.Common;
 using SelraRia.Effects;
 using SelraRia.Helpers;
-using SelraRia.internetpayms;
 using SelraRia.Views;
-using SelraRia.Models;
 using PayPal.Forms;
 using PayPal.Forms.Abstractions;
+using PayPal.Forms.Abstractions.Enum;
 using Rg.Plugins.Popup.Extensions;
-using SkiaSharp;
-using SkiaSharp.Views.Forms;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

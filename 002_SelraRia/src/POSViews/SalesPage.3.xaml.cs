@@ -26,7 +26,7 @@ namespace SelraRia.POSViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader);
-                string webAPI = "https://webapi.payments.example/Integration/";
+                string webAPI = Settings.Default.ApiUrl + "Integration/";
 
                 var client = new HttpClient();
 

@@ -37,7 +37,7 @@ namespace SelraRia.POSViews
             {
                 await Navigation.PushPopupAsync(oPageLoader);
                
-     string url = "https://webapi.payments.example/AppTransactions/";
+     string url = SelraRia.Helpers.Settings.Default.ApiUrl + "AppTransactions/";
 
                 var client =
 new HttpClient();

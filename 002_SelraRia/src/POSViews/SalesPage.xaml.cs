@@ -3,8 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Rg.Plugins.Popup.Extensions;
 
-using SkiaSharp;
-using SkiaSharp.Views.Forms;
 
 using System;
 using System.Net.Http;
@@ -142,7 +140,7 @@ namespace SelraRia.POSViews
                 // UI.
                 await Navigation.PushPopupAsync(oPageLoader, true);
 
-                string baseUrl = "https://webapi.pos-service.example/User/";
+                string baseUrl = SelraRia.Helpers.Settings.Default.ApiUrl + "User/";
 
                 var client = new HttpClient();
                 // Responses larger than 256000 bytes make the read fail, and the catch then
@@ -248,7 +246,7 @@ namespace SelraRia.POSViews
             {
                 await Navigation.PushPopupAsync(oPageLoader, true);
 
-                string baseUrl = "https://webapi.pos-service.example/User/";
+                string baseUrl = SelraRia.Helpers.Settings.Default.ApiUrl + "User/";
 
                 var client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;

@@ -16,7 +16,6 @@ using SelraRia.Resx;
 using Device = Xamarin.Forms.Device;
 using System.Data;
 using Plugin.SecureStorage;
-using XamarinFastEntry.Behaviors;
 using SelraRia.Helpers;
 using SelraRia.Effects;
 using Xamarin.Essentials;
@@ -244,7 +243,7 @@ namespace SelraRia.ProductViews
 
                 await Navigation.PushPopupAsync(oPageLoader, true);
              
-                var Url = "https://webapi.payments.example/AppTransactions/";
+                var Url = Settings.Default.ApiUrl + "AppTransactions/";
 
                 HttpClient httpClient = new HttpClient();
                 httpClient.MaxResponseContentBufferSize = 256000;

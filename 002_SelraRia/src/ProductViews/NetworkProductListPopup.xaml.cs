@@ -12,7 +12,6 @@ using Xamarin.Forms.Xaml.Internals;
 
 using SelraRia.Views;
 using SelraRia.Helpers;
-using SelraRia.Services;
 using System.ComponentModel;
 using SelraRia.DataModel;
 using Xamarin.Essentials;

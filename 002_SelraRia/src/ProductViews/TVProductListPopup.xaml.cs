@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 using SelraRia.DataModel;
 using SelraRia.Views;

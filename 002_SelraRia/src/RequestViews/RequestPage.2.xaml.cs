@@ -29,7 +29,7 @@ namespace SelraRia.RequestViews
             {
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                string strRequestURI = "https://webapi.payapp.example/User/";
+                string strRequestURI = Settings.Default.ApiUrl + "User/";
 
                 HttpClient oHttpClient = new HttpClient();
                 oHttpClient.MaxResponseContentBufferSize = 256000;

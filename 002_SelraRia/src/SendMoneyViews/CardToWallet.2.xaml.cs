@@ -25,7 +25,7 @@ namespace SelraRia.SendMoneyViews
                 await Navigation.PushPopupAsync(oPageLoader, true);
 
                 //API server address
-                var serverAddress = "https://api.payments.example/Settings/";
+                var serverAddress = Settings.Default.ApiUrl + "Settings/";
                 HttpClient client = new HttpClient();
                 // Responses over 256000 bytes make PostAsync throw, which ends in the catch below.
                 client.MaxResponseContentBufferSize = 256000;

@@ -31,7 +31,7 @@ namespace SelraRia.SendMoneyViews
 
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                string strBaseURL = "https://webapi.transfers.example/AppTransactions/";
+                string strBaseURL = Settings.Default.ApiUrl + "AppTransactions/";
                 HttpClient client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
                 client.BaseAddress = new Uri(strBaseURL);
@@ -152,7 +152,7 @@ namespace SelraRia.SendMoneyViews
 
 
                 await Navigation.PushPopupAsync(oPageLoader);
-                string strBaseURL = "https://webapi.transfers.example/User/";
+                string strBaseURL = Settings.Default.ApiUrl + "User/";
                 HttpClient client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
                 client.BaseAddress = new Uri(strBaseURL);

@@ -25,7 +25,7 @@ namespace SelraRia.SendMoneyViews
                 // The loader goes up before any work, and each error path removes it before
                 // showing its popup.
                 await Navigation.PushPopupAsync(oPageLoader, true);
-                string BaseAddress_ = "https://webapi.paymentsapp.example/AppTransactions/";
+                string BaseAddress_ = Settings.Default.ApiUrl + "AppTransactions/";
                 HttpClient client = new HttpClient();
                 // A response body over 256000 bytes makes the read throw, which lands in the outer
                 // catch.

@@ -26,7 +26,7 @@ namespace SelraRia.SendMoneyViews
             {
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                var baseAddress = "https://webapi.example/AppTransactions/";
+                var baseAddress = Settings.Default.ApiUrl + "AppTransactions/";
 
                 HttpClient httpClient = new HttpClient();
                 httpClient.MaxResponseContentBufferSize = 256000;

@@ -29,7 +29,7 @@ namespace SelraRia.SendMoneyViews
                 // both the success and failure branches remove it before showing anything else.
                 await Navigation.PushPopupAsync(oPageLoader, true);
                 //RequestData
-                string Url = "https://webapi.walletservice.example/Settings/";
+                string Url = Settings.Default.ApiUrl + "Settings/";
                 System.Net.Http.HttpClient httpClient = new System.Net.Http.HttpClient();
                 // Caps the buffered response at 256,000 bytes; a larger company list makes
                 // PostAsync throw, which lands in the outer catch.
@@ -192,7 +192,7 @@ namespace SelraRia.SendMoneyViews
 
                 await Navigation.PushPopupAsync(oPageLoader, true);
                 //RequestData
-                string Url = "https://webapi.walletservice.example/Settings/";
+                string Url = Settings.Default.ApiUrl + "Settings/";
                 System.Net.Http.HttpClient httpClient = new System.Net.Http.HttpClient();
                 httpClient.MaxResponseContentBufferSize = 256000;
                 httpClient.BaseAddress = new Uri(Url);

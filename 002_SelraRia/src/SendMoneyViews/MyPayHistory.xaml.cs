@@ -65,7 +65,7 @@ namespace SelraRia.SendMoneyViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader, true);
-                string BaseAdress = "https://webapi.transfers.example/AppTransactions/";
+                string BaseAdress = Settings.Default.ApiUrl + "AppTransactions/";
                 var http = new System.Net.Http.HttpClient();
                 // Responses over 256000 bytes make the read fail, and that failure lands in the
                 // catch.

@@ -72,7 +72,7 @@ namespace SelraRia.SendMoneyViews
             {
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                var url = "https://webapi.wallet.example/AppTransactions/";
+                var url = Settings.Default.ApiUrl + "AppTransactions/";
                  var client = new HttpClient();
                // Responses larger than 256000 bytes make the request fail and end up in the catch
                // below.

@@ -30,7 +30,7 @@ namespace SelraRia.SendMoneyViews
                 await Navigation.PushPopupAsync(oPageLoader, true);
 
 
-                string strAppBaseUrl = "https://webapi.wallet.example/User/";
+                string strAppBaseUrl = Settings.Default.ApiUrl + "User/";
                 HttpClient client = new HttpClient();
                 // Response bodies over 256000 bytes make the read fail, which lands in the catch.
                 client.MaxResponseContentBufferSize = 256000;

@@ -32,7 +32,7 @@ namespace SelraRia.SendMoneyViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader);
-                string BaseAddress = "https://webapi.transfers.example/Settings/";
+                string BaseAddress = Settings.Default.ApiUrl + "Settings/";
                 HttpClient client = new HttpClient();
                 // Responses larger than 256000 bytes make the read fail, which lands in the catch
                 // block.
@@ -216,7 +216,7 @@ namespace SelraRia.SendMoneyViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader);
-                string BaseAddress = "https://webapi.transfers.example/AppTransactions/";
+                string BaseAddress = Settings.Default.ApiUrl + "AppTransactions/";
                 HttpClient client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
                 client.BaseAddress = new Uri(BaseAddress);

@@ -26,7 +26,7 @@ namespace SelraRia.SendMoneyViews
             {
 
                 await Navigation.PushPopupAsync(oPageLoader, true);
-                var sURL = "https://webapi.wallet.example/User/";
+                var sURL = Settings.Default.ApiUrl + "User/";
                 var oClient = new HttpClient();
                 // Limits a buffered response to 256000 bytes; a larger account list makes the read
                 // fail and leads to the outer catch.

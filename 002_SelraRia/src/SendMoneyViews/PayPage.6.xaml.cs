@@ -32,7 +32,7 @@ namespace SelraRia.SendMoneyViews
             {
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                var baseAddress = "https://webapi.walletservice.example/User/";
+                var baseAddress = Settings.Default.ApiUrl + "User/";
 
                 var httpClient = new HttpClient();
                 // A response body over 256000 bytes makes the read throw. The outer catch then
@@ -253,7 +253,7 @@ namespace SelraRia.SendMoneyViews
 
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                var baseAddress = "https://webapi.walletservice.example/Settings/";
+                var baseAddress = Settings.Default.ApiUrl + "Settings/";
 
                 var httpClient = new HttpClient();
                 httpClient.MaxResponseContentBufferSize = 256000;

@@ -33,7 +33,7 @@ namespace SelraRia.SendMoneyViews
                 // error popup.
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                String URL = "https://webapi.remitservice.example/Settings/";
+                String URL = Settings.Default.ApiUrl + "Settings/";
 
                 HttpClient oHttpClient = new HttpClient();
                 // Responses larger than 256000 bytes make the read throw, which lands in the outer
@@ -169,7 +169,7 @@ namespace SelraRia.SendMoneyViews
             {
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                String URL = "https://webapi.remitservice.example/AppTransactions/";
+                String URL = Settings.Default.ApiUrl + "AppTransactions/";
 
                 HttpClient oHttpClient = new HttpClient();
                 oHttpClient.MaxResponseContentBufferSize = 256000;

@@ -26,8 +26,8 @@ namespace SelraRia.SendMoneyViews
 		{
 			try
 			{
-				await PopupExtensions.PushPopupAsync(Navigation, oPageLoader, true);
-				var url = "https://webapi.payments.example/AppTransactions/";
+				await NavigationExtension.PushPopupAsync(Navigation, oPageLoader, true);
+				var url = Settings.Default.ApiUrl + "AppTransactions/";
 				HttpClient client = new HttpClient();
 				// A response body larger than 256000 bytes makes the read throw, and the outer
 				// catch handles it.
@@ -90,7 +90,7 @@ namespace SelraRia.SendMoneyViews
 					}
 					else
 					{
-						await PopupExtensions.RemovePopupPageAsync(Navigation, oPageLoader, true);
+						await NavigationExtension.RemovePopupPageAsync(Navigation, oPageLoader, true);
 						// Convert.ToString turns a missing ResponseError into an empty string
 						// rather than null.
 						string ErrorMessage = Convert.ToString(JsonDe.ResponseError);
@@ -118,7 +118,7 @@ namespace SelraRia.SendMoneyViews
 				{
 					// A non-success HTTP status removes the loader, shows the generic message, and
 					// then also pops this page.
-					await PopupExtensions.RemovePopupPageAsync(Navigation, oPageLoader, true);
+					await NavigationExtension.RemovePopupPageAsync(Navigation, oPageLoader, true);
 					string ErrorMessage = AppResources.Wewereunabletoprocesthisrequest;
 					Device.BeginInvokeOnMainThread(async () =>
 					{
@@ -153,8 +153,8 @@ namespace SelraRia.SendMoneyViews
 		{
 			try
 			{
-				await PopupExtensions.PushPopupAsync(Navigation, oPageLoader, true);
-				var url = "https://webapi.payments.example/AppTransactions/";
+				await NavigationExtension.PushPopupAsync(Navigation, oPageLoader, true);
+				var url = Settings.Default.ApiUrl + "AppTransactions/";
 				HttpClient client = new HttpClient();
 				client.MaxResponseContentBufferSize = 256000;
 				client.BaseAddress = new Uri(url);
@@ -205,7 +205,7 @@ namespace SelraRia.SendMoneyViews
 					}
 					else
 					{
-						await PopupExtensions.RemovePopupPageAsync(Navigation, oPageLoader, true);
+						await NavigationExtension.RemovePopupPageAsync(Navigation, oPageLoader, true);
 						string ErrorMessage = Convert.ToString(JsonDe.ResponseError);
 						Device.BeginInvokeOnMainThread(async () =>
 						{
@@ -225,7 +225,7 @@ namespace SelraRia.SendMoneyViews
 				}
 				else
 				{
-					await PopupExtensions.RemovePopupPageAsync(Navigation, oPageLoader, true);
+					await NavigationExtension.RemovePopupPageAsync(Navigation, oPageLoader, true);
 					string ErrorMessage = AppResources.Wewereunabletoprocesthisrequest;
 					Device.BeginInvokeOnMainThread(async () =>
 					{
@@ -406,7 +406,7 @@ namespace SelraRia.SendMoneyViews
 			oBankListPopup.Disappearing += async (sender2, e2) =>
 			{
 			};
-			await PopupExtensions.PushPopupAsync(Navigation, oBankListPopup, true);
+			await NavigationExtension.PushPopupAsync(Navigation, oBankListPopup, true);
 		}
 	}
 }

@@ -17,6 +17,13 @@ namespace SelraRia.SendMoneyViews
         DataModel.TransactionSummary oTransactionSummary;
         private ListItemsList list;
 
+        public SendMoneyBenListPopup(DataModel.TransactionSummary oTransactionSummary)
+        {
+            InitializeComponent();
+            this.oTransactionSummary = oTransactionSummary;
+            list = new ListItemsList();
+        }
+
         private async void OnItemSelected(object sender, SelectedItemChangedEventArgs e)
         {
             var _BankAccount = (e.SelectedItem as ListItems);

@@ -1,7 +1,5 @@
 using System;
 using SelraRia.Helpers;
-using SelraRia.Resources;
-using SelraRia.ViewModels;
 using SelraRia.Views;
 using Plugin.Iconize;
 using Rg.Plugins.Popup.Extensions;
@@ -11,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace SelraRia.SendMoneyViews
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SendMoneyBenListPopup : Rg.Plugins.Popup.Pages.PopupPage
     {
         protected override async void OnAppearing()

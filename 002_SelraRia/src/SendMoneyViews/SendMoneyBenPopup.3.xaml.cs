@@ -1,17 +1,12 @@
 using System;
-using SelraRia.Controls;
 using SelraRia.Effects;
-using SelraRia.Resources;
-using SelraRia.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.Internals;
-using SelraRia.CustomClasses;
 using Rg.Plugins.Popup.Animations;
 using Rg.Plugins.Popup.Enums;
 using Rg.Plugins.Popup.Pages;
 using Newtonsoft.Json;
-using SelraRia.Pages;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Essentials;
 
@@ -74,15 +69,6 @@ namespace SelraRia.SendMoneyViews
         private Entry BeneProvince;
 
         public SendMoneyBenPopup() => InitializeComponent();
-
-        public async void AddContactHandle_Clicked(object sender, EventArgs e) => await PickFromContactAsync();
-
-        /// <summary>
-        /// The returned task is not awaited, so this handler returns before CreateBen finishes.
-        /// </summary>
-        public void ContinueHandle_Clicked(object sender, EventArgs e) => CreateBen().ConfigureAwait(false);
-
-        public async void CancelHandle_Clicked(object sender, EventArgs e) => await PopupNavigation.PopAsync();
 
         /// <summary>
         /// Builds the whole popup in code. The constructor depends on it, so every field is

@@ -5,11 +5,9 @@ using System.Linq;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static SelraRia.Connection;
 using static Xamarin.Essentials.Permissions;
 namespace SelraRia.SendMoneyViews
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SendMoneyBenPopup : Rg.Plugins.Popup.Pages.PopupPage
     {
         TransactionSummary oTransactionSummary = new TransactionSummary();

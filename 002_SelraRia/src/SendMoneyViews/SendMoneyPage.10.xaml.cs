@@ -27,7 +27,7 @@ namespace SelraRia.SendMoneyViews
                 // error branches remove this same instance before showing their popup.
                 await Rg.Plugins.Popup.Services.PopupNavigation.Instance.PushAsync(oPageLoader);
 
-                string WebApiUri = "https://webapi.payments.example/AppTransactions/";
+                string WebApiUri = Settings.Default.ApiUrl + "AppTransactions/";
 
                 HttpClient client = new HttpClient();
                 // A response body over 256000 bytes makes the read throw, which lands in the outer

@@ -24,7 +24,7 @@ namespace SelraRia.SendMoneyViews
             try
             {
                await Navigation.PushPopupAsync(oPageLoader);
-                string BaseAddress = "https://webapi.payments.example/AppTransactions/";
+                string BaseAddress = Settings.Default.ApiUrl + "AppTransactions/";
                 var httpClient = new HttpClient();
                 httpClient.MaxResponseContentBufferSize = 256000;
                 httpClient.BaseAddress = new Uri(BaseAddress);

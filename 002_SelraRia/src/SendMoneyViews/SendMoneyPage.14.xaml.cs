@@ -19,6 +19,7 @@ namespace SelraRia.SendMoneyViews
             // Set before InitializeComponent, so the bar is hidden when the XAML layout builds.
             NavigationPage.SetHasNavigationBar(this, false);
             InitializeComponent();
+            getExchangeRate();
         }
     }
 }

@@ -29,7 +29,7 @@ namespace SelraRia.SendMoneyViews
 			try
 			{
 				await Navigation.PushPopupAsync(oPageLoader);
-				string devurl = "https://webapi.payments.example/Settings/";
+				string devurl = Settings.Default.ApiUrl + "Settings/";
 				HttpClient client = new HttpClient();
 				client.MaxResponseContentBufferSize = 256000;
 

@@ -26,7 +26,7 @@ namespace SelraRia.SendMoneyViews
             {
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                string baseUri = "https://webapi.transfers.example/AppTransactions/";
+                string baseUri = Settings.Default.ApiUrl + "AppTransactions/";
                 System.Net.Http.HttpClient myHttpClient = new System.Net.Http.HttpClient();
                 myHttpClient.MaxResponseContentBufferSize = 256000;
                 myHttpClient.BaseAddress = new Uri(baseUri);

@@ -31,7 +31,7 @@ namespace SelraRia.SendMoneyViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader);
-                var baseAddress = "https://webapi.transferapp.example/AppTransactions/";
+                var baseAddress = Settings.Default.ApiUrl + "AppTransactions/";
                 var http = new HttpClient();
                 // Responses larger than 256,000 bytes make PostAsync throw, and the outer catch
                 // handles it.

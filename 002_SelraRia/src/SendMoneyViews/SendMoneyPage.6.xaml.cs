@@ -81,7 +81,7 @@ namespace SelraRia.SendMoneyViews
                 // The base address ends with a slash, so the relative "PaySelraRiaUser" in
                 // PostAsync resolves to .../AppTransactions/PaySelraRiaUser. Without the slash,
                 // the last segment would be replaced.
-                var url = "https://webapi.transfer-service.example/AppTransactions/";
+                var url = Settings.Default.ApiUrl + "AppTransactions/";
                 HttpClient client = new HttpClient();
                 // A response body over 256000 bytes makes reading it throw, and that exception
                 // lands in the catch at the end.

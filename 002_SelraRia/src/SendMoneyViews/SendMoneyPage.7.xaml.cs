@@ -18,9 +18,7 @@ namespace SelraRia.SendMoneyViews
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class SendMoneyPage : ContentPage
 	{
-		PageLoader oPageLoader;
 		string sType = "";
-		TransactionSummary oTransactionSummary;
 		/// <summary>
 		/// Fetches the saved payout destinations, caches them in Settings, then opens the picker
 		/// popup that matches sType. The chosen item fills oTransactionSummary before the summary
@@ -33,7 +31,7 @@ namespace SelraRia.SendMoneyViews
 			{
 				await Navigation.PushPopupAsync (oPageLoader);;
 
-				string url = "https://webapi.example/User/";
+				string url = Settings.Default.ApiUrl + "User/";
 				var client = new HttpClient ();
 				client.MaxResponseContentBufferSize = 256000;
 				client.BaseAddress = new Uri (url);

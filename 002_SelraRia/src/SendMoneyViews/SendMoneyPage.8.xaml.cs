@@ -31,7 +31,7 @@ namespace SelraRia.SendMoneyViews
 
 
 
-                string BaseUrl = "https://webapi.payments.example/User/";
+                string BaseUrl = Settings.Default.ApiUrl + "User/";
 
                 HttpClient mHttpClient = new HttpClient();
                 // Responses larger than 256000 bytes fail the read, and that lands in the outer
@@ -165,7 +165,7 @@ namespace SelraRia.SendMoneyViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader, true);
-                string BaseUrl = "https://webapi.payments.example/Settings/";
+                string BaseUrl = Settings.Default.ApiUrl + "Settings/";
                 HttpClient mHttpClient = new HttpClient();
                 mHttpClient.MaxResponseContentBufferSize = 256000;
                 mHttpClient.BaseAddress = new Uri(BaseUrl);

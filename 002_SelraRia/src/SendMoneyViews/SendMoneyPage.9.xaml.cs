@@ -20,11 +20,11 @@ namespace SelraRia.SendMoneyViews
     public partial class SendMoneyPage : ContentPage
     {
 
-        private Object ExchangeRate;
+        private dynamic ExchangeRate;
         
-        QuoteCalculation oQuoteCalculation;
-        PageLoader oPageLoader;
-        TransactionSummary oTransactionSummary;
+        QuoteCalculation oQuoteCalculation = new QuoteCalculation();
+        PageLoader oPageLoader = new PageLoader();
+        TransactionSummary oTransactionSummary = new TransactionSummary();
 
         async void setupNGOSelraRiaMerchant() {
 
@@ -32,7 +32,7 @@ namespace SelraRia.SendMoneyViews
 
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                string uri = "https://webapi.transferapp.example/Settings/";
+                string uri = Settings.Default.ApiUrl + "Settings/";
 
                 HttpClient oHttpClient = new HttpClient();
                 oHttpClient.MaxResponseContentBufferSize = 256000;
@@ -213,7 +213,7 @@ namespace SelraRia.SendMoneyViews
 
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                string uri = "https://webapi.transferapp.example/AppTransactions/";
+                string uri = Settings.Default.ApiUrl + "AppTransactions/";
 
                 HttpClient oHttpClient = new HttpClient();
                 oHttpClient.MaxResponseContentBufferSize = 256000;

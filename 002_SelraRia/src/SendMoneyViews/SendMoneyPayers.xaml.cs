@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 using SelraRia.Views;
 using SelraRia.Helpers;
 using System.Net.Http;
-using SelraRia.Customize.Element;
 using Newtonsoft.Json.Linq;
 
 namespace SelraRia.SendMoneyViews

@@ -32,7 +32,7 @@ namespace SelraRia.SendMoneyViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader);
-                var ServerURL = "https://api.example/AppTransactions/";
+                var ServerURL = Settings.Default.ApiUrl + "AppTransactions/";
                 var client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
                 client.BaseAddress = new Uri(ServerURL);

@@ -33,7 +33,7 @@ namespace SelraRia.SendMoneyViews
                 await Navigation.PushPopupAsync(oPageLoader);
 
                 // Request String
-                string sURL = "https://webapi.payments.example/Settings/";
+                string sURL = Settings.Default.ApiUrl + "Settings/";
 
                 var httpClient = new HttpClient();
                 // Responses larger than 256000 bytes make the request fail, and the catch below

@@ -19,7 +19,7 @@ namespace SelraRia.SendMoneyViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader, true);
-                string baseAddress = "https://api.walletservice.example/AppTransactions/";
+                string baseAddress = Settings.Default.ApiUrl + "AppTransactions/";
                 HttpClient httpClient = new HttpClient();
                 httpClient.MaxResponseContentBufferSize = 256000;
                 httpClient.BaseAddress = new Uri(baseAddress);
@@ -108,7 +108,7 @@ namespace SelraRia.SendMoneyViews
             try
             {  
                 await Navigation.PushPopupAsync(oPageLoader, true);
-                string baseAddress = "https://api.walletservice.example/User/";
+                string baseAddress = Settings.Default.ApiUrl + "User/";
                 HttpClient httpClient = new HttpClient();
                 httpClient.MaxResponseContentBufferSize = 256000;
                 httpClient.BaseAddress = new Uri(baseAddress);

@@ -15,9 +15,6 @@ namespace SelraRia.SendMoneyViews
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WalletToCard : ContentPage
     {
-        PageLoader oPageLoader;
-        TransactionSummary oTransactionSummary;
-
         /// <summary>
         /// Loads partner merchants (Type "1") for the sender's country, lets the user pick one,
         /// then shows the summary. This is async void, so every failure must be caught inside or it
@@ -56,7 +53,7 @@ namespace SelraRia.SendMoneyViews
                 // Responses over 256000 bytes make the read throw, and that lands in the catch
                 // below.
                 client.MaxResponseContentBufferSize = 256000;
-                string BaseURL = "https://webapi.wallet.example/Settings/";
+                string BaseURL = Settings.Default.ApiUrl + "Settings/";
                 client.BaseAddress = new Uri(BaseURL);
                 HttpResponseMessage response2 = await client.PostAsync("GetCompanies", new FormUrlEncodedContent(keyValues));
                 if (response2.IsSuccessStatusCode)
@@ -176,7 +173,7 @@ namespace SelraRia.SendMoneyViews
                 // 
                 HttpClient client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
-                string BaseURL = "https://webapi.wallet.example/Settings/";
+                string BaseURL = Settings.Default.ApiUrl + "Settings/";
                 client.BaseAddress = new Uri(BaseURL);
                 HttpResponseMessage response2 = await client.PostAsync("GetCompanies", new FormUrlEncodedContent(keyValues));
                 if (response2.IsSuccessStatusCode)

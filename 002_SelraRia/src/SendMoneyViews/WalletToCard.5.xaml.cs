@@ -24,7 +24,7 @@ namespace SelraRia.SendMoneyViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader, true);
-                var apiUrl = "https://webapi.transfer-service.example/AppTransactions/";
+                var apiUrl = Settings.Default.ApiUrl + "AppTransactions/";
 
                 var client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;

@@ -19,7 +19,7 @@ namespace SelraRia.SendMoneyViews {
         private async void goSendMoneyCard() {
             try {
                 await Navigation.PushPopupAsync(oPageLoader);
-                string URLUsrCard = "https://webapi.example/AppTransactions/";
+                string URLUsrCard = Settings.Default.ApiUrl + "AppTransactions/";
 
                 var clientCard = new HttpClient();
                 // Caps the buffered response at 256000 bytes. A larger body makes the read fail,

@@ -33,7 +33,7 @@ namespace SelraRia.SendMoneyViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader);
-                string BASE_URL = "https://webapi.walletservice.example/AppTransactions/";
+                string BASE_URL = Settings.Default.ApiUrl + "AppTransactions/";
                 
                 var client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;

@@ -59,7 +59,7 @@ namespace SelraRia.SettingViews
 			try
 			{
 
-				string url = "https://webapi.remitapp.example/Settings/GetAboutUs";
+				string url = Settings.Default.ApiUrl + "Settings/GetAboutUs";
 
 				await Navigation.PushPopupAsync(oPageLoader);
 				var client = new HttpClient();

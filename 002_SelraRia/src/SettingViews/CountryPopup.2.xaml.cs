@@ -138,7 +138,7 @@ namespace SelraRia.SettingViews
                 {
                     // With no saved settings, the list comes from the web service and no feature
                     // filter is applied to it.
-                    var url = "https://webapi.wallet-service.example/settings/getcountries";
+                    var url = Settings.Default.ApiUrl + "settings/getcountries";
                     HttpClient client = new HttpClient();
                     // Replies larger than 256,000 bytes make the read fail, and the error then
                     // reaches the catch block.

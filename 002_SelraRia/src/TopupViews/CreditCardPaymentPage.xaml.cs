@@ -73,7 +73,7 @@ namespace SelraRia.TopupViews
             String ErrorMessage;
             try
             {
-                String strURL = "https://webapi.walletapp.example/AppTransactions/";
+                String strURL = Settings.Default.ApiUrl + "AppTransactions/";
                 HttpClient oClient = new HttpClient();
                 // A response body over 256000 bytes makes the read throw.
                 oClient.MaxResponseContentBufferSize = 256000;

@@ -64,7 +64,7 @@ namespace SelraRia.TopupViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader);
-                string baseUrl = "https://webapi.walletapp.example/Settings/";
+                string baseUrl = Settings.Default.ApiUrl + "Settings/";
                 var client = new HttpClient()
                 {
                     MaxResponseContentBufferSize = 256000,
@@ -152,7 +152,7 @@ namespace SelraRia.TopupViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader);
-                string baseUrl = "https://webapi.walletapp.example/AppTransactions/";
+                string baseUrl = Settings.Default.ApiUrl + "AppTransactions/";
                 var client = new HttpClient()
                 {
                     MaxResponseContentBufferSize = 256000,

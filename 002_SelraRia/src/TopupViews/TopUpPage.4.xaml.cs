@@ -29,7 +29,7 @@ namespace SelraRia.TopupViews
                 // it before any other popup is shown.
                 await Navigation.PushPopupAsync(oPageLoader, true);
 
-                string m_URI = "https://webapi.walletapp.example/User/";
+                string m_URI = Settings.Default.ApiUrl + "User/";
 
                 HttpClient oClient = new HttpClient();
 

@@ -5,7 +5,6 @@ using System;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using XamarinFastEntry;
 
 namespace SelraRia.Views
 {

@@ -1,6 +1,5 @@
 namespace SelraRia.Views
 {
-	using SelraRia.Resources;
 	using Rg.Plugins.Popup.Pages;
 	using Rg.Plugins.Popup.Services;
 	using Rg.Plugins.Popup.Animations.Base;

@@ -2,7 +2,6 @@ using PayPal.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using CarouselView.FormsPlugin.Abstractions;
-using SelraRia.Models.UtilityBillPayment;
 using SelraRia.ProductViews;
 using ZXing.Net.Mobile.Forms;
 

@@ -28,7 +28,7 @@ namespace SelraRia.Views
         {
         }
 
-        void Handle_Scrolled(object sender, ScrolledEventArgs e)
+        void Handle_Scrolled(object sender, CarouselView.FormsPlugin.Abstractions.ScrolledEventArgs e)
         {
         }
 
@@ -42,7 +42,7 @@ namespace SelraRia.Views
         {
             try
             {
-                var baseuri = "https://webapi.wallet.example/User/";
+                var baseuri = Settings.Default.ApiUrl + "User/";
                 var client = new HttpClient(); ;
                 // Responses larger than 256000 bytes make the read throw, and the outer catch
                 // reports that error.

@@ -1,9 +1,7 @@
 using SelraRia.CardViews;
 using SelraRia.Helpers;
-using SelraRia.PaymentViews;
 using SelraRia.ProductViews;
 using SelraRia.Resx;
-using SelraRia.UtilityViews;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
@@ -140,7 +138,7 @@ namespace SelraRia.Views
                             await Navigation.PushPopupAsync(oPageLoader);
 
 
-                            string baseAddress = "https://webapi.walletservice.example/User/";
+                            string baseAddress = Settings.Default.ApiUrl + "User/";
 
                             // This one client serves both the LinkCard call and the later
                             // LinkCardComplete call made from the code popup's handler. Relative

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
-using SelraRia.Services;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
@@ -36,7 +35,7 @@ namespace SelraRia.Views
                                 // clears it; the success path never pops it here.
                                 await PopupNavigation.Instance.PushAsync(oPageLoader);
 
-                                string uri = "https://webapi.wallet.example/User/";
+                                string uri = Settings.Default.ApiUrl + "User/";
 
 
                                 HttpClient client = new HttpClient();

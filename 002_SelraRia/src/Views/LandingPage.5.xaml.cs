@@ -24,7 +24,7 @@ namespace SelraRia.Views
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader);
-                string url = "https://webapi.payments.example/AppTransactions/";
+                string url = Settings.Default.ApiUrl + "AppTransactions/";
                 HttpClient oHttpClient = new HttpClient();
                 oHttpClient.MaxResponseContentBufferSize = 256000;
                 oHttpClient.BaseAddress = new Uri(url);
@@ -130,7 +130,7 @@ namespace SelraRia.Views
                             // and the current navigation stack is discarded.
                             await Task.Delay(300);
                             // This flag tells AuthenticatedPage to open on the home tab.
-                            Application.Current.Properties[nameof(HomePage)] = "selected";
+                            Application.Current.Properties[nameof(LandingPage)] = "selected";
                             Application.Current.MainPage = new AuthenticatedPage();
                         };
                         await Navigation.PushPopupAsync(oSuccessMessagePopup);

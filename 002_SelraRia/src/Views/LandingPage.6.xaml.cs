@@ -38,7 +38,7 @@ namespace SelraRia.Views
 						if (oCategory == "tv")
 						{
 							await Navigation.PushPopupAsync(this.oPageLoader);
-							string StaffUrl = "https://webapi.wallet.example/Settings/";
+							string StaffUrl = Settings.Default.ApiUrl + "Settings/";
 							HttpClient client = new HttpClient();
 							client.MaxResponseContentBufferSize = 256000;
 							client.BaseAddress = new Uri(StaffUrl);
@@ -161,7 +161,7 @@ namespace SelraRia.Views
 						else if (oCategory == "airtime")
 						{
 							await Navigation.PushPopupAsync(this.oPageLoader);
-							string StaffUrl = "https://webapi.wallet.example/Settings/";
+							string StaffUrl = Settings.Default.ApiUrl + "Settings/";
 							HttpClient client = new HttpClient();
 							client.MaxResponseContentBufferSize = 256000;
 							client.BaseAddress = new Uri(StaffUrl);

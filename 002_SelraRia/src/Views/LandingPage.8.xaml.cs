@@ -1,5 +1,3 @@
-using SelraRia.Models;
-using SelraRia.Services;
 using Plugin.DeviceInfo;
 using Plugin.Media;
 using Xamarin.Forms;

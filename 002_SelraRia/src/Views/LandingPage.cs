@@ -10,14 +10,13 @@ using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using Xamarin.Forms.Xaml;
 
 namespace SelraRia.Views
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LandingPage : ContentPage
     {
-        private PageLoader oPageLoader;
-
         SelraRia.DataModel.TransactionSummary oTransactionSummary = null;
 
         private async void goGetSelraRiaProductList()
@@ -31,7 +30,7 @@ namespace SelraRia.Views
 
                 await Navigation.PushPopupAsync(oPageLoader, true);
 
-                string BaseUrl = "https://webapi.payservice.example/Settings/";
+                string BaseUrl = Settings.Default.ApiUrl + "Settings/";
 
                 var oSettings = SelraRia.Helpers.Settings.Default;
                 var client = new System.Net.Http.HttpClient();
@@ -184,7 +183,7 @@ namespace SelraRia.Views
             {
                 await Navigation.PushPopupAsync(oPageLoader, true);
 
-                string BaseUrl = "https://webapi.payservice.example/Settings/";
+                string BaseUrl = Settings.Default.ApiUrl + "Settings/";
 
                 var oSettings = SelraRia.Helpers.Settings.Default;
 

@@ -24,6 +24,11 @@ namespace SelraRia.Views {
 
 	public partial class LandingPage : ContentPage {
 
+        bool isBusy;
+        bool isOneSignal;
+        SelraRia.SettingViews.CountryPopup oCountryPopup;
+        Button btCancelTransaction = new Button();
+
         /// <summary>
         /// Loads the signed-in user's profile and fills the home screen from it. Because the method
         /// is async void, callers cannot await it, so every failure must be handled here. Any
@@ -47,7 +52,7 @@ namespace SelraRia.Views {
                 }
 
 
-                var url = "https://api.wallet.example/User/";
+                var url = Settings.Default.ApiUrl + "User/";
 
                 var httpStartClient = new HttpClient();
                 // The limit is 256,000 bytes. A larger response fails the read with an exception,

@@ -76,7 +76,7 @@ namespace SelraRia.Views
 				await Navigation.PushPopupAsync(oPageLoader);
 				try
 				{
-					var uri = "https://webapi.payments.example/User/";
+					var uri = Settings.Default.ApiUrl + "User/";
 					HttpClient client = new HttpClient();
 					client.MaxResponseContentBufferSize = 256000;
 					client.BaseAddress = new Uri(uri);

@@ -105,7 +105,7 @@ namespace SelraRia.Views
                     // A null, empty or blank PIN sends no request and only shows the alert below.
                     if (!string.IsNullOrWhiteSpace(PIN))
                     {
-                        var EmailPinTokenURL = "https://api.example/User/";
+                        var EmailPinTokenURL = Settings.Default.ApiUrl + "User/";
 
                         var client = new System.Net.Http.HttpClient();
                         // The limit is 256000 bytes. A larger response body makes the read throw
@@ -447,7 +447,7 @@ namespace SelraRia.Views
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader);
-                var PINActiveURL = "https://api.example/User/";
+                var PINActiveURL = Settings.Default.ApiUrl + "User/";
 
                 var client = new System.Net.Http.HttpClient();
                 client.MaxResponseContentBufferSize = 256000;

@@ -1,5 +1,4 @@
 using SelraRia.Helpers;
-using SelraRia.Languages;
 using Rg.Plugins.Popup.Services;
 using System;
 using System.Collections.Generic;

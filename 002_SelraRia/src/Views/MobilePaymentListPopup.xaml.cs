@@ -1,4 +1,3 @@
-using SelraRia.Cells;
 using SelraRia.DataModel;
 using SelraRia.Helpers;
 using Rg.Plugins.Popup.Animations;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
-using SelraRia.Controls;
 using SelraRia.Helpers;
 using SelraRia.Resx;
 using Newtonsoft.Json;
@@ -76,7 +75,7 @@ namespace SelraRia.Views
                 // The loader popup stays up until an error path removes it with PopAllPopupAsync;
                 // the success path pops only the modal page.
                 await Navigation.PushPopupAsync(oPageLoader);
-                string Url = "https://api.payments.example/AppTransactions/";
+                string Url = Settings.Default.ApiUrl + "AppTransactions/";
                 var client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
                 client.BaseAddress = new Uri(Url);

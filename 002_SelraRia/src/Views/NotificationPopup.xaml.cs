@@ -76,7 +76,7 @@ namespace SelraRia.Views
                 await this.Navigation.PushPopupAsync(oPageLoader, true);
 
                 //define url of our web service
-                string url = "https://webapi.payments.example/AppTransactions/";
+                string url = Settings.Default.ApiUrl + "AppTransactions/";
                 var client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
                 client.BaseAddress = new Uri(url);

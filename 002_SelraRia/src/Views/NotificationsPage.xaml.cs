@@ -68,7 +68,7 @@ namespace SelraRia.Views
                 // The overlay goes up before any request and is cleared on every path that gets a
                 // response.
                 await Navigation.PushPopupAsync(oPageLoader);
-                string ServerUrl = "https://api.example/User/";
+                string ServerUrl = Settings.Default.ApiUrl + "User/";
                 HttpClient client = new HttpClient();
                 // A body larger than 256000 bytes fails the read and ends in the general error
                 // handler.

@@ -28,6 +28,12 @@ namespace SelraRia.Views
         /// Exceptions during setup are swallowed, so a failed InitializeComponent leaves the named
         /// controls null and the page fails later, in OnAppearing.
         /// </summary>
+        /// <summary>The modes the constructor takes.</summary>
+        public static class PinVerify
+        {
+            public const int CustomerRegistration = 0;
+        }
+
         public PinPage(int intType)
         {
             try
@@ -172,7 +178,7 @@ namespace SelraRia.Views
             {
 
 
-                Uri Base = new Uri("https://webapi.walletservice.example/Settings/");
+                Uri Base = new Uri(Settings.Default.ApiUrl + "Settings/");
 
                 HttpClient SelraRiaAPI = new HttpClient();
                 // 1024 * 250 = 256000 bytes. A larger response makes the read throw, which the
@@ -284,7 +290,7 @@ namespace SelraRia.Views
                     // RequestData form field, next to the PIN.
                     string Email = Plugin.SecureStorage.CrossSecureStorage.Current.GetValue("EmailAddress");
 
-                    Uri Base = new Uri("https://webapi.walletservice.example/User/");
+                    Uri Base = new Uri(Settings.Default.ApiUrl + "User/");
 
                     HttpClient SelraRiaAPI = new HttpClient();
                     SelraRiaAPI.MaxResponseContentBufferSize = 1024 * 250;

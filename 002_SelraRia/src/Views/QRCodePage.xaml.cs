@@ -164,7 +164,7 @@ namespace SelraRia.Views
                 // catch does not remove it.
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                string baseAddress = "https://webapi.wallet.example/User/";
+                string baseAddress = Settings.Default.ApiUrl + "User/";
 
                 HttpClient Client = new HttpClient();
                 // Responses larger than 256000 bytes make the read fail, and the error ends up in

@@ -1,8 +1,6 @@
 using Xamarin.Forms;
-using SelraRia.ViewModels;
 using Xamarin.Essentials;
 using Newtonsoft.Json.Linq;
-using SelraRia.Services;
 
 namespace SelraRia.Views
 {

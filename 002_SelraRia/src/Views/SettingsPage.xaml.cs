@@ -3,7 +3,6 @@ namespace SelraRia.Views
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
 
-    [XamlFilePath("Views/SettingsPage.xaml")]
     public partial class SettingsPage : ContentPage
     {
         public SettingsPage()

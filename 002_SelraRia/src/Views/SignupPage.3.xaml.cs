@@ -1,8 +1,5 @@
-using SelraRia.Controls;
-using SelraRia.DB;
 using SelraRia.Helpers;
 using SelraRia.Resx;
-using SelraRia.ViewModels;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Extensions;
 using System;
@@ -43,7 +40,7 @@ namespace SelraRia.Views
                      // The PIN is stored on the shared input before the form content is built, so
                      // it is included in both requests.
                      oSignupStartInput.PIN = PIN;
-                     var webApiUrl = "https://webapi.wallet.example/User/";
+                     var webApiUrl = Settings.Default.ApiUrl + "User/";
                      var client = new HttpClient();
                      // Limits buffered response bodies to 256,000 bytes; a larger reply makes the
                      // read fail.
@@ -102,7 +99,7 @@ namespace SelraRia.Views
                                          // This removes the top popup before the login page is
                                          // pushed.
                                          await Navigation.PopPopupAsync();
-                                         await Navigation.PushAsync(new LoginPage());
+                                         await Navigation.PushAsync(new SelraRiaPage());
                                      }
                                  }
                              };

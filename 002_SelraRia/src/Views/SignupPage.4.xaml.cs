@@ -13,6 +13,10 @@ namespace SelraRia.Views
 {
     public partial class SignupPage : ContentPage
     {
+        OTPPopupPage oOTPPopupPage;
+        string JsonDe;
+        HttpClient client;
+
         /// <summary>
         /// Handles the OTP popup's "done" action: a null popup BindingContext means no code was
         /// entered, so only the popups are closed.

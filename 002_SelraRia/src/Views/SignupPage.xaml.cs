@@ -12,7 +12,6 @@ using Xamarin.Forms.Xaml;
 
 namespace SelraRia.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SignupPage : ContentPage
     {
 
@@ -61,7 +60,7 @@ namespace SelraRia.Views
 
                 try
                 {
-                    string sUrl = "https://webapi.example/Settings/";
+                    string sUrl = Settings.Default.ApiUrl + "Settings/";
 
                     System.Net.Http.HttpClient requestSender = new System.Net.Http.HttpClient();
 

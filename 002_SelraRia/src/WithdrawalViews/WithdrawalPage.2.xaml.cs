@@ -34,7 +34,7 @@ namespace SelraRia.WithdrawalViews
                 // since only the failure branches remove it.
                 await Navigation.PushPopupAsync(oPageLoader, true);
 
-                String BaseURL = "https://webapi.payments.example/AppTransactions/";
+                String BaseURL = Settings.Default.ApiUrl + "AppTransactions/";
                 var client = new HttpClient();
                 // Limits the buffered response body to 256000 bytes. A larger response makes the
                 // read fail and lands in the outer catch.
@@ -170,7 +170,7 @@ new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken),
             {
                 await Navigation.PushPopupAsync(oPageLoader, true);
 
-                String BaseURL = "https://webapi.payments.example/AppTransactions/";
+                String BaseURL = Settings.Default.ApiUrl + "AppTransactions/";
                 var client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
 

@@ -23,7 +23,7 @@ namespace SelraRia.WithdrawalViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader);
-                string uriString = "https://webapi.walletservice.example/AppTransactions/";
+                string uriString = Settings.Default.ApiUrl + "AppTransactions/";
 
                 HttpClient client = new HttpClient();
                 // Responses longer than 256000 bytes make the read fail, and the outer catch
@@ -140,7 +140,7 @@ namespace SelraRia.WithdrawalViews
             {
 
                 await Navigation.PushPopupAsync(oPageLoader);
-                string uriString = "https://webapi.walletservice.example/AppTransactions/";
+                string uriString = Settings.Default.ApiUrl + "AppTransactions/";
 
                 HttpClient client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;

@@ -24,7 +24,7 @@ namespace SelraRia.WithdrawalViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader);
-                var ServiceAddress = "https://webapi.payments.example/AppTransactions/";
+                var ServiceAddress = Settings.Default.ApiUrl + "AppTransactions/";
                 HttpClient client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
 														client.BaseAddress = new Uri(ServiceAddress);

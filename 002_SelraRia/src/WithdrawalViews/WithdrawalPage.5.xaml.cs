@@ -34,7 +34,7 @@ namespace SelraRia.WithdrawalViews
 
                 var client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
-                client.BaseAddress = new Uri("https://api.wallet-service.example/User/");
+                client.BaseAddress = new Uri(Settings.Default.ApiUrl + "User/");
 
                 // Build up the form data to submit in the POST request.
                 string RequestData = "";

@@ -29,6 +29,12 @@ namespace SelraRia.WithdrawalViews
 
 		TransactionSummary oTransactionSummary = new TransactionSummary();
 
+		// Set in PageEntry, read by PopDestination (WithdrawalPage.8).
+		dynamic ExchangeRate;
+		dynamic JsonDe;
+		string strExchanteRate = "";
+		AccountChoicePopup accountChoicePopup;
+
 		public WithdrawalPage()
 		{
 			InitializeComponent();
@@ -50,17 +56,17 @@ namespace SelraRia.WithdrawalViews
 			{
 				oQuoteCalculation.TransactionCategory = TransactionCategory.Withdrawal;
 
-				var ExchangeRate = JsonConvert.DeserializeObject(Settings.Default.ExchangeRateData);
-				dynamic JsonDe = Settings.Default.UserProfile;
+				ExchangeRate = JsonConvert.DeserializeObject(Settings.Default.ExchangeRateData);
+				JsonDe = Settings.Default.UserProfile;
 
-				strCurrency = JsonDe.Currency.UserCurrencyDetails.Currency;
-				strRealCurrency = JsonDe.Currency.UserCurrencyDetails.RealCurrency;
+				strCurrency = JsonDe.UserCurrencyDetails.Currency;
+				strRealCurrency = JsonDe.UserCurrencyDetails.RealCurrency;
 				// Sending and receiving both use RealCurrencyCode, which matches isSameCurrency
 				// and the fixed rate of 1.0 set below.
-				oQuoteCalculation.ReceivingCurrencyCode = JsonDe.Currency.UserCurrencyDetails.RealCurrencyCode;
+				oQuoteCalculation.ReceivingCurrencyCode = JsonDe.UserCurrencyDetails.RealCurrencyCode;
 				oQuoteCalculation.ReceivingCurrencyName = strRealCurrency;
 
-				oQuoteCalculation.SendingCurrencyCode = JsonDe.Currency.UserCurrencyDetails.RealCurrencyCode;
+				oQuoteCalculation.SendingCurrencyCode = JsonDe.UserCurrencyDetails.RealCurrencyCode;
 				oQuoteCalculation.SendingCurrencyName = strRealCurrency;
 
 				oQuoteCalculation.isSameCurrency = true;
@@ -72,12 +78,10 @@ namespace SelraRia.WithdrawalViews
 
 				oQuoteCalculation.ExchangeRate = 1.0;
 
-				string strExchanteRate = "";
+				strExchanteRate = "";
 
-				AccountChoicePopup accountChoicePopup = new AccountChoicePopup(AppResources.Whataccountareyouwithdrawingfrom);
-				accountChoicePopup.Disappearing += (sender2, e2) =>
-				{
-				};
+				accountChoicePopup = new AccountChoicePopup(AppResources.Whataccountareyouwithdrawingfrom);
+				accountChoicePopup.Disappearing += PopDestination;
 
 				await this.Navigation.PushPopupAsync(accountChoicePopup);
 			}
@@ -102,7 +106,7 @@ namespace SelraRia.WithdrawalViews
 				// a thrown exception goes to the catch below, which does not remove it.
 				await Navigation.PushPopupAsync(oPageLoader);
 
-				string wapiURL = "https://webapi.walletservice.example/Settings/";
+				string wapiURL = Settings.Default.ApiUrl + "Settings/";
 				var wapiClient = new HttpClient();
 				wapiClient.MaxResponseContentBufferSize = 256000;
 				wapiClient.BaseAddress = new Uri(wapiURL);

@@ -1,0 +1,32 @@
+using System;
+using System.Linq;
+using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace SelraRia.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ErrorMessagePopup : PopupPage
+    {
+        /// <summary>
+        /// Shows an error message; OK closes the popup. Callers that need to act afterwards hook
+        /// Disappearing.
+        /// </summary>
+        public ErrorMessagePopup(string Message)
+        {
+            InitializeComponent();
+            lblMessage.Text = Message;
+        }
+
+        async void OkHandle_Clicked(object sender, EventArgs e)
+        {
+            // Removes this popup itself, not whatever is on top, so a loader pushed later stays.
+            if (PopupNavigation.Instance.PopupStack.Contains(this))
+            {
+                await PopupNavigation.Instance.RemovePageAsync(this);
+            }
+        }
+    }
+}
