@@ -13,6 +13,7 @@ using Plugin.SecureStorage;
 
 using SelraRia.SettingViews;
 using SelraRia.Views;
+using SelraRia.ViewModels;
 
 using SelraRia.Helpers.TransitionNavigationPage.Enums;
 

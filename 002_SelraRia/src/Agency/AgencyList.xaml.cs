@@ -44,7 +44,7 @@ namespace SelraRia.Agency
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader);
-                string APIURL = Settings.Default.ApiUrl + "Settings/";
+                string APIURL = SelraRia.Helpers.Settings.Default.ApiUrl + "Settings/";
                 HttpClient client = new HttpClient();
                 // Responses larger than 256000 bytes make the request fail, and the catch block
                 // below reports it.

@@ -78,7 +78,7 @@ namespace SelraRia.KYCViews
                 }
 
                 await Navigation.PushPopupAsync(oPageLoader);
-                string AppUrl = Settings.Default.ApiUrl + "User/";
+                string AppUrl = SelraRia.Helpers.Settings.Default.ApiUrl + "User/";
                 HttpClient httpClient = new HttpClient();
                 // The response buffer limit is 256000 bytes. A larger reply makes reading the
                 // content throw, which lands in the catch below.

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SelraRia.ViewModels;
 using Plugin.Iconize;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
@@ -8,7 +7,6 @@ using static Xamarin.Essentials.Permissions;
 
 namespace SelraRia.RequestViews
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RequestPage : ContentPage
     {
 

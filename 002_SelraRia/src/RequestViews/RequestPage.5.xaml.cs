@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using Newtonsoft.Json;
+using Plugin.Share;
+using Plugin.Share.Abstractions;
 using Rg.Plugins.Popup.Extensions;
 using SelraRia.Helpers;
 using SelraRia.Resx;
@@ -130,7 +132,8 @@ namespace SelraRia.RequestViews
 
         /// <summary>
         /// Sends the request quoted in oTransactionSummary. strRequestType is "SelraRia" for a
-        /// friend picked in setupSelraRiaUser and "NonSelraRia" for a SocialPay request.
+        /// friend picked in setupSelraRiaUser, who is asked to approve it, and "NonSelraRia" for a
+        /// SocialPay request, whose payment link is shared.
         /// </summary>
         private async void goRequestPayment(string strRequestType)
         {
@@ -180,7 +183,18 @@ namespace SelraRia.RequestViews
                     dynamic jsonDe = JsonConvert.DeserializeObject(await response.Content.ReadAsStringAsync());
                     if (jsonDe.ResponseStatus == "success")
                     {
-                        Settings.Default.ShowSuccess(AppResources.ABeneficiaryMailHasBeenSent);
+                        if (strRequestType == "NonSelraRia")
+                        {
+                            // A SocialPay request has no SelraRia payer: the answer is a link
+                            // that the user shares with whoever is to pay.
+                            await Navigation.RemovePopupPageAsync(oPageLoader);
+                            await CrossShare.Current.Share(new ShareMessage { Title = AppResources.PaymentRequestReceived, Text = (string)jsonDe.ResponseData }, new ShareOptions());
+                            await Navigation.PopAsync();
+                        }
+                        else
+                        {
+                            Settings.Default.ShowSuccess(AppResources.ABeneficiaryMailHasBeenSent);
+                        }
                     }
                     else
                     {

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using SelraRia.Behaviour;
 using SelraRia.DataModel;
 using SelraRia.Helpers;
 using SelraRia.Resx;

@@ -26,7 +26,7 @@ namespace SelraRia.SendMoneyViews
             try
             {
                 await Navigation.PushPopupAsync(oPageLoader, true);
-                const string baseAddress = Settings.Default.ApiUrl + "AppTransactions/";
+                string baseAddress = Settings.Default.ApiUrl + "AppTransactions/";
                 var client = new HttpClient { MaxResponseContentBufferSize = 256000, BaseAddress = new Uri(baseAddress) };
 
                 // This map is only serialized into RequestData, never posted directly; the values

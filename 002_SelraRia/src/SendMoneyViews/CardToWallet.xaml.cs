@@ -6,16 +6,8 @@ using Xamarin.Forms;
 
 using SelraRia.DataModel;
 using SelraRia.Helpers;
-using SelraRia.ViewModel;
-using SelraRia.Web.Helper;
 using System.Globalization;
-using SelraRia.Core;
-using SelraRia.DataAccess;
 using SelraRia.Views;
-using SelraRia.WebService;
-using SelraRia.BillPayViews;
-using SelraRia.BillPayViewModel;
-using SelraRia.ResendPin;
 using SelraRia.WithdrawalViews;
 using SelraRia.Resx;
 

@@ -9,12 +9,10 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using ZXing.Mobile;
 using ZXing.Net.Mobile.Forms;
-using Command = SelraRia.ConnectionManagers.Queries.Command;
 using Object = System.Object;
 
 namespace SelraRia.SendMoneyViews
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PayPage : ContentPage
     {
         private async void clickedNext(System.Object sender, System.EventArgs e)

@@ -1,8 +1,4 @@
-using SelraRia.Controls.HybridWebView;
 using SelraRia.Helpers;
-using SelraRia.Pages;
-using SelraRia.Pages.Product;
-using SelraRia.Pages.Wallet;
 using SelraRia.Resx;
 using SelraRia.Views;
 using Newtonsoft.Json;

@@ -2,7 +2,6 @@ using SelraRia.DataModel;
 using SelraRia.Helpers;
 using SelraRia.Resx;
 using SelraRia.SettingViews;
-using SelraRia.ViewModels;
 using SelraRia.Views;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
-using SelraRia.Facebook;
 using SelraRia.Helpers;
 using SelraRia.Resx;
 using SelraRia.Views;

@@ -1,6 +1,4 @@
 using System;
-using SelraRia.Constants;
-using SelraRia.CountryViews;
 using SelraRia.DataModel;
 using SelraRia.Helpers;
 using SelraRia.Resx;

@@ -1,12 +1,6 @@
 using Xamarin.Forms;
-using SelraRia.Authentication;
-using SelraRia.Pages;
 using Plugin.Iconize;
 using Rg.Plugins.Popup.Extensions;
-using SelraRia.Popups;
-using SelraRia.Authentication.Settings;
-using SelraRia.Services;
-using SelraRia.Cards;
 using PayPal.Forms;
 using System.Net.Http;
 using Newtonsoft.Json;

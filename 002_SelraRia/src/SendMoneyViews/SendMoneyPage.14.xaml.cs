@@ -1,4 +1,3 @@
-using SelraRia.Connectivity;
 using Newtonsoft.Json;
 using Plugin.Iconize;
 using Rg.Plugins.Popup.Pages;

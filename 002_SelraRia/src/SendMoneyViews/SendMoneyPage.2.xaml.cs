@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using SelraRia.Models;
 using System.Net.Http;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SelraRia.Connectivity;
 using Rg.Plugins.Popup.Extensions;
 using SelraRia.Helpers;
 using Plugin.DeviceInfo;

@@ -1,6 +1,4 @@
 using SelraRia.Helpers;
-using SelraRia.Models;
-using SelraRia.ModelsHold;
 using SelraRia.Resx;
 using SelraRia.Views;
 using Newtonsoft.Json;

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
-using SelraRia.BAL;
-using SelraRia.Validation;
 using SelraRia.Resx;
 
 using System.Net.NetworkInformation;

@@ -6,20 +6,15 @@ using e = SelraRia.Resx.AppResources;
 using SelraRia.Helpers;
 using SelraRia.Views;
 using SelraRia.SettingViews;
-using SelraRia.Services;
 using Newtonsoft.Json;
-using SelraRia.Models;
 using System.Globalization;
 using System.Net.Http;
-using SelraRia.WalletViews;
-using SelraRia.Customized;
 using ZXing.Net.Mobile.Forms;
 using ZXing;
 using PayPal;
 using Rg.Plugins.Popup.Extensions;
 namespace SelraRia.SendMoneyViews
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SendMoneyPage : ContentPage
     {
 		/// <summary>

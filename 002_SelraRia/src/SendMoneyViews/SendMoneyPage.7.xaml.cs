@@ -15,7 +15,6 @@ using Newtonsoft.Json;
 
 namespace SelraRia.SendMoneyViews
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class SendMoneyPage : ContentPage
 	{
 		string sType = "";

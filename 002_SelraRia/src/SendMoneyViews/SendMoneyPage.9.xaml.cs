@@ -16,7 +16,6 @@ using System.Net.Http;
 namespace SelraRia.SendMoneyViews
 
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SendMoneyPage : ContentPage
     {
 

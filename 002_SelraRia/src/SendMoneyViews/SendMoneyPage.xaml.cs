@@ -1,18 +1,12 @@
 using SelraRia.Helpers;
 using SelraRia.Resx;
 using SelraRia.DataModel;
-using SelraRia.TabbedViews;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Rg.Plugins.Popup.Extensions;
-using SelraRia.DialogClasses;
 using System.Globalization;
-using SelraRia.Controls;
-using XamarinFastEntry.Renderers;
-using SelraRia.PaymentsViews;
 using Newtonsoft.Json;
-using static SelraRia.Helpers.Dependency;
 using System.Net.Http;
 
 namespace SelraRia.SendMoneyViews

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 using SelraRia.Views;
 using SelraRia.Resx;
 using SelraRia.Helpers;
-using SelraRia.Controls.Popup;
 
 using CarouselView.FormsPlugin.Abstractions;
 using PayPal.Forms;

@@ -1,4 +1,3 @@
-using SelraRia.CashInViews;
 using SelraRia.DataModel;
 using SelraRia.Helpers;
 using SelraRia.Views;
@@ -12,7 +11,6 @@ using Xamarin.Forms.Xaml;
 
 namespace SelraRia.SendMoneyViews
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WalletToCard : ContentPage
     {
         async void goPaySelraRiaUser(){

@@ -12,7 +12,6 @@ using Xamarin.Forms.Xaml;
 
 namespace SelraRia.SendMoneyViews
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WalletToCard : ContentPage
     {
         /// <summary>

@@ -11,11 +11,9 @@ using Rg.Plugins.Popup.Services;
 using Plugin.Fingerprint.Abstractions;
 using PayPal.Forms.Abstractions.Enum;
 using PayPal.Forms.Abstractions;
-using SelraRia.Classes;
 
 namespace SelraRia.SendMoneyViews
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class WalletToCard : ContentPage
 	{
         /// <summary>

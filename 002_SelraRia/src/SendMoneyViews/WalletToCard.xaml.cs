@@ -1,6 +1,4 @@
 using CarouselView.FormsPlugin.Abstractions;
-using SelraRia.Account.Views;
-using SelraRia.PaymentViews;
 using Plugin.SecureStorage;
 using System.Net.Http;
 using System;
@@ -12,11 +10,9 @@ using Xamarin.Forms.Xaml;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Extensions;
 using SelraRia.Resx;
-using SelraRia.ViewModels;
 using SelraRia.Views;
 using SelraRia.WithdrawalViews;
 using SelraRia.Helpers;
-using SelraRia.RegisterViews;
 using SelraRia.DataModel;
 
 namespace SelraRia.SendMoneyViews

@@ -4,7 +4,6 @@ using SelraRia.Resx;
 using SelraRia.Views;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Extensions;
-using SkiaSharp;
 using System;
 using System.Net.Http;
 using ZXing.Net.Mobile.Forms;

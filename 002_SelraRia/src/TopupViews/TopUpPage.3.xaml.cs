@@ -55,7 +55,7 @@ namespace SelraRia.TopupViews
                     // branch must remove it, either through PopAllPopupAsync or
                     // RemovePopupPageAsync.
                     await Navigation.PushPopupAsync(oPageLoader);
-                    string urlWS = Settings.Default.ApiUrl + "AppTransactions/";
+                    string urlWS = Helpers.Settings.Default.ApiUrl + "AppTransactions/";
                     HttpClient client = new HttpClient();
                     client.MaxResponseContentBufferSize = 256000;
                     client.BaseAddress = new Uri(urlWS);
@@ -179,7 +179,7 @@ namespace SelraRia.TopupViews
             {
 
                 await Navigation.PushPopupAsync(oPageLoader);
-                string urlWS = Settings.Default.ApiUrl + "AppTransactions/";
+                string urlWS = Helpers.Settings.Default.ApiUrl + "AppTransactions/";
                 HttpClient client = new HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
                 client.BaseAddress = new Uri(urlWS);

@@ -13,9 +13,9 @@ namespace SelraRia.TopupViews
     public partial class TopUpPage : ContentPage
     {
         /// <summary>
-        /// Registers a top-up that the user pays outside the app: 1 by bank transfer (EFT), 2 in
-        /// cash at a retail shop. The server answers with the payment instructions in
-        /// ResponseDesc, which are shown to the user.
+        /// A top-up paid by a deposit outside the app: 1 by bank transfer (EFT), 2 in cash at a
+        /// retail shop, 3 in cash at a SelraRia agent. The account is reloaded once the deposit is
+        /// received; otherwise the server's answer is shown.
         /// </summary>
         async void goPaySelraRiaReload(int iReloadType)
         {
@@ -29,7 +29,7 @@ namespace SelraRia.TopupViews
 
                 var JsonRequest = new Dictionary<string, object>()
                 {
-                    { "ReloadType", iReloadType },
+                    { "DepositType", iReloadType == 1 ? "EFT" : iReloadType == 2 ? "Retailer" : "Agent" },
                     { "AmountToRecharge", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.AmountReceiving)) },
                     { "AmountToDeduct", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.AmountSending)) },
                     { "Fee", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.Fees)) },
@@ -52,13 +52,13 @@ namespace SelraRia.TopupViews
                     new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken),
                 });
 
-                var response = await client.PostAsync("PaySelraRiaReload", body);
+                var response = await client.PostAsync("ReloadByDeposit", body);
                 if (response.IsSuccessStatusCode)
                 {
                     dynamic JsonDe = JsonConvert.DeserializeObject(await response.Content.ReadAsStringAsync());
                     if (JsonDe.ResponseStatus == "success")
                     {
-                        Settings.Default.ShowSuccess((string)JsonDe.ResponseDesc);
+                        Settings.Default.ShowSuccess(AppResources.Youraccountisreloaded);
                     }
                     else
                     {
@@ -102,19 +102,11 @@ namespace SelraRia.TopupViews
         }
 
         /// <summary>
-        /// A top-up at an agent is paid in cash over the counter, so the user is shown the list of
-        /// SelraRia agents to find one.
+        /// A top-up paid in cash at a SelraRia agent.
         /// </summary>
-        async void goSelraRiaAgents()
+        void goSelraRiaAgents()
         {
-            try
-            {
-                await Navigation.PushAsync(new Agency.AgencyList());
-            }
-            catch (Exception ex)
-            {
-                Settings.Default.ShowError(ex.Message);
-            }
+            goPaySelraRiaReload(3);
         }
 
         /// <summary>
@@ -138,7 +130,7 @@ namespace SelraRia.TopupViews
                     { "Fee", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.Fees)) },
                     { "ExchangeRate", Settings.Default.cleanNumber(oQuoteCalculation.ExchangeRate).ToString() },
                     { "AccountName", oTransactionSummary.BeneficiaryName },
-                    { "AccountNumber", oTransactionSummary.BeneficiaryNumber },
+                    { "PhoneNumber", oTransactionSummary.BeneficiaryNumber },
                     { "BankID", oTransactionSummary.BankID },
                     { "CountryID", oTransactionSummary.CountryID },
                     { "CurrentAccount", Settings.Default.CurrentAccount }
@@ -159,7 +151,7 @@ namespace SelraRia.TopupViews
                     new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken),
                 });
 
-                var response = await client.PostAsync("ReloadViaMobileMoney", body);
+                var response = await client.PostAsync("ReloadByMobileMoney", body);
                 if (response.IsSuccessStatusCode)
                 {
                     dynamic JsonDe = JsonConvert.DeserializeObject(await response.Content.ReadAsStringAsync());

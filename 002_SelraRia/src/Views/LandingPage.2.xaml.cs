@@ -42,7 +42,7 @@ namespace SelraRia.Views
         {
             try
             {
-                var baseuri = Settings.Default.ApiUrl + "User/";
+                var baseuri = SelraRia.Helpers.Settings.Default.ApiUrl + "User/";
                 var client = new HttpClient(); ;
                 // Responses larger than 256000 bytes make the read throw, and the outer catch
                 // reports that error.

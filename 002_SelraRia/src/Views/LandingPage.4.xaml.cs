@@ -35,7 +35,7 @@ namespace SelraRia.Views
                                 // clears it; the success path never pops it here.
                                 await PopupNavigation.Instance.PushAsync(oPageLoader);
 
-                                string uri = Settings.Default.ApiUrl + "User/";
+                                string uri = SelraRia.Helpers.Settings.Default.ApiUrl + "User/";
 
 
                                 HttpClient client = new HttpClient();

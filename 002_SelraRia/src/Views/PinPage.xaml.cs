@@ -178,7 +178,7 @@ namespace SelraRia.Views
             {
 
 
-                Uri Base = new Uri(Settings.Default.ApiUrl + "Settings/");
+                Uri Base = new Uri(SelraRia.Helpers.Settings.Default.ApiUrl + "Settings/");
 
                 HttpClient SelraRiaAPI = new HttpClient();
                 // 1024 * 250 = 256000 bytes. A larger response makes the read throw, which the
@@ -290,7 +290,7 @@ namespace SelraRia.Views
                     // RequestData form field, next to the PIN.
                     string Email = Plugin.SecureStorage.CrossSecureStorage.Current.GetValue("EmailAddress");
 
-                    Uri Base = new Uri(Settings.Default.ApiUrl + "User/");
+                    Uri Base = new Uri(SelraRia.Helpers.Settings.Default.ApiUrl + "User/");
 
                     HttpClient SelraRiaAPI = new HttpClient();
                     SelraRiaAPI.MaxResponseContentBufferSize = 1024 * 250;

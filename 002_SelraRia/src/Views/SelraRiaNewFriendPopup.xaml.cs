@@ -84,7 +84,7 @@ namespace SelraRia.Views
                 // The loader covers the popup while the number is checked with the service.
                 await Navigation.PushPopupAsync(oPageLoader);
 
-                string Url = Settings.Default.ApiUrl + "User/";
+                string Url = SelraRia.Helpers.Settings.Default.ApiUrl + "User/";
                 System.Net.Http.HttpClient client = new System.Net.Http.HttpClient();
                 client.MaxResponseContentBufferSize = 256000;
                 client.BaseAddress = new Uri(Url);

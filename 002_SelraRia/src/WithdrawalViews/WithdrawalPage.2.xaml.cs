@@ -1,7 +1,5 @@
 using SelraRia.DataModel;
 using SelraRia.Helpers;
-using SelraRia.View;
-using SelraRia.ViewModels;
 using SelraRia.Views;
 using Rg.Plugins.Popup.Extensions;
 using System;

@@ -10,7 +10,6 @@ using SelraRia.Views;
 using SelraRia.DataModel;
 using SelraRia.Helpers;
 using SelraRia.Resx;
-using SelraRia.ViewModel;
 using SelraRia.SendMoneyViews;
 using SelraRia.CardViews;
 using Rg.Plugins.Popup.Extensions;

@@ -11,14 +11,8 @@ using Rg.Plugins.Popup.Extensions;
 using SelraRia.Views;
 using SelraRia.Helpers;
 using SelraRia.DataModel;
-using SelraRia.HomeViews;
-using SelraRia.AccountsViews;
-using SelraRia.HistoryViews;
 using SelraRia.SettingViews;
 using SelraRia.SendMoneyViews;
-using SelraRia.NotificationsViews;
-using SelraRia.OtherTransactionView;
-using SelraRia.NewAccount.SendMoneyViews;
 
 namespace SelraRia.WithdrawalViews
 {

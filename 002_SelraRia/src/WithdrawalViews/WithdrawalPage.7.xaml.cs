@@ -1,7 +1,4 @@
 using System.Net.Http;
-using SelraRia.Models;
-using SelraRia.Validations;
-using SelraRia.ViewModels;
 using Plugin.Iconize;
 using Rg.Plugins.Popup.Extensions;
 using Xamarin.Forms;
