@@ -10,7 +10,7 @@ namespace Com.Albetix.Cloudpos.Aidl
     /// already exists; this type only wraps instances made on the Java side.
     /// </summary>
     [global::Android.Runtime.RegisterAttribute("com/albetix/cloudpos/aidl/AidlDeviceService$Stub", DoNotGenerateAcw = true)]
-    internal class AidlDeviceServiceStubInvoker : AidlDeviceServiceStub
+    internal unsafe class AidlDeviceServiceStubInvoker : AidlDeviceServiceStub
     {
         /// <summary>
         /// Member lookups are keyed by JNI name and signature strings, so each string below must

@@ -8,7 +8,7 @@ namespace Com.Albetix.Cloudpos.Aidl.Emv
 	/// class from being generated for it.
 	/// </summary>
 	[Register("com/albetix/cloudpos/aidl/emv/AidlPbocStartListener$Stub", DoNotGenerateAcw = true)]
-	public abstract class AidlPbocStartListenerStub : Android.OS.Binder, IAidlPbocStartListener, Android.OS.IInterface, Android.Runtime.IJavaObject, IDisposable, Java.Interop.IJavaPeerable
+	public abstract class AidlPbocStartListenerStub : global::Android.OS.Binder, IAidlPbocStartListener, global::Android.OS.IInterface, global::Android.Runtime.IJavaObject, IDisposable, Java.Interop.IJavaPeerable
 	{
 		/// <summary>
 		/// Shared JNI lookup table for the Java Stub class; all member calls and the peer type
@@ -96,22 +96,22 @@ namespace Com.Albetix.Cloudpos.Aidl.Emv
 			get { return _members.JniPeerType.PeerReference.Handle; }
 		}
 
-		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+		[global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 		public override Java.Interop.JniPeerMembers JniPeerMembers
 		{
 			get { return _members; }
 		}
 
-		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+		[global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 		protected override IntPtr ThresholdClass
 		{
 			get { return _members.JniPeerType.PeerReference.Handle; }
 		}
 
-		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+		[global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 		protected override Type ThresholdType
 		{
 			get { return _members.ManagedPeerType; }
@@ -168,12 +168,12 @@ namespace Com.Albetix.Cloudpos.Aidl.Emv
 		}
 
 		[Register("asBinder", "()Landroid/os/IBinder;", "GetAsBinderHandler")]
-		public virtual unsafe Android.OS.IBinder? AsBinder()
+		public virtual unsafe global::Android.OS.IBinder? AsBinder()
 		{
 			// Calls the Java implementation; a managed override can replace this.
 			var result = _members.InstanceMethods.InvokeVirtualObjectMethod("asBinder.()Landroid/os/IBinder;", this, null);
 			// The result is a local reference, owned and released by the wrapper made here.
-			return Java.Lang.Object.GetObject<Android.OS.IBinder>(result.Handle, JniHandleOwnership.TransferLocalRef);
+			return Java.Lang.Object.GetObject<global::Android.OS.IBinder>(result.Handle, JniHandleOwnership.TransferLocalRef);
 		}
 
 		/// <summary>
@@ -181,7 +181,7 @@ namespace Com.Albetix.Cloudpos.Aidl.Emv
 		/// to Java as a zero handle.
 		/// </summary>
 		[Register("asInterface", "(Landroid/os/IBinder;)Lcom/albetix/cloudpos/aidl/emv/AidlPbocStartListener;", "")]
-		public static unsafe IAidlPbocStartListener AsInterface(Android.OS.IBinder p0)
+		public static unsafe IAidlPbocStartListener AsInterface(global::Android.OS.IBinder p0)
 		{
 			try
 			{
@@ -212,14 +212,14 @@ namespace Com.Albetix.Cloudpos.Aidl.Emv
 		static bool n_OnTransact_ILandroid_os_Parcel_Landroid_os_Parcel_I(IntPtr jnienv, IntPtr native__this, int p0, IntPtr native_p1, IntPtr native_p2, int p3)
 		{
 			var self = Java.Lang.Object.GetObject<AidlPbocStartListenerStub>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			var data = Java.Lang.Object.GetObject<Android.OS.Parcel>(native_p1, JniHandleOwnership.DoNotTransfer);
-			var reply = Java.Lang.Object.GetObject<Android.OS.Parcel>(native_p2, JniHandleOwnership.DoNotTransfer);
+			var data = Java.Lang.Object.GetObject<global::Android.OS.Parcel>(native_p1, JniHandleOwnership.DoNotTransfer);
+			var reply = Java.Lang.Object.GetObject<global::Android.OS.Parcel>(native_p2, JniHandleOwnership.DoNotTransfer);
 			// Forwards to the managed OnTransact so a subclass can handle raw transactions.
 			return self.OnTransact(p0, data, reply, p3);
 		}
 
 		[Register("onTransact", "(ILandroid/os/Parcel;Landroid/os/Parcel;I)Z", "GetOnTransact_ILandroid_os_Parcel_Landroid_os_Parcel_IHandler")]
-		public virtual unsafe bool OnTransact(int p0, Android.OS.Parcel? p1, Android.OS.Parcel? p2, int p3)
+		public virtual unsafe bool OnTransact(int p0, global::Android.OS.Parcel? p1, global::Android.OS.Parcel? p2, int p3)
 		{
 			try
 			{
@@ -456,7 +456,7 @@ namespace Com.Albetix.Cloudpos.Aidl.Emv
 		/// which sends it over the binder.
 		/// </summary>
 		[Register("com/albetix/cloudpos/aidl/emv/AidlPbocStartListener$Stub$Proxy", DoNotGenerateAcw = true)]
-		public class Proxy : Java.Lang.Object, IAidlPbocStartListener, Android.OS.IInterface, Android.Runtime.IJavaObject, IDisposable, Java.Interop.IJavaPeerable
+		public class Proxy : Java.Lang.Object, IAidlPbocStartListener, global::Android.OS.IInterface, global::Android.Runtime.IJavaObject, IDisposable, Java.Interop.IJavaPeerable
 		{
 			/// <summary>
 			/// Lookup table for the Java Proxy class, separate from the Stub's table above.
@@ -484,22 +484,22 @@ namespace Com.Albetix.Cloudpos.Aidl.Emv
 				get { return _members.JniPeerType.PeerReference.Handle; }
 			}
 
-			[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-			[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+			[global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+			[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 			public override Java.Interop.JniPeerMembers JniPeerMembers
 			{
 				get { return _members; }
 			}
 
-			[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-			[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+			[global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+			[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 			protected override IntPtr ThresholdClass
 			{
 				get { return _members.JniPeerType.PeerReference.Handle; }
 			}
 
-			[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-			[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+			[global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+			[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 			protected override Type ThresholdType
 			{
 				get { return _members.ManagedPeerType; }
@@ -555,10 +555,10 @@ namespace Com.Albetix.Cloudpos.Aidl.Emv
 			}
 
 			[Register("asBinder", "()Landroid/os/IBinder;", "GetAsBinderHandler")]
-			public virtual unsafe Android.OS.IBinder? AsBinder()
+			public virtual unsafe global::Android.OS.IBinder? AsBinder()
 			{
 				var result = _members.InstanceMethods.InvokeVirtualObjectMethod("asBinder.()Landroid/os/IBinder;", this, null);
-				return Java.Lang.Object.GetObject<Android.OS.IBinder>(result.Handle, JniHandleOwnership.TransferLocalRef);
+				return Java.Lang.Object.GetObject<global::Android.OS.IBinder>(result.Handle, JniHandleOwnership.TransferLocalRef);
 			}
 
 			static Delegate GetOnConfirmCardInfo_Lcom_albetix_cloudpos_aidl_emv_CardInfo_Handler()

@@ -1,9 +1,5 @@
-using Android.App;
-using Android.Content;
 using Android.OS;
 using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using Java.Interop;
 
 namespace Com.Albetix.Cloudpos.Aidl.Emv

@@ -11,7 +11,7 @@ namespace Com.Albetix.Cloudpos.Aidl.Led
         /// <summary>
         /// Takes an int, then a boolean, per "(IZ)Z".
         /// </summary>
-        [global::Android.Runtime.Register ("setLed", "(IZ)Z", "GetSetLed_IZHandler:Com.Albetix.Cloudpos.Aidl.Led.IAidlLedInvoker, SunmiConnect")]
+        [global::Android.Runtime.Register ("setLed", "(IZ)Z", "GetSetLed_IZHandler:Com.Albetix.Cloudpos.Aidl.Led.IAidlLedInvoker, MelroVio")]
         bool SetLed (int p0, bool p1);
     }
 }

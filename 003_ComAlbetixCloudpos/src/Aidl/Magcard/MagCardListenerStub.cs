@@ -6,7 +6,7 @@ namespace Com.Albetix.Cloudpos.Aidl.Magcard
     /// is given to _members.
     /// </summary>
     [global::Android.Runtime.Register("com/albetix/cloudpos/aidl/magcard/MagCardListener$Stub", DoNotGenerateAcw = true)]
-    public abstract class MagCardListenerStub : global::Android.OS.Binder, IMagCardListener, global::Android.OS.IInterface, global::Android.Runtime.IJavaObject, global::System.IDisposable, Java.Interop.IJavaPeerable
+    public abstract unsafe class MagCardListenerStub : global::Android.OS.Binder, IMagCardListener, global::Android.OS.IInterface, global::Android.Runtime.IJavaObject, global::System.IDisposable, Java.Interop.IJavaPeerable
     {
         /// <summary>
         /// The third Register argument names the Get...Handler connector below that routes the Java

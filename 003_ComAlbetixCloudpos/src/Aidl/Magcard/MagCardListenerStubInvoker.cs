@@ -10,14 +10,14 @@ namespace Com.Albetix.Cloudpos.Aidl.Magcard
     /// "Invoker", so the name must stay.
     /// </summary>
     [Register("com/albetix/cloudpos/aidl/magcard/MagCardListener$Stub", DoNotGenerateAcw = true)]
-    internal class MagCardListenerStubInvoker : MagCardListenerStub
+    internal unsafe class MagCardListenerStubInvoker : MagCardListenerStub
     {
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
+        [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+        [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public override global::Java.Interop.JniPeerMembers JniPeerMembers => _members;
 
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
+        [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+        [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         protected override Type ThresholdType => _members.ManagedPeerType;
 
         /// <summary>

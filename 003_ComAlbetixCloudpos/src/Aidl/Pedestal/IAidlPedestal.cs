@@ -10,7 +10,7 @@ namespace Com.Albetix.Cloudpos.Aidl.Pedestal
     public interface IAidlPedestal : global::Android.OS.IInterface {
         
         bool IsCoupled {
-            [global::Android.Runtime.Register ("isCoupled", "()Z", "GetIsCoupledHandler:Com.Albetix.Cloudpos.Aidl.Pedestal.IAidlPedestalInvoker, SunmiConnect")] get;
+            [global::Android.Runtime.Register ("isCoupled", "()Z", "GetIsCoupledHandler:Com.Albetix.Cloudpos.Aidl.Pedestal.IAidlPedestalInvoker, MelroVio")] get;
         }
         
         /// <summary>
@@ -18,7 +18,7 @@ namespace Com.Albetix.Cloudpos.Aidl.Pedestal
         /// IAidlPedestalSerialManager, before calling it.
         /// </summary>
         global::Android.OS.IBinder SerialManager{
-            [global::Android.Runtime.Register ("getSerialManager", "()Landroid/os/IBinder;", "GetGetSerialManagerHandler:Com.Albetix.Cloudpos.Aidl.Pedestal.IAidlPedestalInvoker, SunmiConnect")] get;
+            [global::Android.Runtime.Register ("getSerialManager", "()Landroid/os/IBinder;", "GetGetSerialManagerHandler:Com.Albetix.Cloudpos.Aidl.Pedestal.IAidlPedestalInvoker, MelroVio")] get;
         }
     }
 }

@@ -421,7 +421,7 @@ namespace Com.Albetix.Cloudpos.Aidl.Printer
                 id_addRuiText_Ljava_util_List_ = JNIEnv.GetMethodID (class_ref, "addRuiText", "(Ljava/util/List;)Z");
             // The managed list is converted to a Java List held by a local reference, which is
             // deleted after the call returns.
-            IntPtr native_p0 = Android.Runtime.JavaList<global::Com.Albetix.Cloudpos.Aidl.Printer.PrintItemObj>.ToLocalJniHandle (p0);
+            IntPtr native_p0 = global::Android.Runtime.JavaList<global::Com.Albetix.Cloudpos.Aidl.Printer.PrintItemObj>.ToLocalJniHandle (p0);
             JValue* __args = stackalloc JValue [1];
             __args [0] = new JValue (native_p0);
             bool __rsval = JNIEnv.CallBooleanMethod (((global::Java.Lang.Object) this).Handle, id_addRuiText_Ljava_util_List_, __args);
@@ -443,7 +443,7 @@ namespace Com.Albetix.Cloudpos.Aidl.Printer
             global::Com.Albetix.Cloudpos.Aidl.Printer.IAidlPrinter __this = global::Java.Lang.Object.GetObject<global::Com.Albetix.Cloudpos.Aidl.Printer.IAidlPrinter> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
             // The Java list is wrapped for managed access without taking ownership of the caller's
             // reference.
-            global::System.Collections.Generic.IList<global::Com.Albetix.Cloudpos.Aidl.Printer.PrintItemObj> p0 = Android.Runtime.JavaList<global::Com.Albetix.Cloudpos.Aidl.Printer.PrintItemObj>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
+            global::System.Collections.Generic.IList<global::Com.Albetix.Cloudpos.Aidl.Printer.PrintItemObj> p0 = global::Android.Runtime.JavaList<global::Com.Albetix.Cloudpos.Aidl.Printer.PrintItemObj>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
             bool __rsval = __this.AddRuiText (p0);
             return __rsval;
         }
@@ -708,7 +708,7 @@ namespace Com.Albetix.Cloudpos.Aidl.Printer
                 id_printText_Ljava_util_List_Lcom_albetix_cloudpos_aidl_printer_AidlPrinterListener_ = JNIEnv.GetMethodID (class_ref, "printText", "(Ljava/util/List;Lcom/albetix/cloudpos/aidl/printer/AidlPrinterListener;)V");
             // The list is converted to a Java List local reference, which is deleted after the
             // call. The listener is passed by its own handle.
-            IntPtr native_p0 = Android.Runtime.JavaList<global::Com.Albetix.Cloudpos.Aidl.Printer.PrintItemObj>.ToLocalJniHandle (p0);
+            IntPtr native_p0 = global::Android.Runtime.JavaList<global::Com.Albetix.Cloudpos.Aidl.Printer.PrintItemObj>.ToLocalJniHandle (p0);
             JValue* __args = stackalloc JValue [2];
             __args [0] = new JValue (native_p0);
             __args [1] = new JValue ((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p1).Handle);
@@ -728,7 +728,7 @@ namespace Com.Albetix.Cloudpos.Aidl.Printer
         static void n_PrintText_Ljava_util_List_Lcom_albetix_cloudpos_aidl_printer_AidlPrinterListener_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
         {
             global::Com.Albetix.Cloudpos.Aidl.Printer.IAidlPrinter __this = global::Java.Lang.Object.GetObject<global::Com.Albetix.Cloudpos.Aidl.Printer.IAidlPrinter> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-            global::System.Collections.Generic.IList<global::Com.Albetix.Cloudpos.Aidl.Printer.PrintItemObj> p0 = Android.Runtime.JavaList<global::Com.Albetix.Cloudpos.Aidl.Printer.PrintItemObj>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
+            global::System.Collections.Generic.IList<global::Com.Albetix.Cloudpos.Aidl.Printer.PrintItemObj> p0 = global::Android.Runtime.JavaList<global::Com.Albetix.Cloudpos.Aidl.Printer.PrintItemObj>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
             global::Com.Albetix.Cloudpos.Aidl.Printer.IAidlPrinterListener p1 = global::Java.Lang.Object.GetObject<global::Com.Albetix.Cloudpos.Aidl.Printer.IAidlPrinterListener> (native_p1, JniHandleOwnership.DoNotTransfer);
             __this.PrintText (p0, p1);
         }

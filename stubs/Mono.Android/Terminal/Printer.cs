@@ -1,0 +1,154 @@
+// Stand-in for the POS terminal's thermal printer: queues lines, prints them on start and tells the listener; keeps what it printed.
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Jvm;
+
+namespace Terminal
+{
+    // Test hooks: the lines printed so far, and a paper-out switch.
+    public static class Printer
+    {
+        public const int ErrorPaperOut = 1;
+
+        static readonly List<string> printed = new List<string>();
+
+        public static bool PaperOut { get; set; }
+
+        public static IReadOnlyList<string> Printed
+        {
+            get
+            {
+                lock (printed)
+                {
+                    return printed.ToList();
+                }
+            }
+        }
+
+        public static void Clear()
+        {
+            lock (printed)
+            {
+                printed.Clear();
+            }
+        }
+
+        internal static void Print(IEnumerable<string> lines)
+        {
+            lock (printed)
+            {
+                printed.AddRange(lines);
+            }
+        }
+    }
+
+    [JavaClass("com/albetix/cloudpos/terminal/PrinterBinder", Extends = "com/albetix/cloudpos/aidl/printer/AidlPrinter$Stub")]
+    internal sealed class PrinterBinder : JStub
+    {
+        readonly List<string> queue = new List<string>();
+        int gray;
+
+        public int open() => 0;
+
+        public void close()
+        {
+            lock (queue)
+            {
+                queue.Clear();
+            }
+        }
+
+        public int getPrinterState() => Printer.PaperOut ? Printer.ErrorPaperOut : 0;
+
+        public void setPrinterGray(int action) => gray = action;
+
+        void Add(params string[] lines)
+        {
+            lock (queue)
+            {
+                queue.AddRange(lines);
+            }
+        }
+
+        public void addText(int gravity, int textSize, int typeface, string textMsg) => Add(textMsg);
+
+        public void addLineFeed(int line) => Add(Enumerable.Repeat("", line).ToArray());
+
+        public void goPaper(int distance) => addLineFeed(distance);
+
+        public void addBarcode(int format, int gravity, string code, int width, int height) => Add("[barcode " + code + "]");
+
+        public void addQRCode(int gravity, int size, string qrcode) => Add("[qr " + qrcode + "]");
+
+        public bool resetQueue()
+        {
+            close();
+            return true;
+        }
+
+        public void start(JObject listener)
+        {
+            string[] lines;
+            lock (queue)
+            {
+                lines = queue.ToArray();
+                queue.Clear();
+            }
+            Run(lines, listener);
+        }
+
+        public void printText(List<object> printItemObjs, JObject listener)
+        {
+            Run(printItemObjs.Cast<PrintItemObj>().Select(i => i.getText()).ToArray(), listener);
+        }
+
+        // The print job runs on the printer's own thread; the listener hears onPrintFinish or onError.
+        static void Run(string[] lines, JObject listener)
+        {
+            Task.Run(() =>
+            {
+                if (Printer.PaperOut)
+                {
+                    VM.Call(listener, "onError", "(I)V", new object[] { Printer.ErrorPaperOut });
+                    return;
+                }
+                Printer.Print(lines);
+                VM.Call(listener, "onPrintFinish", "()V", new object[0]);
+            });
+        }
+    }
+
+    // Java side of the binding's PrintItemObj (a line of text with its size, weight and alignment).
+    [JavaClass("com/albetix/cloudpos/aidl/printer/PrintItemObj")]
+    internal sealed class PrintItemObj : JObject
+    {
+        string text;
+        int fontSize = 24;
+        bool bold;
+        int align;
+
+        public PrintItemObj(string text)
+        {
+            this.text = text;
+        }
+
+        public PrintItemObj(string text, int fontSize, bool isBold, int align)
+        {
+            this.text = text;
+            this.fontSize = fontSize;
+            bold = isBold;
+            this.align = align;
+        }
+
+        public string getText() => text;
+        public void setText(string value) => text = value;
+        public int getFontSize() => fontSize;
+        public void setFontSize(int value) => fontSize = value;
+        public bool isBold() => bold;
+        public void setBold(bool value) => bold = value;
+        public int getAlign() => align;
+        public void setAlign(int value) => align = value;
+        public int describeContents() => 0;
+    }
+}

@@ -1,0 +1,101 @@
+// Test helper: the web API stand-in on a free loopback port and the app started on the phone stand-in, as a user finds them.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Phone;
+using WalletApi;
+using Xamarin.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SelraRia.Tests
+{
+    public sealed class AppSession : IDisposable
+    {
+        private AppSession(WalletApiServer api, string storage)
+        {
+            Api = api;
+            Storage = storage;
+        }
+
+        public WalletApiServer Api { get; }
+
+        public WalletState State => Api.State;
+
+        public string Storage { get; }
+
+        public PhoneHost Phone { get; private set; }
+
+        public Page Page => Phone.CurrentPage;
+
+        /// <summary>
+        /// Starts the API and the app with an empty phone; <paramref name="stored"/> puts keys in the
+        /// phone's secure storage before the app starts, as an earlier run of the app would have.
+        /// </summary>
+        public static AppSession Start(params (string Key, string Value)[] stored)
+        {
+            var api = WalletApiServer.StartAsync("http://127.0.0.1:0").GetAwaiter().GetResult();
+            var session = new AppSession(api, Directory.CreateTempSubdirectory("selraria-phone-").FullName);
+            Plugin.SecureStorage.CrossSecureStorage.Folder = session.Storage;
+            foreach (var (key, value) in stored)
+            {
+                Plugin.SecureStorage.CrossSecureStorage.Current.SetValue(key, value);
+            }
+            ResetSettings();
+            session.Phone = PhoneHost.Start(api.Url, session.Storage);
+            return session;
+        }
+
+        /// <summary>Settings.Default outlives an app instance in this process; a phone starts each app with fresh settings.</summary>
+        private static void ResetSettings()
+        {
+            var fresh = Activator.CreateInstance(typeof(Helpers.Settings), true);
+            foreach (var property in typeof(Helpers.Settings).GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanWrite))
+            {
+                property.SetValue(Helpers.Settings.Default, property.GetValue(fresh));
+            }
+        }
+
+        public T Named<T>(string name) where T : Element
+        {
+            return Phone.FindAll<T>(true).FirstOrDefault(e => e.StyleId == name)
+                ?? throw new InvalidOperationException(name + " is not on " + Page.GetType().Name);
+        }
+
+        public Button Button(string text)
+        {
+            return Phone.FindAll<Button>().FirstOrDefault(b => b.Text == text)
+                ?? throw new InvalidOperationException("No button \"" + text + "\" on " + Page.GetType().Name + ": " + string.Join(" | ", PhoneHost.VisibleTexts(Page)));
+        }
+
+        public void Click(string text) => Phone.Click(Button(text));
+
+        public bool Shows(string text) => PhoneHost.VisibleTexts(Page).Any(t => t.Contains(text));
+
+        /// <summary>Types a PIN on the PIN page's keypad and confirms it.</summary>
+        public void EnterPin(string pin)
+        {
+            Assert.IsType<Views.PinPage>(Page);
+            foreach (char digit in pin)
+            {
+                Click(digit.ToString());
+            }
+            Phone.Tap(Phone.FindAll<Plugin.Iconize.IconImage>().Single(i => i.Icon == "ion-ios-checkmark-circle"));
+        }
+
+        public void Dispose()
+        {
+            Phone?.Close();
+            Api.DisposeAsync().AsTask().GetAwaiter().GetResult();
+            try
+            {
+                Directory.Delete(Storage, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+}
