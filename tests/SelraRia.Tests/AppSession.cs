@@ -85,6 +85,18 @@ namespace SelraRia.Tests
             Phone.Tap(Phone.FindAll<Plugin.Iconize.IconImage>().Single(i => i.Icon == "ion-ios-checkmark-circle"));
         }
 
+        /// <summary>
+        /// From the welcome page of a phone that knows the user's device key: sign in, e-mail, PIN, to the landing page.
+        /// </summary>
+        public void LogIn(string email, string pin)
+        {
+            Click(Resx.AppResources.SignIn);
+            Phone.Type(Named<Entry>("txtEmail"), email);
+            Click(Resx.AppResources.login);
+            EnterPin(pin);
+            Phone.WaitFor(() => Page is Views.LandingPage);
+        }
+
         public void Dispose()
         {
             Phone?.Close();
