@@ -21,7 +21,7 @@ namespace WalletApi
             a["Settings/GetVoucherProducts"] = GetVoucherProducts;
             a["Settings/GetProducts"] = r => Ok(r.S.CardProducts);
             a["Settings/GetSelraRiaAgents"] = r => Ok(Where(r.S.Agents, "CountryID", r.Get("CountryID") ?? r.RequestData));
-            a["Settings/GetAboutUs"] = r => Ok(new Dictionary<string, object> { ["AboutUsContent"] = r.S.AboutUsContent });
+            a["Settings/GetAboutUs"] = r => Ok(new Dictionary<string, object> { ["AboutUsContent"] = r.S.AboutUsContent, ["Countries"] = r.S.AboutLimits });
         }
 
         static List<JsonNode> Where(JsonArray list, string field, string value) =>

@@ -320,6 +320,8 @@ namespace WalletApi
         public JsonArray Agents { get; private set; }
         public JsonArray Payers { get; private set; }
         public JsonArray AboutUsContent { get; private set; }
+        /// <summary>Limits by country id: the live server's ids, which the app names (it shows the first one's for any other country).</summary>
+        public JsonArray AboutLimits { get; private set; }
 
         public List<User> Users { get; private set; }
         public List<Card> Cards { get; private set; }
@@ -352,6 +354,7 @@ namespace WalletApi
                 MobilePayments = A("MobilePayments"), MobileMoneys = A("MobileMoneys"), Retailers = A("Retailers"),
                 Networks = A("Networks"), AirtimeProducts = A("AirtimeProducts"), VoucherProducts = A("VoucherProducts"),
                 CardProducts = A("CardProducts"), Agents = A("Agents"), Payers = A("Payers"), AboutUsContent = A("AboutUsContent"),
+                AboutLimits = A("AboutLimits"),
                 Users = L<User>("Users"), Cards = L<Card>("Cards"), Transactions = L<Txn>("Transactions"),
                 Notifications = L<Notification>("Notifications"), MoneyTransfers = L<MoneyTransfer>("MoneyTransfers")
             };
