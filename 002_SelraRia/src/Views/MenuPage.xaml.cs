@@ -421,6 +421,7 @@ namespace SelraRia.Views
                 {
                     return file.GetStream();
                 });
+                imgUser.IsVisible = true; imgHolder.IsVisible = false;
 
 
 
