@@ -292,17 +292,18 @@ namespace SelraRia.ProductViews
                     { 
                         string ResponseData = JsonDe.ResponseData;
                         string ResponseDesc = JsonDe.ResponseDesc;
+                        printreceipt(ResponseData);
                         SuccessMessagePopup oSuccessMessagePopup = new SuccessMessagePopup(ResponseDesc);
                         
-                        // Closing the success message also pops this popup. BindingContext is then
+                        // Closing the success message also pops this popup. BindingContext is first
                         // set to "Completed" so code holding this page can tell the purchase went
                         // through.
                         oSuccessMessagePopup.Disappearing += async (sender2, e2) =>
                         {
                             try
                             {
-                                await Navigation.PopPopupAsync(true);
                                 BindingContext = "Completed";
+                                await Navigation.PopPopupAsync(true);
                             }
                             catch (Exception ex)
                             {

@@ -262,17 +262,8 @@ namespace SelraRia.Views
 			// carry over.
 			oTransactionSummary = new DataModel.TransactionSummary();
 			CountryChoicePopup popup1 = new CountryChoicePopup();
-			popup1.Disappearing += async (sender, e) =>
-			{
-				if (popup1.BindingContext != null)
-				{
-					DataModel.CountryCode oCountryCode = (DataModel.CountryCode)popup1.BindingContext;
-					oTransactionSummary.CountryName = oCountryCode.Title;
-					// The country ID sent to the server comes from Extra2, not Extra1.
-					oTransactionSummary.CountryID = oCountryCode.Extra2;
-					goGetNetworks();
-				}
-			};
+			// The popup answers "MyCountry" or "OtherCountry"; LandingPage.9 reads that answer.
+			AttachCountryChoiceHandler(popup1);
 			await Navigation.PushPopupAsync(popup1);
 		}
 		async void startMsecure()
