@@ -327,8 +327,13 @@ namespace Phone
             {
                 _current = null;
             }
-            _loop.Run(() => PopupNavigation.Instance.PopAllAsync(false));
+            // Off the screen first, so pages the closing uncovers get no Appearing (and open no
+            // loader); the popups' own Disappearing handlers may open others, which close too.
             _screen?.Detach();
+            for (int i = 0; i < 10 && PopupNavigation.Instance.PopupStack.Count > 0; i++)
+            {
+                _loop.Run(() => PopupNavigation.Instance.PopAllAsync(false));
+            }
         }
     }
 }

@@ -31,9 +31,8 @@ namespace SelraRia.SettingViews
                 txtBankCode.IsVisible = false;
                 stBankCode.WidthRequest = 0;
 
-                // Throws if BankName is null; the exception is caught below and shown, leaving the
-                // popup only partly set up.
-                if (oTransactionSummary.BankName.ToLower().Contains("procredit"))
+                // A new account of a bank not listed comes with no BankName yet; the user types it here.
+                if ((oTransactionSummary.BankName ?? "").ToLower().Contains("procredit"))
                 {
                     txtAccountNumber.Placeholder = SelraRia.Resx.AppResources.txtAccountNumberPlaceholder;
                     txtAccountNumber.Keyboard = Xamarin.Forms.Keyboard.Numeric;

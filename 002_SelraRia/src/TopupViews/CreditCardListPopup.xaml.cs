@@ -46,7 +46,7 @@ namespace SelraRia.TopupViews
                 foreach (var item in Settings.Default.UserCreditCards)
                 {
                     // The logo file name is the lowercased card type plus ".png".
-                    string imageurl = item.CardType.ToLower();
+                    string imageurl = ((string)item.CardType).ToLower();
                     list.Add(new ListItems
                     {
                         ImageURL = imageurl + ".png",

@@ -247,15 +247,19 @@ namespace SelraRia.TopupViews
                     if (!string.IsNullOrWhiteSpace(strURL))
                     {
                         var oCreditCardPaymentPage = new CreditCardPaymentPage(strURL, strTransactionID, "Pay with Instant EFT");
-                        // The payment page reports its outcome through BindingContext; success is
-                        // shown only when that is the text "success" at the moment the page
-                        // disappears. A null BindingContext throws inside this handler, outside
-                        // the try.
+                        // The payment page reports its outcome through BindingContext: "success"
+                        // or "failed" at the moment the page disappears, as for a card. A null
+                        // BindingContext throws inside this handler, outside the try.
                         oCreditCardPaymentPage.Disappearing += async (sender2, e2) =>
                         {
                             if (oCreditCardPaymentPage.BindingContext.ToString() == "success")
                             {
                                 Helpers.Settings.Default.ShowSuccess(Resx.AppResources.Youraccountisreloaded);
+                            }
+
+                            if (oCreditCardPaymentPage.BindingContext.ToString() == "failed")
+                            {
+                                Helpers.Settings.Default.ShowError(Resx.AppResources.Wewereunabletoprocesthisrequest);
                             }
                         };
                         // The page is pushed normally, not as a popup, so Disappearing fires when
