@@ -38,16 +38,14 @@ namespace SelraRia.Views
                  else
                  {
                      // The PIN is stored on the shared input before the form content is built, so
-                     // it is included in both requests.
+                     // it is included in the request.
                      oSignupStartInput.PIN = PIN;
                      var webApiUrl = Settings.Default.ApiUrl + "User/";
-                     var client = new HttpClient();
+                     client = new HttpClient();
                      // Limits buffered response bodies to 256,000 bytes; a larger reply makes the
                      // read fail.
                      client.MaxResponseContentBufferSize = 256000;
                      client.BaseAddress = new Uri(webApiUrl);
-                     // This same content object is posted again to SignupCustomer once the code
-                     // popup closes, so both calls send identical fields.
                      var fromUrlEncodedContent = new FormUrlEncodedContent(new[]
                      {
                     new KeyValuePair<string, string>("DevicePlatform", Settings.Default.DevicePlatform),
@@ -78,31 +76,17 @@ namespace SelraRia.Views
                      System.Net.Http.HttpResponseMessage result = await client.PostAsync("SignupStart", fromUrlEncodedContent);
                      if (result.IsSuccessStatusCode)
                      {
-                         dynamic JsonDe = JsonConvert.DeserializeObject(await result.Content.ReadAsStringAsync());
+                         this.JsonDe = await result.Content.ReadAsStringAsync();
+                         dynamic JsonDe = JsonConvert.DeserializeObject(this.JsonDe);
                          // The call only counts as accepted when the body's ResponseStatus equals
                          // "success"; an HTTP success alone is not enough.
                          if (JsonDe.ResponseStatus == "success")
                          {
-                             var oOTPPopupPage = new OTPPopupPage();
+                             oOTPPopupPage = new OTPPopupPage();
 
-                             // SignupCustomer runs whenever the code popup disappears, however it
-                             // was closed; if that call fails, the user gets no message.
-                             oOTPPopupPage.Disappearing += async (sender3, e3) =>
-                             {
-
-                                 System.Net.Http.HttpResponseMessage result2 = await client.PostAsync("SignupCustomer", fromUrlEncodedContent);
-                                 if (result2.IsSuccessStatusCode)
-                                 {
-                                     dynamic JsonDe2 = JsonConvert.DeserializeObject(await result2.Content.ReadAsStringAsync());
-                                     if (JsonDe2.ResponseStatus == "success")
-                                     {
-                                         // This removes the top popup before the login page is
-                                         // pushed.
-                                         await Navigation.PopPopupAsync();
-                                         await Navigation.PushAsync(new SelraRiaPage());
-                                     }
-                                 }
-                             };
+                             // OnOTPDonePageClicked (.4) runs whenever the code popup disappears: it
+                             // sends the code to SignupComplete, or only closes the popups after Cancel.
+                             oOTPPopupPage.Disappearing += (sender3, e3) => OnOTPDonePageClicked();
 
                              await Navigation.PushPopupAsync(oOTPPopupPage);
                          } else
@@ -130,6 +114,7 @@ namespace SelraRia.Views
                      }
                  }
              };
+             await Navigation.PushModalAsync(oPinPage);
         }
     }
     }

@@ -86,7 +86,9 @@ namespace SelraRia.Views
                         Settings.Default.AppLogin = true;
                         Settings.Default.AppSleeping = false;
 
-                        Settings.Default.ShowSuccess(AppResources.WelcomeToSelraRia);
+                        // ShowSuccess2 leaves the pages alone when the popup closes; this method moves
+                        // to LandingPage itself below.
+                        Settings.Default.ShowSuccess2(AppResources.WelcomeToSelraRia);
 
                         var transitionPage = this.Parent as Effects.TransitionNavigationPage;
                         // Without a transition navigation parent the tokens stay saved but no

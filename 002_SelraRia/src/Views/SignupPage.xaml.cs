@@ -179,13 +179,6 @@ namespace SelraRia.Views
         {
             try
             {
-                // PinPage is opened with the argument 0.
-                PinPage oPinPage = new PinPage(0);
-
-                oPinPage.Disappearing += (sender2, e2) =>
-                {
-                };
-
                 // The birth date is stored as text in the same yyyy-MM-dd format the picker shows.
                 oSignupStartInput.DateofBirth = txtBirthDate.Date.ToString("yyyy-MM-dd");
                 oSignupStartInput.Email = txtEmail.Text;
@@ -195,7 +188,8 @@ namespace SelraRia.Views
                 oSignupStartInput.PhoneNumber = txtPhoneNumber.Text;
 
 
-                await Navigation.PushModalAsync(oPinPage);
+                // The PIN page and the sign-up calls that follow it are in Handle_Clicked_ChangeLanguage (.3).
+                Handle_Clicked_ChangeLanguage(sender, null);
             }
             catch (Exception exc)
             {
