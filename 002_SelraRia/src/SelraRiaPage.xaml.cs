@@ -618,13 +618,15 @@ namespace SelraRia
 
                                             if (JsonDe2.ResponseStatus == "success")
                                             {
-                                                // On success, the new tokens are written only to
-                                                // secure storage, not to Settings.
-                                                // GetAppSettingsGoHome therefore sends the UserToken
-                                                // that was set before this call.
+                                                // On success, the new tokens go to Settings, which
+                                                // GetAppSettingsGoHome and LandingPage send, and to
+                                                // secure storage.
                                                 string DeviceToken = JsonDe2.DeviceToken;
 
                                                 string UserToken = JsonDe2.SessionToken;
+
+                                                Settings.Default.UserToken = UserToken;
+                                                Settings.Default.DeviceKey = DeviceToken;
 
                                                 CrossSecureStorage.Current.SetValue("DeviceKey", DeviceToken);
                                                 CrossSecureStorage.Current.SetValue("UserToken", UserToken);

@@ -14,7 +14,6 @@ namespace WalletApi
         {
             a["User/SignupStart"] = SignupStart;
             a["User/SignupComplete"] = SignupComplete;
-            a["User/SignupCustomer"] = SignupCustomer;
             a["User/Login"] = Login;
             a["User/LoginComplete"] = LoginComplete;
             a["User/ForgotPasswordStart"] = ForgotPasswordStart;
@@ -91,14 +90,6 @@ namespace WalletApi
             reply["SessionToken"] = user.Token;
             reply["DeviceToken"] = key;
             return reply;
-        }
-
-        /// <summary>The re-post of the sign-up form: succeeds once the account exists (SignupComplete made it).</summary>
-        static object SignupCustomer(ApiRequest r)
-        {
-            var u = r.S.FindUserByEmail(r.Get("Email"));
-            Require(u != null, "Please confirm the OTP sent to your phone first.");
-            return Ok(u.Id);
         }
 
         // ---- login: a known DeviceKey signs in; an unknown one gets "100" and LoginComplete links it ----
