@@ -176,6 +176,7 @@ namespace SelraRia.Views
         {
             InitializeComponent();
             NavigationPage.SetHasNavigationBar(this, false);
+            WalletList.ItemTemplate = new DataTemplate(CreateListItemCell);
 
             // MenuPage is built up front and only stored in oMenuPage.
             oMenuPage = new MenuPage();
