@@ -101,12 +101,12 @@ namespace SelraRia.RequestViews
                                 oTransactionSummary.BeneficiaryNumber = oListItems.Description;
                                 oTransactionSummary.RecipientCountryID = oListItems.Extra4;
                                 oTransactionSummary.RecipientEmail = oListItems.Extra5;
-                                // Transfers to a friend have no payment reference, so a fixed
-                                // "N/A" is recorded.
+                                // "N/A" until the summary's reference entry replaces it.
                                 oTransactionSummary.PaymentReference = "N/A";
                                 oTransactionSummary.TypeDetails = oListItems.Title + " : " + oListItems.Description;
 
                                 oSummaryPopup.mTransactionSummary = oTransactionSummary;
+                                Settings.Default.AppShowReference = true;
                                 await Navigation.PushPopupAsync(oSummaryPopup);
                             }
                         };
