@@ -1,5 +1,6 @@
 // Test helper: the web API stand-in on a free loopback port and the app started on the phone stand-in, as a user finds them.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -14,17 +15,18 @@ namespace SelraRia.Tests
 {
     public sealed class AppSession : IDisposable
     {
-        private AppSession(WalletApiServer api, string storage)
+        private readonly List<string> _folders = new List<string>();
+
+        private AppSession(WalletApiServer api)
         {
             Api = api;
-            Storage = storage;
         }
 
         public WalletApiServer Api { get; }
 
         public WalletState State => Api.State;
 
-        public string Storage { get; }
+        public string Storage { get; private set; }
 
         public PhoneHost Phone { get; private set; }
 
@@ -36,16 +38,23 @@ namespace SelraRia.Tests
         /// </summary>
         public static AppSession Start(params (string Key, string Value)[] stored)
         {
-            var api = WalletApiServer.StartAsync("http://127.0.0.1:0").GetAwaiter().GetResult();
-            var session = new AppSession(api, Directory.CreateTempSubdirectory("selraria-phone-").FullName);
-            Plugin.SecureStorage.CrossSecureStorage.Folder = session.Storage;
+            var session = new AppSession(WalletApiServer.StartAsync("http://127.0.0.1:0").GetAwaiter().GetResult());
+            session.StartPhone(stored);
+            return session;
+        }
+
+        /// <summary>Starts the app on another phone against the same API (one phone runs at a time), its storage holding <paramref name="stored"/>.</summary>
+        public void StartPhone(params (string Key, string Value)[] stored)
+        {
+            Storage = Directory.CreateTempSubdirectory("selraria-phone-").FullName;
+            _folders.Add(Storage);
+            Plugin.SecureStorage.CrossSecureStorage.Folder = Storage;
             foreach (var (key, value) in stored)
             {
                 Plugin.SecureStorage.CrossSecureStorage.Current.SetValue(key, value);
             }
             ResetSettings();
-            session.Phone = PhoneHost.Start(api.Url, session.Storage);
-            return session;
+            Phone = PhoneHost.Start(Api.Url, Storage);
         }
 
         /// <summary>Settings.Default outlives an app instance in this process; a phone starts each app with fresh settings.</summary>
@@ -101,12 +110,15 @@ namespace SelraRia.Tests
         {
             Phone?.Close();
             Api.DisposeAsync().AsTask().GetAwaiter().GetResult();
-            try
+            foreach (var folder in _folders)
             {
-                Directory.Delete(Storage, true);
-            }
-            catch (IOException)
-            {
+                try
+                {
+                    Directory.Delete(folder, true);
+                }
+                catch (IOException)
+                {
+                }
             }
         }
     }

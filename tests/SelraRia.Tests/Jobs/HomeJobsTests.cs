@@ -1,6 +1,4 @@
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using CarouselView.FormsPlugin.Abstractions;
 using Com.OneSignal;
 using Phone;
@@ -112,7 +110,7 @@ namespace SelraRia.Tests.Jobs
             app.Click("OK");
             Assert.IsType<LandingPage>(app.Page);
 
-            SwitchToThePhoneOf(app, "DK-SIPHO-PHONE");
+            app.StartPhone(("DeviceKey", "DK-SIPHO-PHONE"));
             app.LogIn("sipho@example.com", "1111");
             OpenTheOnlyNotification(app);
             Assert.Equal("Taxi", app.Named<Label>("lblReference").Text);
@@ -132,19 +130,6 @@ namespace SelraRia.Tests.Jobs
             app.Phone.Click(badge);
             var list = app.Named<ListView>("WalletList");
             app.Phone.Pick(list, Items(list).Single());
-        }
-
-        /// <summary>
-        /// The other user's phone on the same API, as AppSession.Start makes one (a fresh store holding the
-        /// device key, fresh settings); the first phone leaves the screen, since one phone runs at a time.
-        /// </summary>
-        static void SwitchToThePhoneOf(AppSession app, string deviceKey)
-        {
-            var storage = Directory.CreateTempSubdirectory("selraria-phone-").FullName;
-            Plugin.SecureStorage.CrossSecureStorage.Folder = storage;
-            Plugin.SecureStorage.CrossSecureStorage.Current.SetValue("DeviceKey", deviceKey);
-            typeof(AppSession).GetMethod("ResetSettings", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            typeof(AppSession).GetProperty(nameof(AppSession.Phone)).SetValue(app, PhoneHost.Start(app.Api.Url, storage));
         }
     }
 }
