@@ -167,6 +167,9 @@ namespace Jvm
             return Unwrap(() => m.Invoke(self, args));
         }
 
+        // A call from the Java side to a listener (or any object), as the device's code makes it.
+        public static object Send(JObject target, string name, string sig, params object[] args) => Call(target, name, sig, args, true);
+
         public static object CallStatic(JClass cls, string name, string sig, object[] args)
         {
             if (name == "asInterface" && cls.Name.EndsWith("$Stub"))

@@ -63,6 +63,8 @@ namespace Android.OS
             JNIEnv.DeleteLocalRef(v);
         }
 
+        public void PutSerializable(string key, Java.IO.ISerializable value) => Put("putSerializable.(Ljava/lang/String;Ljava/io/Serializable;)V", key, new JniArgumentValue(value == null ? IntPtr.Zero : value.Handle));
+
         public string GetString(string key) => JNIEnv.GetString(GetRef("getString.(Ljava/lang/String;)Ljava/lang/String;", key).Handle, JniHandleOwnership.TransferLocalRef);
 
         public byte[] GetByteArray(string key) => (byte[])JNIEnv.GetArray(GetRef("getByteArray.(Ljava/lang/String;)[B", key).Handle, JniHandleOwnership.TransferLocalRef, typeof(byte));
@@ -102,6 +104,8 @@ namespace Jvm
         public void putInt(string key, int value) => map[key] = value;
         public void putBoolean(string key, bool value) => map[key] = value;
         public void putByteArray(string key, byte[] value) => map[key] = value;
+        public void putSerializable(string key, JObject value) => map[key] = value;
+        public JObject getSerializable(string key) => Value(key) as JObject;
         public string getString(string key) => Value(key) as string;
         public int getInt(string key) => Value(key) is int i ? i : 0;
         public bool getBoolean(string key) => Value(key) is bool b && b;

@@ -1,4 +1,5 @@
 // Stand-in for the POS terminal's device service (the Java side): its binder hands out each device's binder.
+using System.Collections.Generic;
 using Jvm;
 
 namespace Terminal
@@ -13,7 +14,35 @@ namespace Terminal
         internal static readonly DeviceService Instance = new DeviceService();
 
         readonly PrinterBinder printer = new PrinterBinder();
+        readonly BuzzerBinder buzzer = new BuzzerBinder();
+        readonly LedBinder led = new LedBinder();
+        readonly IcCardBinder icCard = new IcCardBinder();
+        readonly RfCardBinder rfCard = new RfCardBinder();
+        readonly CpuCardBinder cpuCard = new CpuCardBinder();
+        readonly DecoderBinder decoder = new DecoderBinder();
+        readonly Dictionary<int, PsamBinder> psams = new Dictionary<int, PsamBinder>();
 
         public JObject getPrinter() => printer;
+        public JObject getBuzzer() => buzzer;
+        public JObject getLed() => led;
+        public JObject getMagCardReader() => MagCardBinder.Instance;
+        public JObject getInsertCardReader() => icCard;
+        public JObject getRFIDReader() => rfCard;
+        public JObject getCPUCard() => cpuCard;
+
+        public JObject getPinPad(int type) => PinpadBinder.Instance;
+        public JObject getEMVL2() => PbocBinder.Instance;
+        public JObject getCameraManager() => CameraBinder.Instance;
+        public JObject getDecoder() => decoder;
+
+        public JObject getPSAMReader(int slot)
+        {
+            lock (psams)
+            {
+                if (!psams.TryGetValue(slot, out var p))
+                    psams[slot] = p = new PsamBinder(slot);
+                return p;
+            }
+        }
     }
 }

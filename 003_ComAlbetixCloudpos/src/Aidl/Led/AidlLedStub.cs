@@ -1,0 +1,70 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+#pragma warning disable 1591
+
+namespace Com.Albetix.Cloudpos.Aidl.Led
+{
+	[global::Android.Runtime.Register ("com/albetix/cloudpos/aidl/led/AidlLed$Stub", DoNotGenerateAcw=true)]
+	public abstract class AidlLedStub : global::Android.OS.Binder, IAidlLed
+	{
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/albetix/cloudpos/aidl/led/AidlLed$Stub", typeof (AidlLedStub));
+
+		[global::Android.Runtime.Register ("setLed", "(IZ)Z", "GetSetLed_IZHandler:Com.Albetix.Cloudpos.Aidl.Led.IAidlLedInvoker, MelroVio")]
+		public abstract bool SetLed (int p0, bool p1);
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		protected AidlLedStub (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+
+		[global::Android.Runtime.Register (".ctor", "()V", "")]
+		public unsafe AidlLedStub () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (Handle != IntPtr.Zero)
+				return;
+			var __r = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
+		}
+
+		[global::Android.Runtime.Register ("asBinder", "()Landroid/os/IBinder;", "")]
+		public virtual unsafe global::Android.OS.IBinder AsBinder ()
+		{
+			return global::Java.Lang.Object.GetObject<global::Android.OS.IBinder> (_members.InstanceMethods.InvokeVirtualObjectMethod ("asBinder.()Landroid/os/IBinder;", this, null).Handle, JniHandleOwnership.TransferLocalRef);
+		}
+
+		[global::Android.Runtime.Register ("asInterface", "(Landroid/os/IBinder;)Lcom/albetix/cloudpos/aidl/led/AidlLed;", "")]
+		public static unsafe IAidlLed AsInterface (global::Android.OS.IBinder p0)
+		{
+			try {
+				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				var __rm = _members.StaticMethods.InvokeObjectMethod ("asInterface.(Landroid/os/IBinder;)Lcom/albetix/cloudpos/aidl/led/AidlLed;", __args);
+				return global::Java.Lang.Object.GetObject<IAidlLed> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			} finally {
+				GC.KeepAlive (p0);
+			}
+		}
+	}
+}
+
+#pragma warning restore 1591

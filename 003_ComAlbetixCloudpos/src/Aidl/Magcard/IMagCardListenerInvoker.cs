@@ -1,0 +1,218 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+#pragma warning disable 1591
+
+namespace Com.Albetix.Cloudpos.Aidl.Magcard
+{
+	[global::Android.Runtime.Register ("com/albetix/cloudpos/aidl/magcard/MagCardListener", DoNotGenerateAcw=true)]
+	internal class IMagCardListenerInvoker : global::Java.Lang.Object, IMagCardListener {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/albetix/cloudpos/aidl/magcard/MagCardListener", typeof (IMagCardListenerInvoker));
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		static IntPtr java_class_ref {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		IntPtr class_ref;
+
+		public static IMagCardListener GetObject (IntPtr handle, JniHandleOwnership transfer)
+		{
+			return global::Java.Lang.Object.GetObject<IMagCardListener> (handle, transfer);
+		}
+
+		static IntPtr Validate (IntPtr handle)
+		{
+			if (!JNIEnv.IsInstanceOf (handle, java_class_ref))
+				throw new InvalidCastException (string.Format ("Unable to convert instance of type '{0}' to type '{1}'.",
+						JNIEnv.GetClassNameFromInstance (handle), "com.albetix.cloudpos.aidl.magcard.MagCardListener"));
+			return handle;
+		}
+
+		protected override void Dispose (bool disposing)
+		{
+			if (this.class_ref != IntPtr.Zero)
+				JNIEnv.DeleteGlobalRef (this.class_ref);
+			this.class_ref = IntPtr.Zero;
+			base.Dispose (disposing);
+		}
+
+		public IMagCardListenerInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
+		{
+			IntPtr local_ref = JNIEnv.GetObjectClass (((global::Java.Lang.Object) this).Handle);
+			this.class_ref = JNIEnv.NewGlobalRef (local_ref);
+			JNIEnv.DeleteLocalRef (local_ref);
+		}
+
+		static Delegate cb_onCanceled;
+#pragma warning disable 0169
+		static Delegate GetOnCanceledHandler ()
+		{
+			if (cb_onCanceled == null)
+				cb_onCanceled = JNINativeWrapper.CreateDelegate ((_JniMarshal_PP_V) n_OnCanceled);
+			return cb_onCanceled;
+		}
+
+		static void n_OnCanceled (IntPtr jnienv, IntPtr native__this)
+		{
+			global::Com.Albetix.Cloudpos.Aidl.Magcard.IMagCardListener __this = global::Java.Lang.Object.GetObject<global::Com.Albetix.Cloudpos.Aidl.Magcard.IMagCardListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			__this.OnCanceled ();
+		}
+#pragma warning restore 0169
+
+		IntPtr id_onCanceled;
+		public unsafe void OnCanceled ()
+		{
+			if (id_onCanceled == IntPtr.Zero)
+				id_onCanceled = JNIEnv.GetMethodID (class_ref, "onCanceled", "()V");
+			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCanceled);
+		}
+
+		static Delegate cb_onError_I;
+#pragma warning disable 0169
+		static Delegate GetOnError_IHandler ()
+		{
+			if (cb_onError_I == null)
+				cb_onError_I = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPI_V) n_OnError_I);
+			return cb_onError_I;
+		}
+
+		static void n_OnError_I (IntPtr jnienv, IntPtr native__this, int p0)
+		{
+			global::Com.Albetix.Cloudpos.Aidl.Magcard.IMagCardListener __this = global::Java.Lang.Object.GetObject<global::Com.Albetix.Cloudpos.Aidl.Magcard.IMagCardListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			__this.OnError (p0);
+		}
+#pragma warning restore 0169
+
+		IntPtr id_onError_I;
+		public unsafe void OnError (int p0)
+		{
+			if (id_onError_I == IntPtr.Zero)
+				id_onError_I = JNIEnv.GetMethodID (class_ref, "onError", "(I)V");
+			JValue* __args = stackalloc JValue [1];
+			__args [0] = new JValue (p0);
+			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onError_I, __args);
+		}
+
+		static Delegate cb_onGetTrackFail;
+#pragma warning disable 0169
+		static Delegate GetOnGetTrackFailHandler ()
+		{
+			if (cb_onGetTrackFail == null)
+				cb_onGetTrackFail = JNINativeWrapper.CreateDelegate ((_JniMarshal_PP_V) n_OnGetTrackFail);
+			return cb_onGetTrackFail;
+		}
+
+		static void n_OnGetTrackFail (IntPtr jnienv, IntPtr native__this)
+		{
+			global::Com.Albetix.Cloudpos.Aidl.Magcard.IMagCardListener __this = global::Java.Lang.Object.GetObject<global::Com.Albetix.Cloudpos.Aidl.Magcard.IMagCardListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			__this.OnGetTrackFail ();
+		}
+#pragma warning restore 0169
+
+		IntPtr id_onGetTrackFail;
+		public unsafe void OnGetTrackFail ()
+		{
+			if (id_onGetTrackFail == IntPtr.Zero)
+				id_onGetTrackFail = JNIEnv.GetMethodID (class_ref, "onGetTrackFail", "()V");
+			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onGetTrackFail);
+		}
+
+		static Delegate cb_onSuccess_Lcom_albetix_cloudpos_aidl_magcard_TrackData_;
+#pragma warning disable 0169
+		static Delegate GetOnSuccess_Lcom_albetix_cloudpos_aidl_magcard_TrackData_Handler ()
+		{
+			if (cb_onSuccess_Lcom_albetix_cloudpos_aidl_magcard_TrackData_ == null)
+				cb_onSuccess_Lcom_albetix_cloudpos_aidl_magcard_TrackData_ = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPL_V) n_OnSuccess_Lcom_albetix_cloudpos_aidl_magcard_TrackData_);
+			return cb_onSuccess_Lcom_albetix_cloudpos_aidl_magcard_TrackData_;
+		}
+
+		static void n_OnSuccess_Lcom_albetix_cloudpos_aidl_magcard_TrackData_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
+		{
+			global::Com.Albetix.Cloudpos.Aidl.Magcard.IMagCardListener __this = global::Java.Lang.Object.GetObject<global::Com.Albetix.Cloudpos.Aidl.Magcard.IMagCardListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Albetix.Cloudpos.Aidl.Magcard.TrackData p0 = global::Java.Lang.Object.GetObject<global::Com.Albetix.Cloudpos.Aidl.Magcard.TrackData> (native_p0, JniHandleOwnership.DoNotTransfer);
+			__this.OnSuccess (p0);
+		}
+#pragma warning restore 0169
+
+		IntPtr id_onSuccess_Lcom_albetix_cloudpos_aidl_magcard_TrackData_;
+		public unsafe void OnSuccess (global::Com.Albetix.Cloudpos.Aidl.Magcard.TrackData p0)
+		{
+			if (id_onSuccess_Lcom_albetix_cloudpos_aidl_magcard_TrackData_ == IntPtr.Zero)
+				id_onSuccess_Lcom_albetix_cloudpos_aidl_magcard_TrackData_ = JNIEnv.GetMethodID (class_ref, "onSuccess", "(Lcom/albetix/cloudpos/aidl/magcard/TrackData;)V");
+			JValue* __args = stackalloc JValue [1];
+			__args [0] = new JValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onSuccess_Lcom_albetix_cloudpos_aidl_magcard_TrackData_, __args);
+		}
+
+		static Delegate cb_onTimeout;
+#pragma warning disable 0169
+		static Delegate GetOnTimeoutHandler ()
+		{
+			if (cb_onTimeout == null)
+				cb_onTimeout = JNINativeWrapper.CreateDelegate ((_JniMarshal_PP_V) n_OnTimeout);
+			return cb_onTimeout;
+		}
+
+		static void n_OnTimeout (IntPtr jnienv, IntPtr native__this)
+		{
+			global::Com.Albetix.Cloudpos.Aidl.Magcard.IMagCardListener __this = global::Java.Lang.Object.GetObject<global::Com.Albetix.Cloudpos.Aidl.Magcard.IMagCardListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			__this.OnTimeout ();
+		}
+#pragma warning restore 0169
+
+		IntPtr id_onTimeout;
+		public unsafe void OnTimeout ()
+		{
+			if (id_onTimeout == IntPtr.Zero)
+				id_onTimeout = JNIEnv.GetMethodID (class_ref, "onTimeout", "()V");
+			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onTimeout);
+		}
+
+		static Delegate cb_asBinder;
+#pragma warning disable 0169
+		static Delegate GetAsBinderHandler ()
+		{
+			if (cb_asBinder == null)
+				cb_asBinder = JNINativeWrapper.CreateDelegate ((_JniMarshal_PP_L) n_AsBinder);
+			return cb_asBinder;
+		}
+
+		static IntPtr n_AsBinder (IntPtr jnienv, IntPtr native__this)
+		{
+			global::Com.Albetix.Cloudpos.Aidl.Magcard.IMagCardListener __this = global::Java.Lang.Object.GetObject<global::Com.Albetix.Cloudpos.Aidl.Magcard.IMagCardListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Android.OS.IBinder __ret = __this.AsBinder ();
+			return JNIEnv.ToLocalJniHandle (__ret);
+		}
+#pragma warning restore 0169
+
+		IntPtr id_asBinder;
+		public unsafe global::Android.OS.IBinder AsBinder ()
+		{
+			if (id_asBinder == IntPtr.Zero)
+				id_asBinder = JNIEnv.GetMethodID (class_ref, "asBinder", "()Landroid/os/IBinder;");
+			global::Android.OS.IBinder __ret = global::Java.Lang.Object.GetObject<global::Android.OS.IBinder> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_asBinder), JniHandleOwnership.TransferLocalRef);
+			return __ret;
+		}
+	}
+}
+
+#pragma warning restore 1591

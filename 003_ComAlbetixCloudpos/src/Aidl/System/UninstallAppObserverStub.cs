@@ -1,0 +1,73 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+#pragma warning disable 1591
+
+namespace Com.Albetix.Cloudpos.Aidl.System
+{
+	[global::Android.Runtime.Register ("com/albetix/cloudpos/aidl/system/UninstallAppObserver$Stub", DoNotGenerateAcw=true)]
+	public abstract class UninstallAppObserverStub : global::Android.OS.Binder, IUninstallAppObserver
+	{
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/albetix/cloudpos/aidl/system/UninstallAppObserver$Stub", typeof (UninstallAppObserverStub));
+
+		[global::Android.Runtime.Register ("onUninstallError", "(I)V", "GetOnUninstallError_IHandler:Com.Albetix.Cloudpos.Aidl.System.IUninstallAppObserverInvoker, MelroVio")]
+		public abstract void OnUninstallError (int p0);
+
+		[global::Android.Runtime.Register ("onUninstallFinished", "()V", "GetOnUninstallFinishedHandler:Com.Albetix.Cloudpos.Aidl.System.IUninstallAppObserverInvoker, MelroVio")]
+		public abstract void OnUninstallFinished ();
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		protected UninstallAppObserverStub (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+
+		[global::Android.Runtime.Register (".ctor", "()V", "")]
+		public unsafe UninstallAppObserverStub () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (Handle != IntPtr.Zero)
+				return;
+			var __r = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
+		}
+
+		[global::Android.Runtime.Register ("asBinder", "()Landroid/os/IBinder;", "")]
+		public virtual unsafe global::Android.OS.IBinder AsBinder ()
+		{
+			return global::Java.Lang.Object.GetObject<global::Android.OS.IBinder> (_members.InstanceMethods.InvokeVirtualObjectMethod ("asBinder.()Landroid/os/IBinder;", this, null).Handle, JniHandleOwnership.TransferLocalRef);
+		}
+
+		[global::Android.Runtime.Register ("asInterface", "(Landroid/os/IBinder;)Lcom/albetix/cloudpos/aidl/system/UninstallAppObserver;", "")]
+		public static unsafe IUninstallAppObserver AsInterface (global::Android.OS.IBinder p0)
+		{
+			try {
+				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				var __rm = _members.StaticMethods.InvokeObjectMethod ("asInterface.(Landroid/os/IBinder;)Lcom/albetix/cloudpos/aidl/system/UninstallAppObserver;", __args);
+				return global::Java.Lang.Object.GetObject<IUninstallAppObserver> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			} finally {
+				GC.KeepAlive (p0);
+			}
+		}
+	}
+}
+
+#pragma warning restore 1591
