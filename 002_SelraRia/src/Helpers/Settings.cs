@@ -43,7 +43,7 @@ namespace SelraRia.Helpers
         public object UserMobilePmts { get; set; }
         public dynamic UserCreditCards { get; set; }
         public dynamic SendMoneyPayers { get; set; }
-        public SendMoneyData sendMoneyData { get; set; }
+        public SendMoneyData sendMoneyData { get; set; } = new SendMoneyData();
 
         public object UserMobileMoney { get; set; }
 

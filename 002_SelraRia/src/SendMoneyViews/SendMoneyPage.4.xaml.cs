@@ -116,7 +116,7 @@ namespace SelraRia.SendMoneyViews
                                         if (jtoken.FromCurrencyCode == "USD")
                                         {
                                             string ToCurrencyCode = jtoken.ToCurrencyCode;
-                                            if (ToCurrencyCode == row.currency)
+                                            if (ToCurrencyCode == (string)row.currency)
                                             {
                                                 SelectedRate = jtoken.Rate;
                                                 ExchangeRate = jtoken;
@@ -155,10 +155,6 @@ namespace SelraRia.SendMoneyViews
                             Limits.MaxAmountUSD = row.MaximumAmount;
                             Limits.MinAmountUSD = row.MinimumAmount;
                             Limits.MinFeeUSD = row.MinimumFee;
-                            // If no rate row matched, SelectedRate is still "" and double.Parse
-                            // throws FormatException. The outer catch then shows the error, and
-                            // the limits after this line are never set.
-                            Limits.ExchangeRate = double.Parse(SelectedRate, NumberFormatInfo.InvariantInfo);
 
                             if (Settings.Default.UserProfile.UserCurrencyDetails.RealCurrencyCode == "ZAR")
                             {
