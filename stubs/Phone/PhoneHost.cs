@@ -327,11 +327,7 @@ namespace Phone
             {
                 _current = null;
             }
-            // A closing popup's handler may go on to show a page that opens another (a loader): close those too.
-            for (int i = 0; i < 5 && PopupNavigation.Instance.PopupStack.Count > 0; i++)
-            {
-                _loop.Run(() => PopupNavigation.Instance.PopAllAsync(false));
-            }
+            _loop.Run(() => PopupNavigation.Instance.PopAllAsync(false));
             _screen?.Detach();
         }
     }
