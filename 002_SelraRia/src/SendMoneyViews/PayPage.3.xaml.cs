@@ -130,7 +130,7 @@ namespace SelraRia.SendMoneyViews
 
             }
 
-            await Navigation.PushPopupAsync(oPayOptionsPopup, true);
+            clickedNext(this, EventArgs.Empty);
 
         }
 

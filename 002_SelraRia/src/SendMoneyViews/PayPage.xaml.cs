@@ -53,7 +53,7 @@ namespace SelraRia.SendMoneyViews
                     // receiving currency. If several entries match, the last one wins.
                     if (oExchange.FromCurrencyCode == oUserProfile.UserCurrencyDetails.RealCurrencyCode)
                     {
-                        if (oTransactionSummary.ReceivingCurrencyCode == oExchange.ToCurrencyCode)
+                        if (oExchange.ToCurrencyCode == oTransactionSummary.ReceivingCurrencyCode)
                         {
                             ExchangeRate = oExchange;
                         }
@@ -134,7 +134,7 @@ namespace SelraRia.SendMoneyViews
                     // considered here.
                     if (oExchange.FromCurrencyCode == "USD")
                     {
-                        if (oTransactionSummary.ReceivingCurrencyCode == oExchange.ToCurrencyCode)
+                        if (oExchange.ToCurrencyCode == oTransactionSummary.ReceivingCurrencyCode)
                         {
                             ExchangeRate = oExchange;
                         }
