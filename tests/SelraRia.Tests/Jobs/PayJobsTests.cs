@@ -1,0 +1,116 @@
+using System.Linq;
+using SelraRia.Resx;
+using Xamarin.Forms;
+using Xunit;
+
+namespace SelraRia.Tests.Jobs
+{
+    public class PayJobsTests
+    {
+        [Fact]
+        public void PayAFriendFromTheWallet()
+        {
+            using var app = Thandi();
+            var thandi = app.State.FindUserByEmail("thandi@example.com");
+            var sipho = app.State.FindUserByEmail("sipho@example.com");
+
+            OpenPayPage(app, AppResources.MyWallet, AppResources.PaySelraRiaUser, "South Africa");
+            Keys(app, "12500");
+            // SelraRiatoSelraRiaTransfer: 1 % of what is deducted, same currency.
+            Assert.True(app.Shows("125.00"));
+            Assert.True(app.Shows("126.26"));
+            Assert.True(app.Shows(AppResources.AmountFees + ": 1.26 (maxiRand)"));
+            app.Click(AppResources.@continue);
+            PickRow(app, sipho.DisplayName);
+            Assert.IsType<Views.SummaryPopup>(app.Page);
+            app.Phone.Type(app.Named<Entry>("txtReference"), "Lunch");
+            app.Click(AppResources.@continue);
+
+            Succeeded(app, AppResources.ABeneficiaryMailHasBeenSent);
+            Assert.Equal(2500m - 126.26m, thandi.Balance);
+            Assert.True(app.Shows("2,373.74"));
+            Assert.Equal(500m + 125m, sipho.Balance);
+            Assert.Equal("Lunch", app.State.TransactionsOf(sipho).Last().Reference);
+        }
+
+        [Fact]
+        public void PayANewFriendFoundByNumber_AnAmountOverTheLimitIsCappedAndTheReferenceIsRequired()
+        {
+            using var app = Thandi(u =>
+            {
+                u.Friends.Clear();
+                u.Balance = 8000m;
+            });
+            var thandi = app.State.FindUserByEmail("thandi@example.com");
+            var sipho = app.State.FindUserByEmail("sipho@example.com");
+
+            OpenPayPage(app, AppResources.MyWallet, AppResources.PaySelraRiaUser, "South Africa");
+            Keys(app, "900000");
+            // The fees table caps a rand payment to a user at MaximumSAmt 5000.
+            Assert.True(app.Shows("5,000.00"));
+            app.Click(AppResources.@continue);
+            app.Click(AppResources.NewFriend);
+            app.Phone.Type(app.Named<Entry>("txtTelephoneNumber"), "0729876543");
+            app.Click(AppResources.@continue);
+            Assert.IsType<Views.SummaryPopup>(app.Page);
+            Assert.True(app.Shows(sipho.DisplayName + " : " + sipho.PhoneNumber));
+
+            app.Click(AppResources.@continue);
+            Assert.IsType<Views.ErrorMessagePopup>(app.Page);
+            Assert.True(app.Shows(AppResources.PaymentReferenceIsRequired));
+            Assert.Equal(8000m, thandi.Balance);
+            app.Click(AppResources.Ok);
+
+            app.Phone.Type(app.Named<Entry>("txtReference"), "Rent");
+            app.Click(AppResources.@continue);
+            Succeeded(app, AppResources.ABeneficiaryMailHasBeenSent);
+            Assert.Equal(500m + 5000m, sipho.Balance);
+            Assert.Equal(8000m - 5050.51m, thandi.Balance);
+            Assert.Contains(sipho.Id, thandi.Friends);
+        }
+
+        /// <summary>Signs Thandi in on her phone; <paramref name="before"/> changes her account first.</summary>
+        private static AppSession Thandi(System.Action<WalletApi.User> before = null)
+        {
+            var app = AppSession.Start(("DeviceKey", "DK-THANDI-PHONE"));
+            before?.Invoke(app.State.FindUserByEmail("thandi@example.com"));
+            app.LogIn("thandi@example.com", "1234");
+            return app;
+        }
+
+        /// <summary>Landing page → Pay → Send or pay → Payment, then the account, the pay option and the country.</summary>
+        private static void OpenPayPage(AppSession app, string account, string option, string country)
+        {
+            app.Phone.Tap(app.Phone.FindAll<Plugin.Iconize.IconImage>().Single(i => i.Icon == "ion-ios-add-circle"));
+            app.Click(AppResources.SendOrPay);
+            app.Click(AppResources.Payment);
+            app.Click(account);
+            app.Click(option);
+            PickRow(app, country);
+            Assert.IsType<SendMoneyViews.PayPage>(app.Page);
+        }
+
+        /// <summary>The success message shows; OK leads back to the landing page, which reloads the profile.</summary>
+        private static void Succeeded(AppSession app, string message)
+        {
+            Assert.IsType<Views.SuccessMessagePopup>(app.Page);
+            Assert.True(app.Shows(message));
+            app.Click(AppResources.Ok);
+            app.Phone.WaitFor(() => app.Page is Views.LandingPage);
+        }
+
+        private static void Keys(AppSession app, string digits)
+        {
+            foreach (char digit in digits)
+            {
+                app.Click(digit.ToString());
+            }
+        }
+
+        private static void PickRow(AppSession app, string title)
+        {
+            var list = app.Phone.FindAll<ListView>().First();
+            app.Phone.Pick(list, list.ItemsSource.Cast<Views.ListItems>().First(i => i.Title == title));
+        }
+    }
+}
