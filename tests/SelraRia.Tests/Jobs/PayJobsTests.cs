@@ -69,6 +69,41 @@ namespace SelraRia.Tests.Jobs
             Assert.Contains(sipho.Id, thandi.Friends);
         }
 
+        [Fact]
+        public void PayAMerchantAndDonateToAnNgo()
+        {
+            using var app = Thandi();
+            var thandi = app.State.FindUserByEmail("thandi@example.com");
+            var merchant = app.State.FindUserByEmail("merchant@example.com");
+            var ngo = app.State.FindUserByEmail("ngo@example.com");
+
+            OpenPayPage(app, AppResources.MyWallet, AppResources.PayCompany, "South Africa");
+            Keys(app, "20000");
+            app.Click(AppResources.@continue);
+            // Companies of the chosen country and type only: not the NGO, not the Congolese shop.
+            Assert.Equal(new[] { merchant.DisplayName }, Rows(app));
+            PickRow(app, merchant.DisplayName);
+            app.Phone.Type(app.Named<Entry>("txtReference"), "Table 4");
+            app.Click(AppResources.@continue);
+            Succeeded(app, AppResources.ABeneficiaryMailHasBeenSent);
+            // A merchant payment is charged 1.5 % of what is deducted.
+            Assert.Equal(2500m - 203.05m, thandi.Balance);
+            Assert.Equal(1000m + 200m, merchant.Balance);
+
+            OpenPayPage(app, AppResources.MyWallet, AppResources.NGOorChurch, "South Africa");
+            Keys(app, "5000");
+            app.Click(AppResources.@continue);
+            Assert.Equal(new[] { ngo.DisplayName }, Rows(app));
+            PickRow(app, ngo.DisplayName);
+            app.Phone.Type(app.Named<Entry>("txtReference"), "Gift");
+            app.Click(AppResources.@continue);
+            Succeeded(app, AppResources.ABeneficiaryMailHasBeenSent);
+            // A donation is not charged.
+            Assert.Equal(2500m - 203.05m - 50m, thandi.Balance);
+            Assert.Equal(50m, ngo.Balance);
+            Assert.Equal("Gift", app.State.TransactionsOf(ngo).Last().Reference);
+        }
+
         /// <summary>Signs Thandi in on her phone; <paramref name="before"/> changes her account first.</summary>
         private static AppSession Thandi(System.Action<WalletApi.User> before = null)
         {
@@ -105,6 +140,11 @@ namespace SelraRia.Tests.Jobs
             {
                 app.Click(digit.ToString());
             }
+        }
+
+        private static string[] Rows(AppSession app)
+        {
+            return app.Phone.FindAll<ListView>().First().ItemsSource.Cast<Views.ListItems>().Select(i => i.Title).ToArray();
         }
 
         private static void PickRow(AppSession app, string title)
