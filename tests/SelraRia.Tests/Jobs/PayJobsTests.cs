@@ -104,6 +104,39 @@ namespace SelraRia.Tests.Jobs
             Assert.Equal("Gift", app.State.TransactionsOf(ngo).Last().Reference);
         }
 
+        [Fact]
+        public void SendToANewSelraRiaCard_AWrongCardIdShowsItsMessage()
+        {
+            using var app = Thandi();
+            var thandi = app.State.FindUserByEmail("thandi@example.com");
+            var card = app.State.Cards.Single(c => c.CardID == "700200");
+
+            OpenPayPage(app, AppResources.MyWallet, AppResources.SelraRiaCard, "South Africa");
+            Keys(app, "1000");
+            // A card receives in USD, at the plain rand-to-dollar rate.
+            Assert.True(app.Shows(AppResources.TheyReceive + " (USD)"));
+            Assert.True(app.Shows("195.19"));
+            app.Click(AppResources.@continue);
+            app.Click("New Card");
+            app.Phone.Type(app.Named<Entry>("txtCardNumber"), "4035 0000 0000 5678");
+            app.Phone.Type(app.Named<Entry>("txtCardID"), "700999");
+            app.Click(AppResources.@continue);
+            Assert.IsType<Views.ErrorMessagePopup>(app.Page);
+            Assert.True(app.Shows("Card not found."));
+            app.Click(AppResources.Ok);
+
+            app.Phone.Type(app.Named<Entry>("txtCardID"), "700200");
+            app.Click(AppResources.@continue);
+            Assert.IsType<Views.SummaryPopup>(app.Page);
+            app.Click(AppResources.@continue);
+            Succeeded(app, AppResources.imediatenotification);
+            Assert.Equal(2500m - 195.19m, thandi.Balance);
+            Assert.Equal(20m + 10m, card.Balance);
+            // SendMoney Type 3: the card is kept among the user's saved SelraRia cards.
+            Assert.Equal("SelraRia Card", app.State.TransactionsOf(thandi).Last().BankName);
+            Assert.Contains(thandi.SelraRiaCards, c => c.CardNumber.EndsWith("| 700200"));
+        }
+
         /// <summary>Signs Thandi in on her phone; <paramref name="before"/> changes her account first.</summary>
         private static AppSession Thandi(System.Action<WalletApi.User> before = null)
         {
