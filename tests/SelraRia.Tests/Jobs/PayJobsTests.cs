@@ -137,6 +137,45 @@ namespace SelraRia.Tests.Jobs
             Assert.Contains(thandi.SelraRiaCards, c => c.CardNumber.EndsWith("| 700200"));
         }
 
+        [Fact]
+        public void MyQrCodeShowsAndAScannedCodeOpensThePayPageForThatUser()
+        {
+            using var app = Thandi();
+            var thandi = app.State.FindUserByEmail("thandi@example.com");
+            var sipho = app.State.FindUserByEmail("sipho@example.com");
+
+            app.Phone.Tap(app.Phone.FindAll<Plugin.Iconize.IconImage>().Single(i => i.Icon == "fas-qrcode"));
+            Assert.IsType<Views.QRCodePage>(app.Page);
+            Assert.True(app.Shows(thandi.DisplayName) && app.Shows(thandi.Email) && app.Shows(thandi.PhoneNumber));
+            var myCode = app.Named<Image>("imgUser");
+            Assert.True(myCode.IsVisible);
+            Assert.Equal(app.Api.Url + "QR/" + thandi.Id, ((UriImageSource)myCode.Source).Uri.ToString());
+
+            // The camera reads Sipho's code.
+            string siphosCode;
+            using (var web = new System.Net.Http.HttpClient())
+            {
+                siphosCode = web.GetStringAsync(app.Api.Url + "QR/" + sipho.Id).Result;
+            }
+            app.Phone.Tap(app.Phone.FindAll<Xamarin.Forms.Tabs.SimpleTab>().Single(t => t.Text == AppResources.ScanQRCode));
+            app.Phone.Run(() => ZXing.Net.Mobile.Forms.ZXingScannerPage.Last.Scan(siphosCode));
+            Assert.IsType<Views.QRCodePage>(app.Page);
+            Assert.Equal(sipho.DisplayName, app.Named<Label>("lblUsernameFriend").Text);
+
+            app.Click(AppResources.PayUser);
+            app.Click(AppResources.MyWallet);
+            Assert.IsType<SendMoneyViews.PayPage>(app.Page);
+            Assert.True(app.Shows(AppResources.ToUserin + "South Africa"));
+            Keys(app, "3000");
+            app.Click(AppResources.@continue);
+            Assert.True(app.Shows(sipho.DisplayName + " : " + sipho.PhoneNumber));
+            app.Phone.Type(app.Named<Entry>("txtReference"), "Taxi");
+            app.Click(AppResources.@continue);
+            Succeeded<Views.QRCodePage>(app, AppResources.ABeneficiaryMailHasBeenSent);
+            Assert.Equal(2500m - 31m, thandi.Balance);
+            Assert.Equal(500m + 30m, sipho.Balance);
+        }
+
         /// <summary>Signs Thandi in on her phone; <paramref name="before"/> changes her account first.</summary>
         private static AppSession Thandi(System.Action<WalletApi.User> before = null)
         {
@@ -159,12 +198,15 @@ namespace SelraRia.Tests.Jobs
         }
 
         /// <summary>The success message shows; OK leads back to the landing page, which reloads the profile.</summary>
-        private static void Succeeded(AppSession app, string message)
+        private static void Succeeded(AppSession app, string message) => Succeeded<Views.LandingPage>(app, message);
+
+        /// <summary>The success message shows; OK leaves the pay page for the page that opened it.</summary>
+        private static void Succeeded<TBack>(AppSession app, string message) where TBack : Page
         {
             Assert.IsType<Views.SuccessMessagePopup>(app.Page);
             Assert.True(app.Shows(message));
             app.Click(AppResources.Ok);
-            app.Phone.WaitFor(() => app.Page is Views.LandingPage);
+            app.Phone.WaitFor(() => app.Page is TBack);
         }
 
         private static void Keys(AppSession app, string digits)
