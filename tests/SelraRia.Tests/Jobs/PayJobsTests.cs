@@ -176,6 +176,32 @@ namespace SelraRia.Tests.Jobs
             Assert.Equal(500m + 30m, sipho.Balance);
         }
 
+        [Fact]
+        public void ThePayPagesScanOptionPaysTheAccountScanned()
+        {
+            using var app = Thandi();
+            var thandi = app.State.FindUserByEmail("thandi@example.com");
+            var merchant = app.State.FindUserByEmail("merchant@example.com");
+
+            app.Phone.Tap(app.Phone.FindAll<Plugin.Iconize.IconImage>().Single(i => i.Icon == "ion-ios-add-circle"));
+            app.Click(AppResources.SendOrPay);
+            app.Click(AppResources.Payment);
+            app.Click(AppResources.MyWallet);
+            ZXing.Mobile.MobileBarcodeScanner.NextText = merchant.PhoneNumber;
+            app.Click(AppResources.ScanQRCode);
+            // The scanned account's UserType makes it a merchant payment.
+            Assert.IsType<SendMoneyViews.PayPage>(app.Page);
+            Assert.True(app.Shows(AppResources.ToMerchantin + "South Africa"));
+            Keys(app, "1000");
+            app.Click(AppResources.@continue);
+            Assert.True(app.Shows(merchant.DisplayName + " : " + merchant.PhoneNumber));
+            app.Phone.Type(app.Named<Entry>("txtReference"), "Coffee");
+            app.Click(AppResources.@continue);
+            Succeeded(app, AppResources.ABeneficiaryMailHasBeenSent);
+            Assert.Equal(2500m - 12m, thandi.Balance);
+            Assert.Equal(1000m + 10m, merchant.Balance);
+        }
+
         /// <summary>Signs Thandi in on her phone; <paramref name="before"/> changes her account first.</summary>
         private static AppSession Thandi(System.Action<WalletApi.User> before = null)
         {
