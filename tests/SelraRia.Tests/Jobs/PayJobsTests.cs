@@ -233,6 +233,7 @@ namespace SelraRia.Tests.Jobs
             Assert.True(app.Shows(message));
             app.Click(AppResources.Ok);
             app.Phone.WaitFor(() => app.Page is TBack);
+            app.Phone.WaitIdle();
         }
 
         private static void Keys(AppSession app, string digits)
