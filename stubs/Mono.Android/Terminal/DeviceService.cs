@@ -20,6 +20,11 @@ namespace Terminal
         readonly RfCardBinder rfCard = new RfCardBinder();
         readonly CpuCardBinder cpuCard = new CpuCardBinder();
         readonly DecoderBinder decoder = new DecoderBinder();
+        readonly PedestalBinder pedestal = new PedestalBinder();
+        readonly SystemBinder system = new SystemBinder();
+        readonly ShellMonitorBinder shell = new ShellMonitorBinder();
+        readonly TriggerStatusBinder trigger = new TriggerStatusBinder();
+        readonly Dictionary<int, SerialportBinder> serialPorts = new Dictionary<int, SerialportBinder>();
         readonly Dictionary<int, PsamBinder> psams = new Dictionary<int, PsamBinder>();
 
         public JObject getPrinter() => printer;
@@ -34,6 +39,20 @@ namespace Terminal
         public JObject getEMVL2() => PbocBinder.Instance;
         public JObject getCameraManager() => CameraBinder.Instance;
         public JObject getDecoder() => decoder;
+        public JObject getPedestal() => pedestal;
+        public JObject getSystemService() => system;
+        public JObject getShellMonitor() => shell;
+        public JObject getPosTriggerStatus() => trigger;
+
+        public JObject getSerialPort(int port)
+        {
+            lock (serialPorts)
+            {
+                if (!serialPorts.TryGetValue(port, out var p))
+                    serialPorts[port] = p = new SerialportBinder("ttyS" + port);
+                return p;
+            }
+        }
 
         public JObject getPSAMReader(int slot)
         {

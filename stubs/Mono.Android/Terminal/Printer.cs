@@ -81,6 +81,33 @@ namespace Terminal
 
         public void addQRCode(int gravity, int size, string qrcode) => Add("[qr " + qrcode + "]");
 
+        public void addImageFile(int gravity, string imagefile) => Add("[image " + System.IO.Path.GetFileName(imagefile) + "]");
+
+        // The "Rui" calls fill the same queue; printRuiQueue prints it as start does.
+        public bool addRuiText(List<object> printItemObjs)
+        {
+            Add(printItemObjs.Cast<PrintItemObj>().Select(i => i.getText()).ToArray());
+            return true;
+        }
+
+        public bool addRuiBarCode(string code, int width, int height, int gravity)
+        {
+            addBarcode(0, gravity, code, width, height);
+            return true;
+        }
+
+        public bool addRuiQRCode(string data, int width, int gravity)
+        {
+            addQRCode(gravity, width, data);
+            return true;
+        }
+
+        public void printRuiQueue(JObject listener) => start(listener);
+
+        public void printBarCode(int gravity, int format, int width, int height, string code, JObject listener) => Run(new[] { "[barcode " + code + "]" }, listener);
+
+        public void printQrCode(int gravity, int cellWidth, int eccLevel, string code, JObject listener) => Run(new[] { "[qr " + code + "]" }, listener);
+
         public bool resetQueue()
         {
             close();
