@@ -170,7 +170,7 @@ var response = await oHttpResponseMessage.Content.ReadAsStringAsync();
 
                             CreditCardPaymentPage oCreditCardPaymentPage = new CreditCardPaymentPage(strURL, strTransactionID, "Pay with Credit Card");
                             // The handler is attached before the page is pushed. It runs when the
-                            // modal closes and only counts as paid when the page's BindingContext
+                            // page closes and only counts as paid when the page's BindingContext
                             // reads "success".
                             oCreditCardPaymentPage.Disappearing += async (sender2, e2) =>
                             {
@@ -180,7 +180,7 @@ var response = await oHttpResponseMessage.Content.ReadAsStringAsync();
                                 }
 
                               };
-                            await Navigation.PushModalAsync(oCreditCardPaymentPage);
+                            await Navigation.PushAsync(oCreditCardPaymentPage);
                         }
                         else if (strResponseDesc == "Completed")
                         {
