@@ -33,14 +33,14 @@ namespace SelraRia.Tests.Jobs
             app.Phone.Run(() => ticket.Navigation.PopAsync());
 
             Pay(app, "Cash");
-            var printed = global::Terminal.Printer.Printed;
             string today = DateTime.Now.ToString("yyyyMMdd");
-            Assert.Contains("Ref: " + today + "-1", printed);
-            Assert.Contains("Type: Cash", printed);
-            Assert.Contains("Cashier:Mama's Kitchen", printed);
-            Assert.Contains("Tip\t\t12.50", printed);
-            Assert.Contains("Coffee\t\t25.00", printed);
-            Assert.Contains("Total\t\t $ 37.50", printed);
+            var receipt = new[]
+            {
+                "Ref: " + today + "-1", "Type: Cash", "Cashier:Mama's Kitchen", "=============Items=============",
+                "Tip\t\t12.50", "Coffee\t\t25.00", "=============Totals=============", "Total\t\t $ 37.50"
+            };
+            var printed = global::Terminal.Printer.Printed.ToList();
+            Assert.Equal(receipt, printed.Skip(printed.IndexOf(receipt[0])).Take(receipt.Length));
             Assert.Contains("Coffee\t\t25.00", global::Devices.BluetoothPrinter.Received.Single());
             Assert.Equal("Basket [ 0 ]", app.Phone.FindAll<Button>().First().Text);
             Assert.Equal("Charge - 0.00", ChargeButton(app).Text);
@@ -73,6 +73,9 @@ namespace SelraRia.Tests.Jobs
             var sale = app.State.Orders.Single(o => o.Kind == "POSSale");
             Assert.Equal((45.50m, "Credit Card"), (sale.Amount, (string)sale.Details["PaymentType"]));
             Assert.Equal(1045.50m, Merchant(app).Balance);
+            Assert.True(app.Shows(R.Youraccountisreloaded));
+            app.Click(R.Ok);
+            app.Phone.WaitFor(() => app.Page is Views.LandingPage);
         }
 
         [Fact]
@@ -121,6 +124,114 @@ namespace SelraRia.Tests.Jobs
             Assert.Contains("Type: SelraRia", global::Terminal.Printer.Printed);
             Assert.Equal(1045.50m, Merchant(app).Balance);
             Assert.Equal(2454.50m, app.State.FindUserByEmail("thandi@example.com").Balance);
+        }
+
+        [Fact]
+        public void AWalletPaymentThePayerDeclinesTakesNothingAndLeavesTheSaleOpen()
+        {
+            global::Terminal.Printer.Clear();
+            using var app = OpenPos();
+            app.Click("LIBRARY");
+            Pick(app, "Coffee");
+            Pay(app, "SelraRia");
+            app.Phone.Type(app.Named<Entry>("txtPhoneNumber"), "0821234567");
+            app.Click(R.@continue);
+            PayerAnswers(app, "thandi@example.com", app.State.Notifications.Single(n => n.PaymentRequestType == "SelraRiaGateway").NotificationID, "Failed");
+            app.Phone.PassTime(TimeSpan.FromSeconds(3));
+            Assert.True(app.Shows("The payer declined the payment."));
+
+            app.Phone.Click(app.Named<Button>("btnOk"));
+            Assert.IsType<MaxiPay>(app.Page);
+            Assert.True(app.Button(R.@continue).IsVisible);
+            app.Click(R.Cancel);
+            Assert.IsType<SalesPage>(app.Page);
+            Assert.Equal("Charge - 25.00", ChargeButton(app).Text);
+            Assert.Empty(global::Terminal.Printer.Printed);
+            Assert.Equal((1000m, 2500m), (Merchant(app).Balance, app.State.FindUserByEmail("thandi@example.com").Balance));
+        }
+
+        [Fact]
+        public void AZeroBasketIsNotChargedAndOnlyMerchantsOpenThePos()
+        {
+            using (var app = OpenPos())
+            {
+                app.Click("LIBRARY");
+                Pick(app, "Coffee");
+                app.Click("Basket [ 1 ]");
+                app.Click("Clear Basket");
+                Assert.Equal("Charge - 0.00", ChargeButton(app).Text);
+                app.Phone.Click(ChargeButton(app));
+                Assert.IsType<SalesPage>(app.Page);
+
+                app.Click("KEYPAD");
+                Key(app, "0");
+                AddKeypadAmount(app, "Nothing");
+                Assert.Equal("Basket [ 1 ]", app.Phone.FindAll<Button>().First().Text);
+                app.Phone.Click(ChargeButton(app));
+                Assert.IsType<SalesPage>(app.Page);
+            }
+
+            using (var app = AppSession.Start(("DeviceKey", "DK-THANDI-PHONE")))
+            {
+                app.LogIn("thandi@example.com", "1234");
+                OpenMore(app);
+                app.Click("POS");
+                Assert.IsType<Views.ErrorMessagePopup>(app.Page);
+                Assert.True(app.Shows(R.FeatureForMerchants));
+            }
+        }
+
+        [Fact]
+        public void CatalogueListsTheProductsAndAddsEditsAndRemovesOne()
+        {
+            using var app = OpenPos();
+            app.Click("LIBRARY");
+            app.Click("Manage Products");
+            Assert.IsType<ItemsPage>(app.Page);
+            Assert.True(app.Shows("Coffee") && app.Shows("25.00") && app.Shows("Sandwich") && app.Shows("45.50"));
+
+            app.Click("New Product");
+            NewProduct(app, "Rooibos tea", "18.50");
+            Assert.IsType<ItemsPage>(app.Page);
+            Assert.True(app.Shows("Rooibos tea") && app.Shows("18.50"));
+            var tea = Merchant(app).Products.Single(p => p.ProductName == "Rooibos tea");
+            Assert.Equal(18.50m, tea.Price);
+
+            Pick(app, "Rooibos tea");
+            Assert.IsType<ItemPopup>(app.Page);
+            Assert.Equal("18.50", app.Named<Entry>("txtPrice").Text);
+            app.Phone.Type(app.Named<Entry>("txtProduct"), "Iced tea");
+            app.Phone.Type(app.Named<Entry>("txtPrice"), "21");
+            app.Click("Save");
+            Assert.True(app.Shows("Iced tea") && app.Shows("21.00"));
+            Assert.Equal(("Iced tea", 21m, true), (tea.ProductName, tea.Price, tea.Active));
+
+            Pick(app, "Iced tea");
+            app.Click("Delete");
+            Assert.IsType<ItemsPage>(app.Page);
+            Assert.False(app.Shows("Iced tea"));
+            Assert.False(tea.Active);
+            Assert.Equal(3, Merchant(app).Products.Count);
+        }
+
+        [Fact]
+        public void ANewProductNeedsANameAndAPositivePrice()
+        {
+            using var app = OpenPos();
+            app.Click("LIBRARY");
+            app.Click("Add Product");
+            foreach (var (name, price) in new[] { (" ", "10"), ("Muffin", "ten"), ("Muffin", "0"), ("Muffin", "-3") })
+            {
+                NewProduct(app, name, price);
+                Assert.IsType<NewItemPopup>(app.Page);
+            }
+            Assert.Equal(2, Merchant(app).Products.Count);
+
+            NewProduct(app, "Muffin", "12");
+            Assert.IsType<SalesPage>(app.Page);
+            Assert.Equal(12m, Merchant(app).Products.Single(p => p.ProductName == "Muffin").Price);
+            Pick(app, "Muffin");
+            Assert.Equal("Charge - 12.00", ChargeButton(app).Text);
         }
 
         /// <summary>The merchant signs in and opens More → POS.</summary>
@@ -193,6 +304,13 @@ namespace SelraRia.Tests.Jobs
             });
             var reply = client.PostAsync(app.Api.Url + "AppTransactions/ConfirmPaymentRequest", form).Result.Content.ReadAsStringAsync().Result;
             Assert.Contains("\"success\"", reply);
+        }
+
+        static void NewProduct(AppSession app, string name, string price)
+        {
+            app.Phone.Type(app.Named<Entry>("txtProduct"), name);
+            app.Phone.Type(app.Named<Entry>("txtPrice"), price);
+            app.Click(R.@continue);
         }
     }
 }
