@@ -2,6 +2,7 @@
 using System;
 using Android.Runtime;
 using Java.Interop;
+using Jvm;
 
 namespace Android.OS
 {
@@ -60,10 +61,65 @@ namespace Android.OS
 namespace Android.Graphics
 {
     [Register("android/graphics/Bitmap", DoNotGenerateAcw = true)]
-    public sealed class Bitmap : Java.Lang.Object
+    public sealed unsafe class Bitmap : Java.Lang.Object
     {
+        static readonly JniPeerMembers _members = new XAPeerMembers("android/graphics/Bitmap", typeof(Bitmap));
+
         internal Bitmap(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        public override JniPeerMembers JniPeerMembers => _members;
+
+        // colors: ARGB values row by row. Only ARGB_8888 is kept, so the config stays on this side.
+        public static Bitmap CreateBitmap(int[] colors, int width, int height, Config config)
+        {
+            IntPtr c = JNIEnv.NewArray(colors);
+            JniArgumentValue* args = stackalloc JniArgumentValue[4];
+            args[0] = new JniArgumentValue(c);
+            args[1] = new JniArgumentValue(width);
+            args[2] = new JniArgumentValue(height);
+            args[3] = new JniArgumentValue(IntPtr.Zero);
+            var r = _members.StaticMethods.InvokeObjectMethod("createBitmap.([IIILandroid/graphics/Bitmap$Config;)Landroid/graphics/Bitmap;", args);
+            JNIEnv.DeleteLocalRef(c);
+            return GetObject<Bitmap>(r.Handle, JniHandleOwnership.TransferLocalRef);
+        }
+
+        public sealed class Config
+        {
+            Config()
+            {
+            }
+
+            public static Config Argb8888 { get; } = new Config();
+        }
+    }
+}
+
+namespace Jvm
+{
+    [JavaClass("android/graphics/Bitmap")]
+    internal sealed class JBitmap : JObject
+    {
+        readonly int width, height;
+        readonly int[] pixels;
+
+        JBitmap(int[] pixels, int width, int height)
+        {
+            this.pixels = pixels;
+            this.width = width;
+            this.height = height;
+        }
+
+        public static JBitmap createBitmap(int[] colors, int width, int height, JObject config)
+        {
+            if (colors == null || width <= 0 || height <= 0 || colors.Length < width * height)
+                throw new ArgumentException("java.lang.IllegalArgumentException: createBitmap");
+            return new JBitmap((int[])colors.Clone(), width, height);
+        }
+
+        public int getWidth() => width;
+        public int getHeight() => height;
+        public int getPixel(int x, int y) => pixels[y * width + x];
     }
 }

@@ -231,6 +231,8 @@ namespace Terminal
             var card = Card;
             if (card == null || !active)
                 return Errors.NoCard;
+            if (card is MemoryTag)
+                return Errors.AuthFailed;
             int sector = (byte)blockAddr / 4;
             var expected = authMode == 0 ? card.KeyA[sector] : card.KeyB[sector];
             if (key == null || !expected.SequenceEqual(key) || (snr != null && !card.Uid.SequenceEqual(snr)))
@@ -255,6 +257,20 @@ namespace Terminal
             if (r == 0)
                 Array.Copy(Card.Blocks[(byte)blockAddr], blockData, 16);
             return r;
+        }
+
+        // Memory tags: 0 when one is in the field; a read gives four pages from a page address, wrapping past the last, with no authentication.
+        public int isExistMT() => Card is MemoryTag ? 0 : Errors.NoCard;
+
+        public int readBlockMT(sbyte page, byte[] data)
+        {
+            if (!(Card is MemoryTag tag) || !active)
+                return Errors.NoCard;
+            if ((byte)page >= 16 || data == null || data.Length < 16)
+                return Errors.BadArgument;
+            for (int i = 0; i < 16; i++)
+                data[i] = tag.Pages[((byte)page * 4 + i) % 64];
+            return 0;
         }
 
         public byte[] readBlockX(sbyte blockAddr) => Check(blockAddr) == 0 ? (byte[])Card.Blocks[(byte)blockAddr].Clone() : null;

@@ -63,6 +63,20 @@ namespace Terminal
         }
     }
 
+    // A Mifare Ultralight-type memory tag (7-byte UID): 16 pages of 4 bytes, the UID and its check bytes in pages 0-2, user data from page 4.
+    public class MemoryTag : RfCard
+    {
+        public MemoryTag(byte[] uid) : base(uid)
+        {
+            Array.Copy(uid, Pages, 3);
+            Pages[3] = (byte)(0x88 ^ uid[0] ^ uid[1] ^ uid[2]);
+            Array.Copy(uid, 3, Pages, 4, 4);
+            Pages[8] = (byte)(uid[3] ^ uid[4] ^ uid[5] ^ uid[6]);
+        }
+
+        public byte[] Pages { get; } = new byte[64];
+    }
+
     // A contact memory card (the CPUCard.CPUCardType kinds): its memory and its programming password.
     public class MemoryCard
     {
@@ -117,6 +131,13 @@ namespace Terminal
             {
                 return keys.TryGetValue((type, index), out var k) ? k : null;
             }
+        }
+
+        // The track-data key at index, or, given, the session key sent under it.
+        public static byte[] TdKey(int index, byte[] sessionKey)
+        {
+            var key = Get(Td, index);
+            return key != null && sessionKey != null && sessionKey.Length > 0 ? Crypto.Ecb(key, sessionKey, false) : key;
         }
     }
 

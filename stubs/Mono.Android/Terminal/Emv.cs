@@ -55,12 +55,26 @@ namespace Terminal
         readonly List<string> icLog = new List<string>();
         readonly object gate = new object();
         bool checkMag, checkIc, checkRf;
+        byte[] trackKey;
         string pendingKind;
         TaskCompletionSource<object> pending;
 
         // Card detection.
-        public void checkCard(bool mag, bool ic, bool rf, int timeout, JObject listener)
+        public void checkCard(bool mag, bool ic, bool rf, int timeout, JObject listener) => Check(mag, ic, rf, timeout, listener, null);
+
+        // As checkCard, but a swiped card's tracks come encrypted under the track-data key keyIndex (or the session key sent under it).
+        public void checkCardWithEncryptedTDK(int keyIndex, byte[] sessionKey, bool mag, bool ic, bool rf, int timeout, JObject listener)
         {
+            var key = Keys.TdKey(keyIndex, sessionKey);
+            if (key == null)
+                VM.Send(listener, "onError", "(I)V", Errors.NoKey);
+            else
+                Check(mag, ic, rf, timeout, listener, key);
+        }
+
+        void Check(bool mag, bool ic, bool rf, int timeout, JObject listener, byte[] key)
+        {
+            trackKey = key;
             checkMag = mag;
             checkIc = ic;
             checkRf = rf;
@@ -78,13 +92,15 @@ namespace Terminal
                 VM.Send(l, "onCanceled", "()V");
         }
 
+        public void cancelCheckCardWithEncryptedTDK() => cancelCheckCard();
+
         internal bool FoundMagCard(string track1, string track2, string track3)
         {
             var l = checkMag ? check.Take() : null;
             if (l == null)
                 return false;
             if (MagCardReader.Valid(track2))
-                VM.Send(l, "onFindMagCard", "(Lcom/albetix/cloudpos/aidl/magcard/TrackData;)V", new TrackData(track1, track2, track3));
+                VM.Send(l, "onFindMagCard", "(Lcom/albetix/cloudpos/aidl/magcard/TrackData;)V", new TrackData(track1, track2, track3, trackKey));
             else
                 VM.Send(l, "onSwipeCardFail", "()V");
             return true;
@@ -259,17 +275,28 @@ namespace Terminal
 
         public void setTlvWithEncoding(string tag, byte[] value, int encoding) => SetKernel(tag, value);
 
-        public int readKernelData(string[] tags, byte[] data)
+        byte[] KernelTlv(string[] tags)
         {
-            byte[] tlv;
             lock (gate)
             {
-                tlv = tags.Where(t => kernel.ContainsKey(t.ToUpperInvariant())).SelectMany(t => Tlv.Encode(t, kernel[t.ToUpperInvariant()])).ToArray();
+                return tags.Where(t => kernel.ContainsKey(t.ToUpperInvariant())).SelectMany(t => Tlv.Encode(t, kernel[t.ToUpperInvariant()])).ToArray();
             }
+        }
+
+        public int readKernelData(string[] tags, byte[] data)
+        {
+            var tlv = KernelTlv(tags);
             if (data == null || data.Length < tlv.Length)
                 return Errors.BadArgument;
             Array.Copy(tlv, data, tlv.Length);
             return tlv.Length;
+        }
+
+        // readKernelData's TLVs, encrypted under the track-data key keyIndex (or the session key sent under it), zero-padded to 8 bytes.
+        public byte[] readKernelEDData(int keyIndex, byte[] sessionKey, string[] tags)
+        {
+            var key = Keys.TdKey(keyIndex, sessionKey);
+            return key == null || tags == null ? null : Crypto.Ecb(key, KernelTlv(tags), true);
         }
 
         public string parseTLV(string tag, string tlv) => Hex.Of(Tlv.Find(Hex.Parse(tlv), tag));

@@ -73,30 +73,34 @@ namespace Terminal
             else if (key < 0)
                 VM.Send(l, "onSuccess", "(Lcom/albetix/cloudpos/aidl/magcard/TrackData;)V", new TrackData(track1, track2, track3));
             else
-                VM.Send(l, "onSuccess", "([Ljava/lang/String;)V", (object)new[] { track1, track2, track3 }.Select(t => t == null ? null : Hex.Of(Crypto.Ecb(Keys.Get(Keys.Td, key), Encoding.ASCII.GetBytes(t), true))).ToArray());
+                VM.Send(l, "onSuccess", "([Ljava/lang/String;)V", (object)new[] { track1, track2, track3 }.Select(t => TrackData.Encrypt(t, Keys.Get(Keys.Td, key))).ToArray());
             return true;
         }
     }
 
-    // Java side of the binding's TrackData.
+    // Java side of the binding's TrackData; given a key, the tracks are kept encrypted and the card number and expiry stay readable.
     [JavaClass("com/albetix/cloudpos/aidl/magcard/TrackData")]
     internal sealed class TrackData : JObject
     {
-        readonly string track1, track2, track3;
+        readonly string track1, track2, track3, cardno, expiry;
 
-        public TrackData(string track1, string track2, string track3)
+        public TrackData(string track1, string track2, string track3, byte[] key = null)
         {
-            this.track1 = track1;
-            this.track2 = track2;
-            this.track3 = track3;
+            var fields = track2.Trim(';', '?').Split('=');
+            cardno = fields[0];
+            expiry = fields[1].Substring(0, 4);
+            this.track1 = key == null ? track1 : Encrypt(track1, key);
+            this.track2 = key == null ? track2 : Encrypt(track2, key);
+            this.track3 = key == null ? track3 : Encrypt(track3, key);
         }
 
-        string Track2 => track2.Trim(';', '?');
+        // A track as hex of its encryption under the key (zero-padded to 8 bytes).
+        internal static string Encrypt(string track, byte[] key) => track == null ? null : Hex.Of(Crypto.Ecb(key, Encoding.ASCII.GetBytes(track), true));
 
         public string getFirstTrackData() => track1;
         public string getSecondTrackData() => track2;
         public string getThirdTrackData() => track3;
-        public string getCardno() => Track2.Split('=')[0];
-        public string getExpiryDate() => Track2.Split('=')[1].Substring(0, 4);
+        public string getCardno() => cardno;
+        public string getExpiryDate() => expiry;
     }
 }

@@ -1,7 +1,9 @@
 // Stand-in for the POS terminal's PIN pad: its key store (master, PIN, MAC and track-data keys), PIN entry from keys a test presses, MAC and encryption.
 using System;
+using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.Linq;
+using System.Numerics;
 using System.Security.Cryptography;
 using System.Text;
 using Jvm;
@@ -13,6 +15,8 @@ namespace Terminal
         // The key types loadWorkKey takes, and the Bundle keys getPin and getMac read.
         public const int KeyTypePin = Keys.Pin, KeyTypeMac = Keys.Mac, KeyTypeTd = Keys.Td;
         public const string PinKeyIndex = "pinKeyIndex", CardNo = "cardNo", MinLength = "minLength", MaxLength = "maxLength", Timeout = "timeout";
+        // getPin with Dukpt true encrypts under the DUKPT key of the next key serial number instead of a PIN key.
+        public const string Dukpt = "dukpt";
         public const string MacKeyIndex = "macKeyIndex", MacData = "data";
 
         public static IReadOnlyList<string> Display { get; internal set; } = new string[0];
@@ -33,11 +37,15 @@ namespace Terminal
         readonly Waiting entry = new Waiting();
         readonly StringBuilder pin = new StringBuilder();
         int minLength, maxLength, pinKey, keyboardMode, timeout;
+        bool dukpt;
         string cardNo;
+        byte[] dukptKey, ksn;
+
+        static bool KeyLength(byte[] key) => key != null && (key.Length == 8 || key.Length == 16 || key.Length == 24);
 
         static bool Load(int type, int index, byte[] key, byte[] checkValue)
         {
-            if (key == null || !(key.Length == 8 || key.Length == 16 || key.Length == 24) || !Crypto.Checks(key, checkValue))
+            if (!KeyLength(key) || !Crypto.Checks(key, checkValue))
                 return false;
             Keys.Set(type, index, key);
             return true;
@@ -58,6 +66,64 @@ namespace Terminal
 
         public bool getKeyState(int keyType, int keyIndex) => Keys.Get(keyType, keyIndex) != null;
 
+        // data: the 16-byte initial DUKPT key, then its 10-byte key serial number; checkValue checks the key.
+        public bool loadDuKPTkey(byte[] data, byte[] checkValue)
+        {
+            if (data == null || data.Length != 26 || !Crypto.Checks(data.Take(16).ToArray(), checkValue))
+                return false;
+            lock (pin)
+            {
+                dukptKey = data.Take(16).ToArray();
+                ksn = data.Skip(16).ToArray();
+            }
+            return true;
+        }
+
+        // The key serial number of the last DUKPT encryption (the loaded one before any).
+        public byte[] getDUKPTKsn()
+        {
+            lock (pin)
+            {
+                return (byte[])ksn?.Clone();
+            }
+        }
+
+        // ANSI X9.24 DUKPT: the counter (the serial number's low 21 bits) moves to the next value with at most ten one-bits, and the
+        // key comes from the initial key by one non-reversible step per set counter bit, highest first; then the PIN variant.
+        byte[] NextDukptPinKey()
+        {
+            ulong reg = BinaryPrimitives.ReadUInt64BigEndian(ksn.AsSpan(2));
+            ulong counter = reg & 0x1FFFFF;
+            do
+                counter++;
+            while (BitOperations.PopCount(counter) > 10);
+            if (counter > 0x1FFFFF)
+                return null;
+            reg = (reg & ~0x1FFFFFUL) | counter;
+            BinaryPrimitives.WriteUInt64BigEndian(ksn.AsSpan(2), reg);
+            var key = dukptKey;
+            ulong shift = reg & ~0x1FFFFFUL;
+            for (ulong bit = 0x100000; bit != 0; bit >>= 1)
+            {
+                if ((counter & bit) != 0)
+                    key = NonReversible(key, shift |= bit);
+            }
+            return Xor(key, Hex.Parse("00000000000000FF00000000000000FF"));
+        }
+
+        static byte[] NonReversible(byte[] key, ulong reg)
+        {
+            var data = new byte[8];
+            BinaryPrimitives.WriteUInt64BigEndian(data, reg);
+            byte[] Half(byte[] k)
+            {
+                var right = k.Skip(8).ToArray();
+                return Xor(Crypto.Ecb(k.Take(8).ToArray(), Xor(data, right), true), right);
+            }
+            return Half(Xor(key, Hex.Parse("C0C0C0C000000000C0C0C0C000000000"))).Concat(Half(key)).ToArray();
+        }
+
+        static byte[] Xor(byte[] a, byte[] b) => a.Select((x, i) => (byte)(x ^ b[i])).ToArray();
         public byte[] getRandom() => RandomNumberGenerator.GetBytes(8);
 
         public bool display(string line1, string line2)
@@ -75,7 +141,8 @@ namespace Terminal
         // Bundle: pinKeyIndex, cardNo, minLength (4), maxLength (12), timeout in ms (60000).
         public void getPin(JBundle bundle, JObject listener)
         {
-            if (Keys.Get(Keys.Pin, bundle.getInt(Pinpad.PinKeyIndex)) == null)
+            bool useDukpt = bundle.getBoolean(Pinpad.Dukpt);
+            if (useDukpt ? dukptKey == null : Keys.Get(Keys.Pin, bundle.getInt(Pinpad.PinKeyIndex)) == null)
             {
                 VM.Send(listener, "onError", "(I)V", Errors.NoKey);
                 return;
@@ -84,6 +151,7 @@ namespace Terminal
             {
                 pin.Clear();
                 pinKey = bundle.getInt(Pinpad.PinKeyIndex);
+                dukpt = useDukpt;
                 cardNo = bundle.getString(Pinpad.CardNo);
                 minLength = bundle.getInt(Pinpad.MinLength) is int min && min > 0 ? min : 4;
                 maxLength = bundle.getInt(Pinpad.MaxLength) is int max && max > 0 ? max : 12;
@@ -148,7 +216,7 @@ namespace Terminal
                 VM.Send(l, "onStopGetPin", "()V");
         }
 
-        // ISO 9564 format 0 under the PIN key; an empty PIN (bypass) gives null.
+        // ISO 9564 format 0 under the PIN key (or the next DUKPT key); an empty PIN (bypass) gives null.
         byte[] PinBlock()
         {
             lock (pin)
@@ -161,7 +229,8 @@ namespace Terminal
                 var panField = Hex.Parse("0000" + account.Substring(account.Length - 12));
                 var clear = pinField.Select((b, i) => (byte)(b ^ panField[i])).ToArray();
                 pin.Clear();
-                return Crypto.Ecb(Keys.Get(Keys.Pin, pinKey), clear, true);
+                var key = dukpt ? NextDukptPinKey() : Keys.Get(Keys.Pin, pinKey);
+                return key == null ? null : Crypto.Ecb(key, clear, true);
             }
         }
 
@@ -181,16 +250,28 @@ namespace Terminal
         // encMode 0 encrypts, 1 decrypts, under the track-data key (or, given, a session key sent under it); returns the length written.
         public int encryptByTdk(int keyIndex, sbyte encMode, byte[] sessionKey, byte[] indata, byte[] outdata)
         {
-            var key = Keys.Get(Keys.Td, keyIndex);
+            var key = Keys.TdKey(keyIndex, sessionKey);
             if (key == null)
                 return Errors.NoKey;
-            if (sessionKey != null && sessionKey.Length > 0)
-                key = Crypto.Ecb(key, sessionKey, false);
             var result = Crypto.Ecb(key, indata, encMode == 0);
             if (outdata == null || outdata.Length < result.Length)
                 return Errors.BadArgument;
             Array.Copy(result, outdata, result.Length);
             return result.Length;
+        }
+
+        // A random working key: mainKey comes encrypted under the TEK at slex and randEN under that main key; indata is encrypted
+        // under the working key into outdata. A PIN working key (bppk) encrypts only a single 8-byte PIN block.
+        public bool encryptByRandomWk(int slex, bool bppk, byte[] randEN, byte[] mainKey, byte[] indata, byte[] outdata)
+        {
+            var tek = Keys.Get(Keys.Tek, slex);
+            if (tek == null || !KeyLength(mainKey) || !KeyLength(randEN) || indata == null || (bppk && indata.Length != 8))
+                return false;
+            var result = Crypto.Ecb(Crypto.Ecb(Crypto.Ecb(tek, mainKey, false), randEN, false), indata, true);
+            if (outdata == null || outdata.Length < result.Length)
+                return false;
+            Array.Copy(result, outdata, result.Length);
+            return true;
         }
 
         public byte[] algorithmCal(int keyType, int keyIndex, int mode, byte[] data)

@@ -83,6 +83,31 @@ namespace Terminal
 
         public void addImageFile(int gravity, string imagefile) => Add("[image " + System.IO.Path.GetFileName(imagefile) + "]");
 
+        public void addImage(int gravity, JBitmap bitmap) => Add(Dots(bitmap));
+
+        public bool addRuiImage(JBitmap image, int gravity)
+        {
+            addImage(gravity, image);
+            return true;
+        }
+
+        // An image prints as dots: a pixel is a dot when opaque and dark (luminance under half); kept as its size and its rows' bits in hex, eight dots a byte.
+        static string Dots(JBitmap image)
+        {
+            int width = image.getWidth(), height = image.getHeight(), rowBytes = (width + 7) / 8;
+            var dots = new byte[rowBytes * height];
+            for (int y = 0; y < height; y++)
+            {
+                for (int x = 0; x < width; x++)
+                {
+                    int c = image.getPixel(x, y);
+                    if ((uint)c >> 24 >= 0x80 && ((c >> 16 & 0xFF) * 299 + (c >> 8 & 0xFF) * 587 + (c & 0xFF) * 114) / 1000 < 0x80)
+                        dots[y * rowBytes + x / 8] |= (byte)(0x80 >> (x % 8));
+                }
+            }
+            return "[image " + width + "x" + height + " " + Hex.Of(dots) + "]";
+        }
+
         // The "Rui" calls fill the same queue; printRuiQueue prints it as start does.
         public bool addRuiText(List<object> printItemObjs)
         {
@@ -107,6 +132,8 @@ namespace Terminal
         public void printBarCode(int gravity, int format, int width, int height, string code, JObject listener) => Run(new[] { "[barcode " + code + "]" }, listener);
 
         public void printQrCode(int gravity, int cellWidth, int eccLevel, string code, JObject listener) => Run(new[] { "[qr " + code + "]" }, listener);
+
+        public void printBmp(int returnedPos, int width, int height, JBitmap bitmap, JObject listener) => Run(new[] { Dots(bitmap) }, listener);
 
         public bool resetQueue()
         {

@@ -1,4 +1,4 @@
-// Stand-in for the POS terminal's system service, shell monitor and tamper triggers: identity and versions, app install/uninstall, settings, commands kept (never run here), tamper flags.
+// Stand-in for the POS terminal's system service, shell monitor and tamper triggers: identity and versions, app install/uninstall, firmware updates, settings, commands kept (never run here), SM4, tamper flags.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -7,6 +7,8 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using Jvm;
+using Org.BouncyCastle.Crypto.Engines;
+using Org.BouncyCastle.Crypto.Parameters;
 
 namespace Terminal
 {
@@ -40,6 +42,18 @@ namespace Terminal
                 }
             }
         }
+        // The firmware image each component (by type) runs, as the SHA-256 of the image flashed by update.
+        public static IReadOnlyDictionary<int, string> Firmware
+        {
+            get
+            {
+                lock (firmware)
+                {
+                    return new Dictionary<int, string>(firmware);
+                }
+            }
+        }
+
         public static int Reboots { get; internal set; }
         public static (string Name, string Apn, string User, string Password) Apn { get; internal set; }
         public static DateTime? Clock { get; internal set; }
@@ -48,6 +62,7 @@ namespace Terminal
         public static bool DropDownMenu { get; internal set; } = true;
 
         internal static readonly HashSet<string> installed = new HashSet<string>();
+        internal static readonly Dictionary<int, string> firmware = new Dictionary<int, string>();
     }
 
     public static class Shell
@@ -146,6 +161,51 @@ namespace Terminal
 
         public void reboot() => SystemInfo.Reboots++;
 
+        readonly Dictionary<string, (int Type, string Image)> staged = new Dictionary<string, (int, string)>();
+        readonly HashSet<string> flashed = new HashSet<string>();
+
+        // A firmware image (a non-empty file) is staged for its component type and gets an id; update(type) flashes what is staged
+        // for that type and restarts the terminal. The state of an id: 1 staged, 0 flashed.
+        public string updateFirmware(int type, string path)
+        {
+            if (path == null || !File.Exists(path) || new FileInfo(path).Length == 0)
+                return null;
+            var id = Guid.NewGuid().ToString("N");
+            lock (staged)
+            {
+                staged[id] = (type, Hex.Of(SHA256.HashData(File.ReadAllBytes(path))));
+            }
+            return id;
+        }
+
+        public int getUpdateFirmwareState(string id)
+        {
+            lock (staged)
+            {
+                return id == null ? Errors.BadArgument : flashed.Contains(id) ? 0 : staged.ContainsKey(id) ? 1 : Errors.BadArgument;
+            }
+        }
+
+        public void update(int type)
+        {
+            lock (staged)
+            {
+                var ids = staged.Where(s => s.Value.Type == type).Select(s => s.Key).ToList();
+                if (ids.Count == 0)
+                    return;
+                lock (SystemInfo.firmware)
+                {
+                    foreach (var id in ids)
+                    {
+                        SystemInfo.firmware[type] = staged[id].Image;
+                        staged.Remove(id);
+                        flashed.Add(id);
+                    }
+                }
+            }
+            SystemInfo.Reboots++;
+        }
+
         public bool setAPN(string name, string apn, string user, string password)
         {
             if (string.IsNullOrEmpty(apn))
@@ -208,6 +268,20 @@ namespace Terminal
 
         // The serial number encrypted (DES, zero padding) under the caller's 8-byte random.
         public byte[] getHardwareSNCiphertext(byte[] rand) => rand == null || rand.Length != 8 ? null : Crypto.Ecb(rand, Encoding.ASCII.GetBytes(SystemInfo.SerialNo), true);
+
+        // SM4 (GB/T 32907) in ECB under the 16-byte key flag; data is zero-padded to whole 16-byte blocks.
+        public byte[] getSM4Ncryption(byte[] flag, byte[] data)
+        {
+            if (flag == null || flag.Length != 16 || data == null)
+                return null;
+            var sm4 = new SM4Engine();
+            sm4.Init(true, new KeyParameter(flag));
+            var output = new byte[(data.Length + 15) / 16 * 16];
+            Array.Copy(data, output, data.Length);
+            for (int i = 0; i < output.Length; i += 16)
+                sm4.ProcessBlock(output, i, output, i);
+            return output;
+        }
 
         public bool canRecovery() => true;
 

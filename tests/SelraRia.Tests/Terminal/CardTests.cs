@@ -53,6 +53,16 @@ namespace SelraRia.Tests.Terminal
             Assert.Equal(0, rf.ReduceValue(5, System.BitConverter.GetBytes(5)));
             Assert.Equal(120, Pos.RfCard.ValueOf(rf.ReadBlockX(5)));
             Assert.Equal(Pos.Errors.NotAuthenticated, rf.ReadBlock(8, read));
+            Assert.Equal(Pos.Errors.NoCard, rf.IsExistMT());
+
+            // A memory tag: four pages a read, no authentication, wrapping from the last page to the UID in pages 0-1.
+            var tag = new Pos.MemoryTag(new byte[] { 4, 0x51, 0x62, 0x73, 0x84, 0x95, 0xA6 });
+            tag.Pages[60] = 0xEE;
+            Pos.RfCardReader.Tap(tag);
+            Assert.Equal(0, rf.IsExistMT());
+            Assert.Equal(tag.Uid, rf.ActivateTypeAOrIDCard(0));
+            Assert.Equal(0, rf.ReadBlockMT(15, read));
+            Assert.Equal("EE000000045162BF738495A6C4000000", System.Convert.ToHexString(read));
             Assert.True(rf.Close());
             Pos.RfCardReader.Remove();
         }

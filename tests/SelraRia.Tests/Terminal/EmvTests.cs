@@ -1,6 +1,8 @@
+using System.Linq;
 using System.Threading;
 using Com.Albetix.Cloudpos.Aidl.Emv;
 using Com.Albetix.Cloudpos.Aidl.Magcard;
+using Com.Albetix.Cloudpos.Aidl.Pinpad;
 using Xunit;
 using Pos = global::Terminal;
 
@@ -11,12 +13,18 @@ namespace SelraRia.Tests.Terminal
     {
         class CheckListener : AidlCheckCardListenerStub
         {
-            public readonly ManualResetEventSlim FoundIc = new ManualResetEventSlim();
+            public readonly ManualResetEventSlim FoundIc = new ManualResetEventSlim(), FoundMag = new ManualResetEventSlim();
+            public TrackData Track;
 
             public override void OnFindICCard() => FoundIc.Set();
             public override void OnCanceled() { }
             public override void OnError(int error) { }
-            public override void OnFindMagCard(TrackData data) { }
+            public override void OnFindMagCard(TrackData data)
+            {
+                Track = data;
+                FoundMag.Set();
+            }
+
             public override void OnFindRFCard() { }
             public override void OnSwipeCardFail() { }
             public override void OnTimeout() { }
@@ -64,7 +72,8 @@ namespace SelraRia.Tests.Terminal
         [Fact]
         public void PurchaseWithAChipCardRunsToAnApprovedResult()
         {
-            var pboc = AidlPbocStub.AsInterface(DeviceServiceConnection.Connect().EMVL2);
+            var service = DeviceServiceConnection.Connect();
+            var pboc = AidlPbocStub.AsInterface(service.EMVL2);
             Assert.True(pboc.UpdateAID(Pos.Emv.UpdateAdd, "9F0607A0000003330101"));
             Pos.IcCardReader.Insert(new Pos.EmvCard("6212345678901234", "2712", "A000000333010101"));
 
@@ -83,6 +92,23 @@ namespace SelraRia.Tests.Terminal
             Assert.Equal("9F0206000000001234", System.Convert.ToHexString(tlv, 0, 9));
             Assert.Equal("000000001234", pboc.ParseTLV("9F02", "9F0206000000001234"));
             Pos.IcCardReader.Remove();
+
+            // Encrypted kernel data and swiped tracks, under the pinpad's track-data key 3 (and a session key), as its encryptByTdk decrypts.
+            var pinpad = AidlPinpadStub.AsInterface(service.GetPinPad(0));
+            Assert.True(pinpad.LoadMainkey(3, Enumerable.Range(1, 16).Select(i => (byte)i).ToArray(), null));
+            Assert.True(pinpad.LoadWorkKey(3, Pos.Pinpad.KeyTypeTd, 3, Enumerable.Range(0x20, 16).Select(i => (byte)i).ToArray(), null));
+            var clear = new byte[16];
+            Assert.Equal(16, pinpad.EncryptByTdk(3, 1, null, pboc.ReadKernelEDData(3, null, new[] { "9F02" }), clear));
+            Assert.Equal("9F0206000000001234", System.Convert.ToHexString(clear, 0, 9));
+
+            var session = Enumerable.Range(0x50, 16).Select(i => (byte)i).ToArray();
+            pboc.CheckCardWithEncryptedTDK(3, session, true, false, false, 10000, check);
+            Assert.True(Pos.MagCardReader.Swipe(null, ";6212345678901234=2712101?", null));
+            Assert.True(check.FoundMag.Wait(5000));
+            Assert.Equal("6212345678901234", check.Track.Cardno);
+            var track2 = new byte[32];
+            int length = pinpad.EncryptByTdk(3, 1, session, System.Convert.FromHexString(check.Track.SecondTrackData), track2);
+            Assert.Equal(";6212345678901234=2712101?", System.Text.Encoding.ASCII.GetString(track2, 0, length).TrimEnd('\0'));
         }
     }
 }

@@ -17,6 +17,10 @@ namespace SelraRia.Tests.Terminal
             Assert.True(shell.ExecuteRootCMD("app", "setprop persist.sys.x 1", auth));
             Assert.Contains(("setprop persist.sys.x 1", true), Pos.Shell.Commands);
             Assert.Equal(Pos.SystemInfo.SerialNo, shell.HardwareSNPlaintext);
+
+            // SM4 with the GB/T 32907 example key and block.
+            var block = System.Convert.FromHexString("0123456789ABCDEFFEDCBA9876543210");
+            Assert.Equal("681EDF34D206965E86B3E94F536E4246", System.Convert.ToHexString(shell.GetSM4Ncryption(block, block)));
         }
     }
 }

@@ -64,6 +64,16 @@ namespace SelraRia.Tests.Terminal
             Assert.True(removed.Done.Wait(5000));
             Assert.Equal(0, removed.Error);
             Assert.DoesNotContain("com.selraria.wallet", Pos.SystemInfo.InstalledApps);
+
+            // A firmware image is staged, then flashed by update with a restart.
+            Assert.Null(system.UpdateFirmware(1, apk + ".missing"));
+            var id = system.UpdateFirmware(1, apk);
+            Assert.Equal(1, system.GetUpdateFirmwareState(id));
+            int reboots = Pos.SystemInfo.Reboots;
+            system.Update(1);
+            Assert.Equal(0, system.GetUpdateFirmwareState(id));
+            Assert.Equal(System.Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(File.ReadAllBytes(apk))), Pos.SystemInfo.Firmware[1]);
+            Assert.Equal(reboots + 1, Pos.SystemInfo.Reboots);
             File.Delete(apk);
         }
     }
