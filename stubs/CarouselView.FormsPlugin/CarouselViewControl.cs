@@ -1,4 +1,4 @@
-// Stand-in for CarouselView.FormsPlugin's CarouselViewControl: holds the items and shows the one at Position as its content; no drawing or swiping.
+// Stand-in for CarouselView.FormsPlugin's CarouselViewControl: holds the item views and shows the one at Position as its content; no drawing or swiping.
 using System;
 using System.Collections;
 using System.Linq;
@@ -26,9 +26,6 @@ namespace CarouselView.FormsPlugin.Abstractions
         public static readonly BindableProperty ItemsSourceProperty =
             BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(CarouselViewControl), null, propertyChanged: (b, o, n) => ((CarouselViewControl)b).ShowCurrent());
 
-        public static readonly BindableProperty ItemTemplateProperty =
-            BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(CarouselViewControl), null, propertyChanged: (b, o, n) => ((CarouselViewControl)b).ShowCurrent());
-
         public static readonly BindableProperty PositionProperty =
             BindableProperty.Create(nameof(Position), typeof(int), typeof(CarouselViewControl), 0, BindingMode.TwoWay, propertyChanged: (b, o, n) => ((CarouselViewControl)b).OnPositionChanged((int)n));
 
@@ -50,12 +47,6 @@ namespace CarouselView.FormsPlugin.Abstractions
         {
             get => (IEnumerable)GetValue(ItemsSourceProperty);
             set => SetValue(ItemsSourceProperty, value);
-        }
-
-        public DataTemplate ItemTemplate
-        {
-            get => (DataTemplate)GetValue(ItemTemplateProperty);
-            set => SetValue(ItemTemplateProperty, value);
         }
 
         /// <summary>The index of the item shown; setting it is a swipe to that item.</summary>
@@ -92,18 +83,7 @@ namespace CarouselView.FormsPlugin.Abstractions
 
         private void ShowCurrent()
         {
-            var item = ItemsSource?.Cast<object>().ElementAtOrDefault(Position);
-            var template = ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, this) : ItemTemplate;
-            if (item != null && template != null)
-            {
-                var view = (View)template.CreateContent();
-                view.BindingContext = item;
-                Content = view;
-            }
-            else
-            {
-                Content = item as View;
-            }
+            Content = ItemsSource?.Cast<object>().ElementAtOrDefault(Position) as View;
         }
     }
 }

@@ -1,6 +1,5 @@
-// Stand-in for the OneSignal push SDK: keeps the app id, handlers and tags it is given; a test raises a push with OneSignal.Current.Notify.
+// Stand-in for the OneSignal push SDK: keeps the handlers it is given (tags go to no server here); a test raises a push with OneSignal.Current.Notify.
 using System;
-using System.Collections.Generic;
 using Com.OneSignal.Abstractions;
 
 namespace Com.OneSignal
@@ -16,26 +15,17 @@ namespace Com.OneSignal
         Action<OSNotification> received;
         string userId;
 
-        public string AppId { get; private set; }
-
-        /// <summary>Tags sent for this device.</summary>
-        public Dictionary<string, string> Tags { get; } = new Dictionary<string, string>();
-
         public Builder StartInit(string appId)
         {
-            return new Builder(this, appId);
+            return new Builder(this);
         }
 
         public void SendTag(string key, string value)
         {
-            lock (Tags)
-                Tags[key] = value;
         }
 
         public void DeleteTag(string key)
         {
-            lock (Tags)
-                Tags.Remove(key);
         }
 
         /// <summary>userId is null until EndInit has registered the device.</summary>
@@ -55,14 +45,12 @@ namespace Com.OneSignal
         public class Builder
         {
             readonly OneSignalImplementation owner;
-            readonly string appId;
             Action<OSNotificationOpenedResult> opened;
             Action<OSNotification> received;
 
-            internal Builder(OneSignalImplementation owner, string appId)
+            internal Builder(OneSignalImplementation owner)
             {
                 this.owner = owner;
-                this.appId = appId;
             }
 
             public Builder HandleNotificationOpened(Action<OSNotificationOpenedResult> handler)
@@ -79,7 +67,6 @@ namespace Com.OneSignal
 
             public void EndInit()
             {
-                owner.AppId = appId;
                 owner.opened = opened;
                 owner.received = received;
                 if (owner.userId == null)

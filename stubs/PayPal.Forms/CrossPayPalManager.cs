@@ -1,5 +1,4 @@
-// Stand-in for PayPal.Forms (PayPal checkout and card.io scan): answers Cancelled unless a test sets the next result; nothing is charged.
-using System.Collections.Generic;
+// Stand-in for PayPal.Forms (PayPal checkout and card.io scan): checkout answers Cancelled; a scan answers Cancelled unless a test sets the next result; nothing is charged.
 using System.Threading.Tasks;
 using PayPal.Forms.Abstractions;
 using PayPal.Forms.Abstractions.Enum;
@@ -8,14 +7,8 @@ namespace PayPal.Forms
 {
     public static class CrossPayPalManager
     {
-        /// <summary>Answer of the next Buy; taken once. Null (the default) means the user cancels.</summary>
-        public static PaymentResult NextPaymentResult { get; set; }
-
         /// <summary>Answer of the next ScanCard; taken once. Null (the default) means the user cancels.</summary>
         public static ScanCardResult NextScanCardResult { get; set; }
-
-        /// <summary>Every item put up for payment, in order.</summary>
-        public static readonly List<PayPalItem> Items = new List<PayPalItem>();
 
         public static PayPalManagerImplementation Current { get; } = new PayPalManagerImplementation();
     }
@@ -26,13 +19,7 @@ namespace PayPal.Forms
 
         public Task<PaymentResult> Buy(PayPalItem item, decimal tax)
         {
-            lock (gate)
-            {
-                CrossPayPalManager.Items.Add(item);
-                var result = CrossPayPalManager.NextPaymentResult ?? new PaymentResult { Status = PayPalStatus.Cancelled };
-                CrossPayPalManager.NextPaymentResult = null;
-                return Task.FromResult(result);
-            }
+            return Task.FromResult(new PaymentResult { Status = PayPalStatus.Cancelled });
         }
 
         public Task<ScanCardResult> ScanCard(CardIOLogo logo)
@@ -56,18 +43,12 @@ namespace PayPal.Forms.Abstractions
         Error
     }
 
+    /// <summary>The item put up for payment; as checkout is cancelled, nothing reads it.</summary>
     public class PayPalItem
     {
         public PayPalItem(string name, decimal price, string currency)
         {
-            Name = name;
-            Price = price;
-            Currency = currency;
         }
-
-        public string Name { get; }
-        public decimal Price { get; }
-        public string Currency { get; }
     }
 
     public class PaymentResult

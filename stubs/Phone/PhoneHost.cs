@@ -33,13 +33,11 @@ namespace Phone
 
         public Application App { get; private set; }
 
-        /// <summary>DisplayAlert / DisplayActionSheet / DisplayPromptAsync calls, oldest first, with the answers given.</summary>
+        /// <summary>DisplayAlert / DisplayPromptAsync calls, oldest first, with the answers given.</summary>
         public IReadOnlyList<PhoneAlert> Alerts => _screen.Alerts;
 
         /// <summary>URIs the app opened (Device.OpenUri), oldest first.</summary>
         public IReadOnlyList<Uri> OpenedUris => _services.OpenedUris;
-
-        public PhonePlatformServices Platform => _services;
 
         /// <summary>
         /// The page the user sees: the top popup, else the top modal, else the main page (for a
@@ -83,9 +81,6 @@ namespace Phone
             return host;
         }
 
-        /// <summary>Answers the next alert, action sheet or prompt with this button (a prompt: this text; null cancels it).</summary>
-        public void Answer(string button) => _screen.Answers.Enqueue(button);
-
         /// <summary>Runs <paramref name="action"/> on the UI thread, then waits until the app is idle.</summary>
         public void Run(Action action)
         {
@@ -94,15 +89,15 @@ namespace Phone
         }
 
         /// <summary>Runs queued UI work until no work is queued and no async void handler is running.</summary>
-        public void WaitIdle(TimeSpan? timeout = null)
+        public void WaitIdle()
         {
-            WaitFor(() => _loop.Operations == 0 && !_loop.HasWork, timeout);
+            WaitFor(() => _loop.Operations == 0 && !_loop.HasWork);
         }
 
         /// <summary>Runs queued UI work until <paramref name="condition"/> holds; throws TimeoutException otherwise.</summary>
-        public void WaitFor(Func<bool> condition, TimeSpan? timeout = null)
+        public void WaitFor(Func<bool> condition)
         {
-            var end = DateTime.UtcNow + (timeout ?? Timeout);
+            var end = DateTime.UtcNow + Timeout;
             while (true)
             {
                 _loop.Run(null);
@@ -195,9 +190,6 @@ namespace Phone
             }
             Run(() => ((IListViewController)list).NotifyRowTapped(index, items[index]));
         }
-
-        /// <summary>The first shown element of type T on the current page whose text (see <see cref="TextsOf"/>) is <paramref name="text"/>, or null.</summary>
-        public T FindByText<T>(string text) where T : Element => FindAll<T>().FirstOrDefault(e => TextsOf(e).Contains(text));
 
         /// <summary>Elements of type T on the current page, in tree order; hidden ones (IsVisible false, or inside one) only when asked.</summary>
         public IEnumerable<T> FindAll<T>(bool includeHidden = false) where T : Element => Walk(CurrentPage, !includeHidden).OfType<T>();

@@ -129,8 +129,6 @@ namespace Phone
         /// <summary>Time made to pass by <see cref="PassTime"/> since the phone started.</summary>
         public TimeSpan Clock { get; private set; }
 
-        public IReadOnlyList<PhoneTimer> Timers => _timers;
-
         public bool IsInvokeRequired => false;
 
         public OSAppTheme RequestedTheme => OSAppTheme.Light;

@@ -10,22 +10,20 @@ using Xamarin.Forms.Internals;
 
 namespace Phone
 {
-    /// <summary>A DisplayAlert, DisplayActionSheet or DisplayPromptAsync the app showed, and the answer the phone gave.</summary>
+    /// <summary>A DisplayAlert or DisplayPromptAsync the app showed, and the answer the phone gave: an alert's first button, a prompt cancelled.</summary>
     public sealed class PhoneAlert
     {
-        /// <summary>"Alert", "ActionSheet" or "Prompt".</summary>
+        /// <summary>"Alert" or "Prompt".</summary>
         public string Kind { get; internal set; }
-
-        public Page Page { get; internal set; }
 
         public string Title { get; internal set; }
 
         public string Message { get; internal set; }
 
-        /// <summary>The buttons in screen order (accept before cancel; an action sheet's destruction first).</summary>
+        /// <summary>The buttons in screen order (accept before cancel).</summary>
         public IReadOnlyList<string> Buttons { get; internal set; }
 
-        /// <summary>The button pressed (a prompt: the text entered, null when cancelled).</summary>
+        /// <summary>The button pressed (a prompt: null, as it is cancelled).</summary>
         public string Answer { get; internal set; }
 
         public override string ToString() => Kind + ": " + Title + " / " + Message + " [" + string.Join(", ", Buttons) + "] -> " + (Answer ?? "(none)");
@@ -51,8 +49,6 @@ namespace Phone
 
         public List<PhoneAlert> Alerts { get; } = new List<PhoneAlert>();
 
-        public Queue<string> Answers { get; } = new Queue<string>();
-
         public bool Started { get; private set; }
 
         public void Attach()
@@ -65,7 +61,6 @@ namespace Phone
             _app.DescendantAdded += OnDescendantAdded;
             PopupNavigation.Instance.Pushed += OnPopupPushed;
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, OnAlert);
-            MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, OnActionSheet);
             MessagingCenter.Subscribe<Page, PromptArguments>(this, Page.PromptSignalName, OnPrompt);
             Show(_app.MainPage);
         }
@@ -80,7 +75,6 @@ namespace Phone
             _app.DescendantAdded -= OnDescendantAdded;
             PopupNavigation.Instance.Pushed -= OnPopupPushed;
             MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
-            MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName);
             MessagingCenter.Unsubscribe<Page, PromptArguments>(this, Page.PromptSignalName);
             foreach (var navigationPage in _navigationPages)
             {
@@ -266,8 +260,6 @@ namespace Phone
 
         private void OnPopupPushed(object sender, PopupNavigationEventArgs e) => Show(e.Page);
 
-        private string NextAnswer(string fallback) => Answers.Count > 0 ? Answers.Dequeue() : fallback;
-
         private void OnAlert(Page page, AlertArguments arguments)
         {
             var buttons = new List<string>();
@@ -276,34 +268,14 @@ namespace Phone
                 buttons.Add(arguments.Accept);
             }
             buttons.Add(arguments.Cancel);
-            var alert = new PhoneAlert { Kind = "Alert", Page = page, Title = arguments.Title, Message = arguments.Message, Buttons = buttons };
-            alert.Answer = NextAnswer(buttons[0]);
+            var alert = new PhoneAlert { Kind = "Alert", Title = arguments.Title, Message = arguments.Message, Buttons = buttons, Answer = buttons[0] };
             Alerts.Add(alert);
-            arguments.SetResult(arguments.Accept != null && alert.Answer == arguments.Accept);
-        }
-
-        private void OnActionSheet(Page page, ActionSheetArguments arguments)
-        {
-            var buttons = new List<string>();
-            if (arguments.Destruction != null)
-            {
-                buttons.Add(arguments.Destruction);
-            }
-            buttons.AddRange(arguments.Buttons ?? Enumerable.Empty<string>());
-            if (arguments.Cancel != null)
-            {
-                buttons.Add(arguments.Cancel);
-            }
-            var alert = new PhoneAlert { Kind = "ActionSheet", Page = page, Title = arguments.Title, Message = null, Buttons = buttons };
-            alert.Answer = NextAnswer(arguments.Buttons?.FirstOrDefault() ?? arguments.Cancel);
-            Alerts.Add(alert);
-            arguments.SetResult(alert.Answer);
+            arguments.SetResult(arguments.Accept != null);
         }
 
         private void OnPrompt(Page page, PromptArguments arguments)
         {
-            var alert = new PhoneAlert { Kind = "Prompt", Page = page, Title = arguments.Title, Message = arguments.Message, Buttons = new[] { arguments.Accept, arguments.Cancel } };
-            alert.Answer = NextAnswer(null);
+            var alert = new PhoneAlert { Kind = "Prompt", Title = arguments.Title, Message = arguments.Message, Buttons = new[] { arguments.Accept, arguments.Cancel } };
             Alerts.Add(alert);
             arguments.SetResult(alert.Answer);
         }

@@ -1,5 +1,4 @@
-// Stand-in for Plugin.Fingerprint: no fingerprint sensor, so AuthenticateAsync answers not authenticated unless a test sets CrossFingerprint.NextAuthenticated.
-using System.Collections.Generic;
+// Stand-in for Plugin.Fingerprint: no fingerprint sensor, so AuthenticateAsync answers not authenticated.
 using System.Threading.Tasks;
 using Plugin.Fingerprint.Abstractions;
 
@@ -7,12 +6,6 @@ namespace Plugin.Fingerprint
 {
     public static class CrossFingerprint
     {
-        /// <summary>Answer of the next AuthenticateAsync (true = the finger is accepted); taken once, then back to false.</summary>
-        public static bool NextAuthenticated { get; set; }
-
-        /// <summary>Every request the app made, in order.</summary>
-        public static readonly List<AuthenticationRequestConfiguration> Requests = new List<AuthenticationRequestConfiguration>();
-
         public static FingerprintImplementation Current { get; } = new FingerprintImplementation();
     }
 
@@ -20,30 +13,20 @@ namespace Plugin.Fingerprint
     {
         public Task<FingerprintAuthenticationResult> AuthenticateAsync(AuthenticationRequestConfiguration configuration)
         {
-            bool authenticated;
-            lock (CrossFingerprint.Requests)
-            {
-                CrossFingerprint.Requests.Add(configuration);
-                authenticated = CrossFingerprint.NextAuthenticated;
-                CrossFingerprint.NextAuthenticated = false;
-            }
-            return Task.FromResult(new FingerprintAuthenticationResult { Authenticated = authenticated });
+            return Task.FromResult(new FingerprintAuthenticationResult { Authenticated = false });
         }
     }
 }
 
 namespace Plugin.Fingerprint.Abstractions
 {
+    /// <summary>What the sensor's prompt would show; nothing is shown here.</summary>
     public class AuthenticationRequestConfiguration
     {
         public AuthenticationRequestConfiguration(string title, string reason)
         {
-            Title = title;
-            Reason = reason;
         }
 
-        public string Title { get; }
-        public string Reason { get; }
         public bool AllowAlternativeAuthentication { get; set; }
         public string CancelTitle { get; set; }
         public bool ConfirmationRequired { get; set; }

@@ -29,12 +29,6 @@ namespace Plugin.Iconize
     /// <summary>A font and the icons it holds.</summary>
     public interface IIconModule
     {
-        string FontName { get; }
-
-        string FontPath { get; }
-
-        ICollection<string> Keys { get; }
-
         IIcon GetIcon(string iconKey);
 
         bool HasIcon(string iconKey);
@@ -44,21 +38,11 @@ namespace Plugin.Iconize
     {
         private readonly Dictionary<string, IIcon> _icons;
 
+        /// <summary>The font's family, name and file serve drawing, which this stand-in leaves out.</summary>
         protected IconModule(string fontFamily, string fontName, string fontPath, IEnumerable<IIcon> icons)
         {
-            FontFamily = fontFamily;
-            FontName = fontName;
-            FontPath = fontPath;
             _icons = icons.ToDictionary(icon => icon.Key);
         }
-
-        public string FontFamily { get; }
-
-        public string FontName { get; }
-
-        public string FontPath { get; }
-
-        public ICollection<string> Keys => _icons.Keys;
 
         public IIcon GetIcon(string iconKey) => _icons.TryGetValue(iconKey, out var icon) ? icon : null;
 

@@ -30,7 +30,6 @@ namespace Plugin.Share.Abstractions
     {
         public string Title { get; set; }
         public string Text { get; set; }
-        public string Url { get; set; }
     }
 
     /// <summary>No option is set by the app.</summary>

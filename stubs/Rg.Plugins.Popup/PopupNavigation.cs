@@ -12,15 +12,12 @@ namespace Rg.Plugins.Popup.Events
 {
     public class PopupNavigationEventArgs : EventArgs
     {
-        public PopupNavigationEventArgs(PopupPage page, bool isAnimated)
+        public PopupNavigationEventArgs(PopupPage page)
         {
             Page = page;
-            IsAnimated = isAnimated;
         }
 
         public PopupPage Page { get; }
-
-        public bool IsAnimated { get; }
     }
 }
 
@@ -30,9 +27,6 @@ namespace Rg.Plugins.Popup.Services
     {
         /// <summary>Raised after a page is pushed and has appeared.</summary>
         event EventHandler<PopupNavigationEventArgs> Pushed;
-
-        /// <summary>Raised after a page is removed and has disappeared.</summary>
-        event EventHandler<PopupNavigationEventArgs> Popped;
 
         /// <summary>The pages shown, bottom first; the last is on top.</summary>
         IReadOnlyList<PopupPage> PopupStack { get; }
@@ -62,8 +56,6 @@ namespace Rg.Plugins.Popup.Services
 
         public event EventHandler<PopupNavigationEventArgs> Pushed;
 
-        public event EventHandler<PopupNavigationEventArgs> Popped;
-
         public IReadOnlyList<PopupPage> PopupStack => _stack.AsReadOnly();
 
         public Task PushAsync(PopupPage page, bool animate = true)
@@ -89,7 +81,7 @@ namespace Rg.Plugins.Popup.Services
                 }
             }
             page.SendAppearing();
-            Pushed?.Invoke(this, new PopupNavigationEventArgs(page, animate));
+            Pushed?.Invoke(this, new PopupNavigationEventArgs(page));
             return Task.CompletedTask;
         }
 
@@ -100,7 +92,7 @@ namespace Rg.Plugins.Popup.Services
                 return Task.FromException(new InvalidOperationException("No popup is shown."));
             }
             var page = _stack[_stack.Count - 1];
-            return Close(() => Remove(page, animate), animate);
+            return Close(() => Remove(page), animate);
         }
 
         public Task PopAllAsync(bool animate = true)
@@ -111,7 +103,7 @@ namespace Rg.Plugins.Popup.Services
             {
                 for (int i = shown.Count - 1; i >= 0; i--)
                 {
-                    Remove(shown[i], animate);
+                    Remove(shown[i]);
                 }
             }, animate);
         }
@@ -122,7 +114,7 @@ namespace Rg.Plugins.Popup.Services
             {
                 return Task.FromException(new InvalidOperationException("The popup is not shown."));
             }
-            return Close(() => Remove(page, animate), animate);
+            return Close(() => Remove(page), animate);
         }
 
         /// <summary>
@@ -152,7 +144,7 @@ namespace Rg.Plugins.Popup.Services
             return closed.Task;
         }
 
-        private void Remove(PopupPage page, bool animate)
+        private void Remove(PopupPage page)
         {
             if (!_stack.Remove(page))
             {
@@ -167,7 +159,6 @@ namespace Rg.Plugins.Popup.Services
                     proxy.Inner = null;
                 }
             }
-            Popped?.Invoke(this, new PopupNavigationEventArgs(page, animate));
         }
     }
 }

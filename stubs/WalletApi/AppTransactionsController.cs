@@ -151,7 +151,7 @@ namespace WalletApi
                     }
                     if (!own && !u.SelraRiaCards.Any(x => x.CardNumber.EndsWith("| " + card.CardID, StringComparison.Ordinal)))
                     {
-                        u.SelraRiaCards.Add(new SavedCard { CardNumber = card.CardNumber + " | " + card.CardID, BeneficiaryName = card.HolderName, BeneficiaryNumber = card.PhoneNumber, UserID = u.Id });
+                        u.SelraRiaCards.Add(new SavedCard { CardNumber = card.CardNumber + " | " + card.CardID, BeneficiaryName = card.HolderName, BeneficiaryNumber = card.PhoneNumber });
                     }
                     return Ok(t.Id, "Completed");
                 }
@@ -170,7 +170,7 @@ namespace WalletApi
                 u.BankAccounts.Add(new BankAccount
                 {
                     Id = r.S.NextId("BA"), AccountName = name, AccountNumber = number, BankName = bank, BankBranchCode = branch ?? "",
-                    BankID = bankId ?? "", CountryID = countryId, SwiftCode = r.Get("SwiftCode") ?? ""
+                    BankID = bankId ?? "", CountryID = countryId
                 });
             }
         }
@@ -218,7 +218,7 @@ namespace WalletApi
             {
                 u.Beneficiaries.Add(new Beneficiary
                 {
-                    Id = r.S.NextId("B"), FirstName = first, LastName = last, Email = Str(b["email"]) ?? "", PhoneNumber = msisdn ?? "",
+                    FirstName = first, LastName = last, Email = Str(b["email"]) ?? "", PhoneNumber = msisdn ?? "",
                     CountryID = (string)payer["CountryID"], CountryIsoCode = mt.beneficiary_country_iso_code,
                     CountryName = (string)r.S.Country((string)payer["CountryID"])?["Country"] ?? "", PayerId = mt.payer_id, PayerName = mt.payer_name,
                     ServiceId = (string)payer["service_id"], ServiceName = service, AccountNumber = bankAccount, IBAN = iban,
@@ -321,7 +321,7 @@ namespace WalletApi
             var reload = new Reload
             {
                 TransactionID = r.S.NextId("CC"), UserId = u.Id, Kind = pos ? "CreditCardPOS" : "CreditCard", Account = pos ? "Wallet" : Account(r),
-                Amount = amount, Fee = r.Cents("Fee"), Charged = r.Cents("vTotalOrder")
+                Amount = amount
             };
             Require(reload.Account == "Wallet" || r.S.CardOf(u) != null, "You do not have a linked SelraRia card.");
             if (r.Get("vPaymentType") == "Token")
@@ -336,7 +336,7 @@ namespace WalletApi
                 reload.NewCard = new CreditCard
                 {
                     Token = "tok_" + WalletState.NewToken().Substring(0, 12), CardType = Blank(r.Get("CardType")) ? "Unknown" : r.Get("CardType"),
-                    CreditCardDisplay = Blank(display) ? "**** **** **** " + number[^4..] : display, Expiry = r.Get("cDate") ?? ""
+                    CreditCardDisplay = Blank(display) ? "**** **** **** " + number[^4..] : display
                 };
             }
             r.S.Reloads.Add(reload);
@@ -365,7 +365,7 @@ namespace WalletApi
             }
             if (reload.Kind == "CreditCardPOS")
             {
-                s.Orders.Add(new Order { Id = s.NextId("S"), UserId = u.Id, Kind = "POSSale", Status = "Paid", Amount = reload.Amount, Currency = s.CurrencyOf(u), CreatedAt = DateTime.Now, Details = new JsonObject { ["PaymentType"] = "Credit Card", ["TransactionID"] = reload.TransactionID } });
+                s.Orders.Add(new Order { Id = s.NextId("S"), UserId = u.Id, Kind = "POSSale", Status = "Paid", Amount = reload.Amount, Details = new JsonObject { ["PaymentType"] = "Credit Card", ["TransactionID"] = reload.TransactionID } });
             }
             reload.Status = "Completed";
         }
@@ -430,7 +430,7 @@ namespace WalletApi
             var u = r.User;
             var amount = r.Cents("AmountToRecharge");
             Require(amount > 0, "Please enter an amount.");
-            var reload = new Reload { TransactionID = r.S.NextId("EFT"), UserId = u.Id, Kind = "InstantEFT", Account = Account(r), Amount = amount, Fee = r.Cents("Fee"), Charged = r.Cents("vTotalOrder") };
+            var reload = new Reload { TransactionID = r.S.NextId("EFT"), UserId = u.Id, Kind = "InstantEFT", Account = Account(r), Amount = amount };
             Require(reload.Account == "Wallet" || r.S.CardOf(u) != null, "You do not have a linked SelraRia card.");
             r.S.Reloads.Add(reload);
             return Ok(new Dictionary<string, object> { ["URL"] = r.BaseUrl + "Gateway/" + reload.TransactionID, ["TransactionID"] = reload.TransactionID }, "RedirectRequired");
@@ -492,7 +492,7 @@ namespace WalletApi
             Require(!Blank(email) && email.Contains('@'), "A PayPal e-mail address is required.");
             if (!u.PayPalAccounts.Any(p => WalletState.Same(p.AccountNumber, email)))
             {
-                u.PayPalAccounts.Add(new PayPalAccount { Id = r.S.NextId("PP"), AccountName = Blank(name) ? email : name, AccountNumber = email });
+                u.PayPalAccounts.Add(new PayPalAccount { AccountName = Blank(name) ? email : name, AccountNumber = email });
             }
             return Ok(Debit(r, u, Account(r), m, "Withdrawal to PayPal", name, email, "PayPal", "Pending").Id, "Pending");
         }
@@ -553,9 +553,9 @@ namespace WalletApi
             return WalletState.Dec((string)product[field]);
         }
 
-        static Order Record(WalletState s, User u, string kind, decimal amount, string currency, JsonObject details)
+        static Order Record(WalletState s, User u, string kind, decimal amount, JsonObject details)
         {
-            var o = new Order { Id = s.NextId("O"), UserId = u.Id, Kind = kind, Status = "Completed", Amount = amount, Currency = currency, CreatedAt = DateTime.Now, Details = details };
+            var o = new Order { Id = s.NextId("O"), UserId = u.Id, Kind = kind, Status = "Completed", Amount = amount, Details = details };
             s.Orders.Add(o);
             return o;
         }
@@ -569,7 +569,7 @@ namespace WalletApi
             Require(WalletState.Digits(number).Length >= 7, "Please enter a valid phone number.");
             var price = Price(r.S, u, p);
             var t = r.S.Post(u, "Wallet", -price, (string)p["Productheader"] + " airtime for " + number, "Airtime");
-            var o = Record(r.S, u, "Airtime", price, t.Currency, new JsonObject { ["ProductID"] = (string)p["Id"], ["Product"] = (string)p["Productheader"], ["Network"] = (string)p["ProviderName"], ["PhoneNumber"] = number });
+            var o = Record(r.S, u, "Airtime", price, new JsonObject { ["ProductID"] = (string)p["Id"], ["Product"] = (string)p["Productheader"], ["Network"] = (string)p["ProviderName"], ["PhoneNumber"] = number });
             t.Reference = o.Id;
             return Ok(o.Id, "You have bought " + (string)p["Productheader"] + " for " + number + ".");
         }
@@ -585,21 +585,18 @@ namespace WalletApi
             Require(!Blank(r.Get("SubscriberName")), "The subscriber's name is required.");
             var how = r.Get("CurrentAccount") ?? "Wallet";
             decimal price;
-            string currency;
             if (how == "CC" || how == "Mobile")
             {
                 Require(how == "CC" ? r.S.Gateways.CardReloadPaid : r.S.Gateways.MobileMoneyPaid, how == "CC" ? "The card payment was not completed." : "The mobile money payment was not completed.");
                 price = Price(r.S, u, p);
-                currency = r.S.CurrencyOf(u);
             }
             else
             {
                 var account = how == "Card" ? "Card" : "Wallet";
                 price = account == "Card" ? WalletState.Dec((string)p["MaxiDollarPrice"]) : Price(r.S, u, p);
-                var t = r.S.Post(u, account, -price, (string)p["ProviderName"] + " " + (string)p["Productheader"] + " for " + subscription, "Voucher");
-                currency = t.Currency;
+                r.S.Post(u, account, -price, (string)p["ProviderName"] + " " + (string)p["Productheader"] + " for " + subscription, "Voucher");
             }
-            var o = Record(r.S, u, "Voucher", price, currency, new JsonObject
+            var o = Record(r.S, u, "Voucher", price, new JsonObject
             {
                 ["ProductID"] = (string)p["Id"], ["Provider"] = (string)p["ProviderName"], ["Product"] = (string)p["Productheader"], ["SubscriptionNumber"] = subscription,
                 ["SubscriberName"] = r.Get("SubscriberName"), ["PhoneNumber"] = r.Get("PhoneNumber") ?? "", ["PaidWith"] = how
@@ -628,7 +625,7 @@ namespace WalletApi
             Require(!Blank(r.Get("Name")) && !Blank(r.Get("AddressOne")) && WalletState.Digits(r.Get("PhoneNumber")).Length >= 7, "Please fill in all the required information.");
             var price = Price(r.S, u, p);
             var t = r.S.Post(u, "Wallet", -price, "Card order: " + (string)p["Productname"], "CardOrder");
-            var o = Record(r.S, u, "CardOrder", price, t.Currency, new JsonObject
+            var o = Record(r.S, u, "CardOrder", price, new JsonObject
             {
                 ["ProductID"] = (string)p["Id"], ["Product"] = (string)p["Productname"], ["Name"] = r.Get("Name"), ["Surname"] = r.Get("Surname") ?? "",
                 ["PhoneNumber"] = r.Get("PhoneNumber"), ["CountryID"] = r.Get("CountryID") ?? "", ["Province"] = r.Get("Province") ?? "",

@@ -55,7 +55,7 @@ namespace WalletApi
             r.S.Post(u, "Wallet", amount, "Mobile money sale " + (payType == "2" ? "M-Pesa" : "Orange Money") + " " + telephone, "POSSale").Reference = reference;
             r.S.Orders.Add(new Order
             {
-                Id = reference, UserId = u.Id, Kind = "POSSale", Status = "Paid", Amount = amount, Currency = r.S.CurrencyOf(u), CreatedAt = DateTime.Now,
+                Id = reference, UserId = u.Id, Kind = "POSSale", Status = "Paid", Amount = amount,
                 Details = new JsonObject { ["PaymentType"] = payType == "2" ? "M-Pesa" : "Orange Money", ["Telephone"] = telephone, ["Reference"] = r.Get("Reference") ?? "" }
             });
             return new Dictionary<string, object> { ["ResponseStatus"] = "Success", ["ResponseError"] = "", ["ResponseDesc"] = "Paid", ["ResponseData"] = reference };

@@ -184,8 +184,6 @@ namespace WalletApi
                 ["CountryPhoneCode"] = (string)country["CountryPhoneCode"], ["FlagImagePath"] = (string)country["FlagImagePath"]
             };
             reply["UserCurrencyDetails"] = currency;
-            // WithdrawalPage reads the currency as UserProfile.Currency.UserCurrencyDetails.
-            reply["Currency"] = new Dictionary<string, object> { ["UserCurrencyDetails"] = currency };
             reply["UserTransactions"] = s.TransactionsOf(u).OrderByDescending(t => t.CreatedAt).ThenByDescending(t => t.Id).Take(20).Select(t => new Dictionary<string, object>
             {
                 ["Amount"] = WalletState.Money(t.Amount), ["CreatedAt"] = WalletState.Date(t.CreatedAt),
@@ -342,7 +340,7 @@ namespace WalletApi
             var type = r.Get("UploadType") ?? "";
             var up = new Upload
             {
-                Id = r.S.NextId("U"), UserId = u.Id, UploadType = type, DocumentType = r.Get("DocumentType") ?? "",
+                Id = r.S.NextId("U"), UploadType = type, DocumentType = r.Get("DocumentType") ?? "",
                 DocumentNumber = r.Get("DocumentNumber") ?? "", ExpiryDate = r.Get("ExpiryDate") ?? ""
             };
             Require(!Blank(up.DocumentType), "Please choose the document type.");
@@ -414,7 +412,7 @@ namespace WalletApi
         {
             var u = r.User;
             Require(r.Data != null && r.Data.Count > 0, "Please fill in the application.");
-            var o = new Order { Id = r.S.NextId("A"), UserId = u.Id, Kind = "CardApplication", Status = "Received", Currency = r.S.CurrencyOf(u), CreatedAt = DateTime.Now, Details = (JsonObject)r.Data.DeepClone() };
+            var o = new Order { Id = r.S.NextId("A"), UserId = u.Id, Kind = "CardApplication", Status = "Received", Details = (JsonObject)r.Data.DeepClone() };
             r.S.Orders.Add(o);
             return Ok(new Dictionary<string, object> { ["ApplicationID"] = o.Id, ["Status"] = o.Status });
         }

@@ -48,14 +48,14 @@ namespace WalletApi
         }
 
         /// <summary>Starts on the given loopback URL (port 0 picks a free port) with state fresh from seed.json.</summary>
-        public static async Task<WalletApiServer> StartAsync(string url = "http://127.0.0.1:0", WalletState state = null)
+        public static async Task<WalletApiServer> StartAsync(string url = "http://127.0.0.1:0")
         {
             var host = new Uri(url).Host.Trim('[', ']');
             if (!(host == "localhost" || (IPAddress.TryParse(host, out var ip) && IPAddress.IsLoopback(ip))))
             {
                 throw new ArgumentException("WalletApi binds to loopback only: " + url);
             }
-            state ??= WalletState.Load();
+            var state = WalletState.Load();
             var builder = WebApplication.CreateSlimBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
             builder.Logging.ClearProviders();
             builder.WebHost.UseUrls(url);

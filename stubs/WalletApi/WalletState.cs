@@ -55,7 +55,6 @@ namespace WalletApi
         public string AccountNumber { get; set; }
         public string BankBranchCode { get; set; }
         public string BankID { get; set; }
-        public string SwiftCode { get; set; } = "";
         public string CountryID { get; set; }
         public string ImagePath { get; set; } = "";
     }
@@ -77,12 +76,10 @@ namespace WalletApi
         public string Token { get; set; }
         public string CardType { get; set; }
         public string CreditCardDisplay { get; set; }
-        public string Expiry { get; set; } = "";
     }
 
     public sealed class PayPalAccount
     {
-        public string Id { get; set; }
         public string AccountName { get; set; }
         public string AccountNumber { get; set; }
     }
@@ -93,13 +90,11 @@ namespace WalletApi
         public string CardNumber { get; set; }
         public string BeneficiaryName { get; set; }
         public string BeneficiaryNumber { get; set; }
-        public string UserID { get; set; }
     }
 
     /// <summary>A saved money-transfer beneficiary, with the field names SendMoneyBenListPopup reads.</summary>
     public sealed class Beneficiary
     {
-        public string Id { get; set; }
         public string FirstName { get; set; } = "";
         public string LastName { get; set; } = "";
         public string Email { get; set; } = "";
@@ -177,7 +172,6 @@ namespace WalletApi
         public string NotificationID { get; set; }
         public string RequesterUserId { get; set; }
         public string PayerUserId { get; set; }
-        public string RecipientNumber { get; set; } = "";
         public decimal Amount { get; set; }
         public string Currency { get; set; }
         public string Reference { get; set; } = "";
@@ -205,7 +199,6 @@ namespace WalletApi
     public sealed class Upload
     {
         public string Id { get; set; }
-        public string UserId { get; set; }
         public string UploadType { get; set; }
         public string DocumentType { get; set; }
         public string DocumentNumber { get; set; }
@@ -222,8 +215,6 @@ namespace WalletApi
         public string Kind { get; set; }
         public string Status { get; set; }
         public decimal Amount { get; set; }
-        public string Currency { get; set; }
-        public DateTime CreatedAt { get; set; }
         public JsonObject Details { get; set; }
     }
 
@@ -236,8 +227,6 @@ namespace WalletApi
         public string Kind { get; set; }
         public string Account { get; set; }
         public decimal Amount { get; set; }
-        public decimal Fee { get; set; }
-        public decimal Charged { get; set; }
         /// <summary>Pending, Completed or Failed.</summary>
         public string Status { get; set; } = "Pending";
         public CreditCard NewCard { get; set; }
@@ -337,10 +326,10 @@ namespace WalletApi
 
         int _next = 5000;
 
-        /// <summary>Loads seed.json from beside the WalletApi assembly (or the given file).</summary>
-        public static WalletState Load(string seedPath = null)
+        /// <summary>Loads seed.json from beside the WalletApi assembly.</summary>
+        public static WalletState Load()
         {
-            seedPath ??= Path.Combine(Path.GetDirectoryName(typeof(WalletState).Assembly.Location) ?? AppContext.BaseDirectory, "seed.json");
+            var seedPath = Path.Combine(Path.GetDirectoryName(typeof(WalletState).Assembly.Location) ?? AppContext.BaseDirectory, "seed.json");
             if (!File.Exists(seedPath))
             {
                 seedPath = Path.Combine(AppContext.BaseDirectory, "seed.json");
@@ -418,7 +407,7 @@ namespace WalletApi
             {
                 var n = new Notification
                 {
-                    NotificationID = NextId("N"), RequesterUserId = requester.Id, PayerUserId = payer?.Id, RecipientNumber = payer?.PhoneNumber ?? "",
+                    NotificationID = NextId("N"), RequesterUserId = requester.Id, PayerUserId = payer?.Id,
                     Amount = amount, Currency = CurrencyOf(requester), Reference = reference ?? "", PaymentRequestType = type, CreatedAt = DateTime.Now
                 };
                 n.Message = requester.DisplayName + " has requested " + n.Currency + " " + Money(amount) + " from you" +
@@ -462,15 +451,6 @@ namespace WalletApi
             }
             otp.Used = true;
             return otp;
-        }
-
-        public decimal BalanceOf(User u, string account)
-        {
-            if (account == "Card")
-            {
-                return CardOf(u)?.Balance ?? 0m;
-            }
-            return u.Balance;
         }
 
         /// <summary>Moves money on a wallet or the linked card and writes the ledger line.</summary>

@@ -14,15 +14,12 @@ namespace ZXing.Net.Mobile.Forms
 
         public ZXingScannerPage(MobileBarcodeScanningOptions options = null, View customOverlay = null)
         {
-            Options = options ?? new MobileBarcodeScanningOptions();
             Content = customOverlay;
             IsScanning = true;
             Last = this;
         }
 
         public event ScanResultDelegate OnScanResult;
-
-        public MobileBarcodeScanningOptions Options { get; }
 
         public bool IsScanning { get; set; }
 

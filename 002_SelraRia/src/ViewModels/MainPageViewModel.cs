@@ -3,15 +3,12 @@ using Xamarin.Forms;
 namespace SelraRia.ViewModels
 {
     /// <summary>
-    /// The login page's binding context; it keeps the page's navigation.
+    /// The login page's binding context; the page binds nothing to it.
     /// </summary>
     public class MainPageViewModel
     {
         public MainPageViewModel(INavigation navigation)
         {
-            Navigation = navigation;
         }
-
-        public INavigation Navigation { get; }
     }
 }

@@ -129,7 +129,7 @@ namespace SelraRia.Views
                             // The short pause lets the popups settle before MainPage is replaced
                             // and the current navigation stack is discarded.
                             await Task.Delay(300);
-                            // This flag tells AuthenticatedPage to open on the home tab.
+                            // This flag marks the home page, LandingPage, as the one selected.
                             Application.Current.Properties[nameof(LandingPage)] = "selected";
                             Application.Current.MainPage = new AuthenticatedPage();
                         };

@@ -24,16 +24,17 @@ namespace SelraRia.Views
         int oType = 0;
 
         PageLoader oPageLoader = new PageLoader();
-        /// <summary>
-        /// Exceptions during setup are swallowed, so a failed InitializeComponent leaves the named
-        /// controls null and the page fails later, in OnAppearing.
-        /// </summary>
+
         /// <summary>The modes the constructor takes.</summary>
         public static class PinVerify
         {
             public const int CustomerRegistration = 0;
         }
 
+        /// <summary>
+        /// Exceptions during setup are swallowed, so a failed InitializeComponent leaves the named
+        /// controls null and the page fails later, in OnAppearing.
+        /// </summary>
         public PinPage(int intType)
         {
             try
