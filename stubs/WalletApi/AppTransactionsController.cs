@@ -188,14 +188,14 @@ namespace WalletApi
                 d = null;
             }
             Require(d != null, "The beneficiary details could not be read.");
-            var payer = r.S.Payers.FirstOrDefault(p => (string)p["payer_id"] == Str(d["payer_id"]));
+            var payer = r.S.Payers.FirstOrDefault(p => (string)p["payer_id"] == ApiRequest.Text(d["payer_id"]));
             Require(payer != null, "Please choose a payout partner.");
             var b = d["beneficiary"] as JsonObject ?? new JsonObject();
             var cp = d["credit_party_identifier"] as JsonObject ?? new JsonObject();
-            string first = Str(b["firstname"]), last = Str(b["lastname"]), msisdn = Str(b["msisdn"]) ?? Str(cp["msisdn"]);
+            string first = ApiRequest.Text(b["firstname"]), last = ApiRequest.Text(b["lastname"]), msisdn = ApiRequest.Text(b["msisdn"]) ?? ApiRequest.Text(cp["msisdn"]);
             Require(!Blank(first) && !Blank(last), "The beneficiary's first and last name are required.");
             var service = type == "6" ? "MobileWallet" : type == "7" ? "BankAccount" : "CashPickup";
-            string bankAccount = Str(cp["bank_account_number"]) ?? "", iban = Str(cp["iban"]) ?? "";
+            string bankAccount = ApiRequest.Text(cp["bank_account_number"]) ?? "", iban = ApiRequest.Text(cp["iban"]) ?? "";
             Require(type != "7" || !Blank(bankAccount) || !Blank(iban), "The beneficiary's account number is required.");
             Require(type == "7" || !Blank(msisdn), "The beneficiary's phone number is required.");
             var sentCurrency = account == "Card" ? "USD" : r.S.CurrencyOf(u);
@@ -205,7 +205,7 @@ namespace WalletApi
             var mt = new MoneyTransfer
             {
                 MaxiGuid = Guid.NewGuid().ToString(), transection_id = t.Id, UserId = u.Id, beneficiary_firstname = first, beneficiary_lastname = last,
-                beneficiary_msisdn = msisdn ?? "", beneficiary_country_iso_code = Str(b["country_iso_code"]) ?? (string)payer["country_iso_code"],
+                beneficiary_msisdn = msisdn ?? "", beneficiary_country_iso_code = ApiRequest.Text(b["country_iso_code"]) ?? (string)payer["country_iso_code"],
                 service_name = service, credit_party_identifier_account = bankAccount, IBAN = iban, payer_id = (string)payer["payer_id"],
                 payer_name = (string)payer["name"], PaymentSpeed = (string)payer["PaymentSpeed"],
                 status_message = type == "6" ? "COMPLETED" : type == "8" ? "AVAILABLE" : "CONFIRMED",
@@ -218,21 +218,19 @@ namespace WalletApi
             {
                 u.Beneficiaries.Add(new Beneficiary
                 {
-                    FirstName = first, LastName = last, Email = Str(b["email"]) ?? "", PhoneNumber = msisdn ?? "",
+                    FirstName = first, LastName = last, Email = ApiRequest.Text(b["email"]) ?? "", PhoneNumber = msisdn ?? "",
                     CountryID = (string)payer["CountryID"], CountryIsoCode = mt.beneficiary_country_iso_code,
                     CountryName = (string)r.S.Country((string)payer["CountryID"])?["Country"] ?? "", PayerId = mt.payer_id, PayerName = mt.payer_name,
                     ServiceId = (string)payer["service_id"], ServiceName = service, AccountNumber = bankAccount, IBAN = iban,
-                    BIC = Str(cp["swift_bic_code"]) ?? "", IFSC = Str(cp["ifs_code"]) ?? "", BranchNumber = Str(cp["branch_number"]) ?? "",
-                    SortCode = Str(cp["sort_code"]) ?? "", AccountType = Str(cp["account_type"]) ?? "", City = Str(b["city"]) ?? "",
-                    Province = Str(b["province_state"]) ?? "", Address = Str(b["address"]) ?? "", PostalCode = Str(b["postal_code"]) ?? "",
-                    IdType = Str(b["id_type"]) ?? "", IdNumber = Str(b["id_number"]) ?? "", DateofBirth = Str(b["date_of_birth"]) ?? "",
-                    Nationality = Str(b["nationality_country_iso_code"]) ?? ""
+                    BIC = ApiRequest.Text(cp["swift_bic_code"]) ?? "", IFSC = ApiRequest.Text(cp["ifs_code"]) ?? "", BranchNumber = ApiRequest.Text(cp["branch_number"]) ?? "",
+                    SortCode = ApiRequest.Text(cp["sort_code"]) ?? "", AccountType = ApiRequest.Text(cp["account_type"]) ?? "", City = ApiRequest.Text(b["city"]) ?? "",
+                    Province = ApiRequest.Text(b["province_state"]) ?? "", Address = ApiRequest.Text(b["address"]) ?? "", PostalCode = ApiRequest.Text(b["postal_code"]) ?? "",
+                    IdType = ApiRequest.Text(b["id_type"]) ?? "", IdNumber = ApiRequest.Text(b["id_number"]) ?? "", DateofBirth = ApiRequest.Text(b["date_of_birth"]) ?? "",
+                    Nationality = ApiRequest.Text(b["nationality_country_iso_code"]) ?? ""
                 });
             }
             return Ok(mt.transection_id, mt.status_message);
         }
-
-        static string Str(JsonNode n) => n == null ? null : n is JsonValue v && v.TryGetValue<string>(out var s) ? s : n.ToJsonString();
 
         static object GetPaymentHistory(ApiRequest r)
         {

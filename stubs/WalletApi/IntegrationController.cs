@@ -19,10 +19,8 @@ namespace WalletApi
         /// </summary>
         static object PayNowSync(ApiRequest r)
         {
-            static Dictionary<string, object> Failed(string error) => new Dictionary<string, object>
-            {
-                ["ResponseStatus"] = "Failed", ["ResponseError"] = error, ["ResponseDesc"] = "Failed", ["ResponseData"] = ""
-            };
+            // PayNowSync answers "Success" / "Failed" with a capital letter, unlike the other actions.
+            static Dictionary<string, object> Failed(string error) => Reply.Make("Failed", error, "Failed", null);
             User u;
             try
             {
@@ -58,7 +56,7 @@ namespace WalletApi
                 Id = reference, UserId = u.Id, Kind = "POSSale", Status = "Paid", Amount = amount,
                 Details = new JsonObject { ["PaymentType"] = payType == "2" ? "M-Pesa" : "Orange Money", ["Telephone"] = telephone, ["Reference"] = r.Get("Reference") ?? "" }
             });
-            return new Dictionary<string, object> { ["ResponseStatus"] = "Success", ["ResponseError"] = "", ["ResponseDesc"] = "Paid", ["ResponseData"] = reference };
+            return Reply.Make("Success", "", "Paid", reference);
         }
     }
 }

@@ -198,7 +198,8 @@ namespace WalletApi
             return r;
         }
 
-        static string Text(JsonNode n) =>
+        /// <summary>A JSON value as the text the app sent (a string as it is, anything else as JSON).</summary>
+        internal static string Text(JsonNode n) =>
             n == null ? null : n is JsonValue v && v.TryGetValue<string>(out var s) ? s : n.ToJsonString();
 
         /// <summary>A field from RequestData, else from the form (many calls send both).</summary>
@@ -240,7 +241,7 @@ namespace WalletApi
         /// <summary>ResponseStatus "100": an OTP was sent; ResponseData is the TransactionID to send it back with.</summary>
         public static Dictionary<string, object> Otp(string transactionId) => Make("100", "", "An OTP has been sent to your phone", transactionId);
 
-        static Dictionary<string, object> Make(string status, string error, string desc, object data) => new Dictionary<string, object>
+        internal static Dictionary<string, object> Make(string status, string error, string desc, object data) => new Dictionary<string, object>
         {
             ["ResponseStatus"] = status,
             ["ResponseError"] = error,
