@@ -1,4 +1,5 @@
-// Stand-in for PayPal.Forms (PayPal checkout and card.io scan): checkout answers Cancelled; a scan answers Cancelled unless a test sets the next result; nothing is charged.
+// Stand-in for PayPal.Forms (PayPal checkout and card.io scan): checkout and scan answer Cancelled unless a test's own call sets the next one; nothing is charged.
+using System;
 using System.Threading.Tasks;
 using PayPal.Forms.Abstractions;
 using PayPal.Forms.Abstractions.Enum;
@@ -10,6 +11,9 @@ namespace PayPal.Forms
         /// <summary>Answer of the next ScanCard; taken once. Null (the default) means the user cancels.</summary>
         public static ScanCardResult NextScanCardResult { get; set; }
 
+        /// <summary>Whether the payer approves the next checkout; taken once. False (the default) means the payer cancels.</summary>
+        public static bool NextCheckoutApproved { get; set; }
+
         public static PayPalManagerImplementation Current { get; } = new PayPalManagerImplementation();
     }
 
@@ -19,7 +23,14 @@ namespace PayPal.Forms
 
         public Task<PaymentResult> Buy(PayPalItem item, decimal tax)
         {
-            return Task.FromResult(new PaymentResult { Status = PayPalStatus.Cancelled });
+            lock (gate)
+            {
+                var approved = CrossPayPalManager.NextCheckoutApproved;
+                CrossPayPalManager.NextCheckoutApproved = false;
+                return Task.FromResult(approved
+                    ? new PaymentResult { Status = PayPalStatus.Successful, ServerResponse = new PayPalServerResponse { Response = new PayPalResponse { Id = "PAY-" + Guid.NewGuid().ToString("N") } } }
+                    : new PaymentResult { Status = PayPalStatus.Cancelled });
+            }
         }
 
         public Task<ScanCardResult> ScanCard(CardIOLogo logo)
@@ -43,7 +54,7 @@ namespace PayPal.Forms.Abstractions
         Error
     }
 
-    /// <summary>The item put up for payment; as checkout is cancelled, nothing reads it.</summary>
+    /// <summary>The item put up for payment; the stand-in charges nothing, so nothing reads it.</summary>
     public class PayPalItem
     {
         public PayPalItem(string name, decimal price, string currency)

@@ -488,9 +488,9 @@ namespace WalletApi
             var m = AmountsOf(r);
             string name = r.Get("AccountName"), email = r.Get("AccountNumber");
             Require(!Blank(email) && email.Contains('@'), "A PayPal e-mail address is required.");
-            if (!u.PayPalAccounts.Any(p => WalletState.Same(p.AccountNumber, email)))
+            if (!u.PayPalAccounts.Any(p => WalletState.Same(p.AccountName, email)))
             {
-                u.PayPalAccounts.Add(new PayPalAccount { AccountName = Blank(name) ? email : name, AccountNumber = email });
+                u.PayPalAccounts.Add(new PayPalAccount { AccountName = email });
             }
             return Ok(Debit(r, u, Account(r), m, "Withdrawal to PayPal", name, email, "PayPal", "Pending").Id, "Pending");
         }

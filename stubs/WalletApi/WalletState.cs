@@ -78,10 +78,10 @@ namespace WalletApi
         public string CreditCardDisplay { get; set; }
     }
 
+    /// <summary>A saved PayPal account; the app reads only AccountName, which is the e-mail a withdrawal is sent to.</summary>
     public sealed class PayPalAccount
     {
         public string AccountName { get; set; }
-        public string AccountNumber { get; set; }
     }
 
     /// <summary>A SelraRia card the user has sent to; CardNumber is "number | card ID" as the app splits it.</summary>

@@ -263,6 +263,7 @@ namespace SelraRia.SendMoneyViews
 					{
 						// The bank and mobile options share the same transaction type and differ
 						// only in the summary Type, so that string is what tells them apart later.
+						case "SelraRiatoNonSelraRiaTransferBank":
 						case "SelraRiatoNonSelraRiaTransfer-Bank":
 							{
 								oQuoteCalculation.TransactionType = TransactionTypes.SelraRiatoNonSelraRiaTransfer;

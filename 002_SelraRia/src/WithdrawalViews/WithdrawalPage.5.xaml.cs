@@ -174,11 +174,13 @@ namespace SelraRia.WithdrawalViews
                             PayPalAccountListPopup oPayPalAccountListPopup = new PayPalAccountListPopup(oTransactionSummary);
                             oPayPalAccountListPopup.Disappearing += async (sender2, e2) =>
                             {
-                                // Unlike the other pickers, the chosen PayPal item is cast but
-                                // none of its fields are copied into the summary.
+                                // For a PayPal account, Extra1 is the e-mail the withdrawal is
+                                // sent to.
                                 if (oPayPalAccountListPopup.BindingContext != null)
                                 {
                                     ListItems ci = ((ListItems)oPayPalAccountListPopup.BindingContext);
+                                    oTransactionSummary.PayPalEmail = ci.Extra1;
+                                    oTransactionSummary.TypeDetails = ci.Description;
                                     oSummaryPopup.mTransactionSummary = oTransactionSummary;
                                     await Navigation.PushPopupAsync(oSummaryPopup);
                                 }

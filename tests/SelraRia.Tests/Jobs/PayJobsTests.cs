@@ -138,6 +138,51 @@ namespace SelraRia.Tests.Jobs
         }
 
         [Fact]
+        public void SendToASavedBankAccount()
+        {
+            using var app = Thandi();
+            var thandi = app.State.FindUserByEmail("thandi@example.com");
+
+            OpenPayPage(app, AppResources.MyWallet, AppResources.InBankAcc, "South Africa");
+            Keys(app, "10000");
+            app.Click(AppResources.@continue);
+            PickRow(app, "T Mokoena");
+            Assert.IsType<Views.SummaryPopup>(app.Page);
+            app.Phone.Type(app.Named<Entry>("txtReference"), "Rent");
+            app.Click(AppResources.@continue);
+            Succeeded(app, AppResources.fivehournotification);
+            var t = app.State.TransactionsOf(thandi).Last();
+            Assert.Equal(("Bank transfer to T Mokoena", "62000000001", "Pending"), (t.Description, t.RecipientNumber, t.OrderStatus));
+            Assert.Equal((-105m, 5m, 100m), (t.Amount, t.Fee, t.AmountToSend));
+            Assert.Equal(2395m, thandi.Balance);
+        }
+
+        /// <summary>With no saved account, a listed bank and the new account's details, whose checks show their messages.</summary>
+        [Fact]
+        public void SendToANewBankAccount_ItsChecksShowTheirMessages()
+        {
+            using var app = Thandi(u => u.BankAccounts.Clear());
+            var thandi = app.State.FindUserByEmail("thandi@example.com");
+
+            OpenPayPage(app, AppResources.MyWallet, AppResources.InBankAcc, "South Africa");
+            Keys(app, "10000");
+            app.Click(AppResources.@continue);
+            PickRow(app, "Standard Bank");
+            app.Phone.Type(app.Named<Entry>("txtAccountName"), "L Dube");
+            app.Click(AppResources.@continue);
+            Assert.True(app.Shows(AppResources.AnAccountNumberIsRequired));
+            app.Click(AppResources.Ok);
+            app.Phone.Type(app.Named<Entry>("txtAccountNumber"), "1234567890");
+            app.Click(AppResources.@continue);
+            Assert.IsType<Views.SummaryPopup>(app.Page);
+            app.Phone.Type(app.Named<Entry>("txtReference"), "Loan");
+            app.Click(AppResources.@continue);
+            Succeeded(app, AppResources.fivehournotification);
+            Assert.Equal(("Bank transfer to L Dube", "Standard Bank"), (app.State.TransactionsOf(thandi).Last().Description, app.State.TransactionsOf(thandi).Last().BankName));
+            Assert.Contains(thandi.BankAccounts, b => b.AccountNumber == "1234567890");
+        }
+
+        [Fact]
         public void MyQrCodeShowsAndAScannedCodeOpensThePayPageForThatUser()
         {
             using var app = Thandi();

@@ -75,11 +75,13 @@ namespace SelraRia.Tests
         [InlineData("retailer", "Retailer top-up")]
         [InlineData("agent", "Agent top-up")]
         [InlineData("mobile money", "Mobile money top-up")]
+        [InlineData("PayPal", "PayPal top-up")]
         public void TopUpByEachOtherOptionReloadsWhenPaid(string option, string recorded)
         {
             using var app = LoggedIn();
             var gateways = app.State.Gateways;
-            gateways.CardReloadPaid = gateways.InstantEftPaid = gateways.DepositPaid = gateways.MobileMoneyPaid = true;
+            gateways.CardReloadPaid = gateways.InstantEftPaid = gateways.DepositPaid = gateways.MobileMoneyPaid = gateways.PayPalPaid = true;
+            PayPal.Forms.CrossPayPalManager.NextCheckoutApproved = option == "PayPal";
             TopUpTo100ByOption(app, option);
             app.Click(R.@continue);
 
@@ -138,6 +140,9 @@ namespace SelraRia.Tests
                 case "mobile money":
                     Open(app, R.TopUp, R.reloadMxCashMobileMoney);
                     PickRow(app, "DR Congo");
+                    break;
+                case "PayPal":
+                    Open(app, R.TopUp, "PayPal");
                     break;
             }
             app.Click("100");
@@ -268,6 +273,35 @@ namespace SelraRia.Tests
             {
                 Assert.Equal(120m, jean.Balance);
             }
+        }
+
+        /// <summary>A new PayPal account is saved with the withdrawal, and picked from the list the next time.</summary>
+        [Fact]
+        public void WithdrawToPayPal_ANewAccountThenTheSavedOne()
+        {
+            using var app = LoggedIn();
+            Open(app, "Withdraw", "PayPal");
+            app.Click("50");
+            app.Click(R.@continue);
+            app.Click("New Account");
+            Type(app, "txtAccountName", "Thandi Mokoena");
+            Type(app, "txtEmail", "thandi.pay@example.com");
+            app.Click(R.@continue);
+            Assert.IsType<SummaryPopup>(app.Page);
+            app.Click(R.@continue);
+            Assert.Equal(R.twofourhournotification, Message(app));
+            app.Click(R.Ok);
+
+            Open(app, "Withdraw", "PayPal");
+            app.Click("50");
+            app.Click(R.@continue);
+            PickRow(app, "thandi.pay@example.com");
+            app.Click(R.@continue);
+            Assert.Equal(R.twofourhournotification, Message(app));
+            var withdrawals = app.State.TransactionsOf(User(app)).Where(t => t.Description == "Withdrawal to PayPal").ToList();
+            Assert.Equal(new[] { "thandi.pay@example.com", "thandi.pay@example.com" }, withdrawals.Select(t => t.RecipientNumber));
+            Assert.Equal(2500m + withdrawals.Sum(t => t.Amount), User(app).Balance);
+            Assert.All(withdrawals, t => Assert.Equal(-t.Amount, t.Fee + 50m * t.ExchangeRate));
         }
 
         /// <summary>A new bank account's checks, then the summary's reference: each shows its message and nothing is taken.</summary>
