@@ -75,20 +75,7 @@ namespace SelraRia.CardViews
                     { "CountryID", mTransactionSummary.CountryID ?? "" }
                 });
 
-                var content = new FormUrlEncodedContent(new[]
-                {
-                    new KeyValuePair<string, string>("DevicePlatform", Settings.Default.DevicePlatform),
-                    new KeyValuePair<string, string>("DeviceVersion", Settings.Default.DeviceVersion),
-                    new KeyValuePair<string, string>("SelraRiaAppVersion", Settings.Default.AppVersion),
-                    new KeyValuePair<string, string>("SelraRiaAppVersionName", Settings.Default.AppBuild),
-                    new KeyValuePair<string, string>("DeviceKey", Settings.Default.DeviceKey),
-                    new KeyValuePair<string, string>("DeviceToken", Settings.Default.DeviceKey),
-                    new KeyValuePair<string, string>("DeviceLanguage", Settings.Default.DeviceLanguage),
-                    new KeyValuePair<string, string>("DeviceID", Settings.Default.DeviceID),
-                    new KeyValuePair<string, string>("RequestData", strRequestData),
-                    new KeyValuePair<string, string>("UserToken", Settings.Default.UserToken),
-                    new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken)
-                });
+                var content = Settings.Default.Envelope(strRequestData);
 
                 HttpResponseMessage response = await client.PostAsync("CardApplication", content);
                 await Navigation.RemovePopupPageAsync(oPageLoader);

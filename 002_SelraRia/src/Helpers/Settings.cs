@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Net.Http;
 using Xamarin.Forms;
 using SelraRia.Views;
 using SelraRia.Helpers;
@@ -201,6 +203,28 @@ namespace SelraRia.Helpers
             // "N2" formats with group separators and the current culture, so parsing it back
             // depends on the culture being the same in both steps.
             return (int)Math.Round(double.Parse(amount.ToString("N2")) * 100);
+        }
+
+        /// <summary>
+        /// The form every API call posts: the device and session fields, with the call's own
+        /// data as one JSON string in RequestData.
+        /// </summary>
+        public FormUrlEncodedContent Envelope(string RequestData)
+        {
+            return new FormUrlEncodedContent(new[]
+            {
+                new KeyValuePair<string, string>("DevicePlatform", DevicePlatform),
+                new KeyValuePair<string, string>("DeviceVersion", DeviceVersion),
+                new KeyValuePair<string, string>("SelraRiaAppVersion", AppVersion),
+                new KeyValuePair<string, string>("SelraRiaAppVersionName", AppBuild),
+                new KeyValuePair<string, string>("DeviceKey", DeviceKey),
+                new KeyValuePair<string, string>("DeviceToken", DeviceKey),
+                new KeyValuePair<string, string>("DeviceLanguage", DeviceLanguage),
+                new KeyValuePair<string, string>("DeviceID", DeviceID),
+                new KeyValuePair<string, string>("RequestData", RequestData),
+                new KeyValuePair<string, string>("UserToken", UserToken),
+                new KeyValuePair<string, string>("SessionToken", UserToken)
+            });
         }
 
     }

@@ -57,24 +57,6 @@ namespace SelraRia.POSViews
             return client;
         }
 
-        static FormUrlEncodedContent Envelope(string RequestData)
-        {
-            return new FormUrlEncodedContent(new[]
-            {
-                new KeyValuePair<string, string>("DevicePlatform", Settings.Default.DevicePlatform),
-                new KeyValuePair<string, string>("DeviceVersion", Settings.Default.DeviceVersion),
-                new KeyValuePair<string, string>("SelraRiaAppVersion", Settings.Default.AppVersion),
-                new KeyValuePair<string, string>("SelraRiaAppVersionName", Settings.Default.AppBuild),
-                new KeyValuePair<string, string>("DeviceKey", Settings.Default.DeviceKey),
-                new KeyValuePair<string, string>("DeviceToken", Settings.Default.DeviceKey),
-                new KeyValuePair<string, string>("DeviceLanguage", Settings.Default.DeviceLanguage),
-                new KeyValuePair<string, string>("DeviceID", Settings.Default.DeviceID),
-                new KeyValuePair<string, string>("RequestData", RequestData),
-                new KeyValuePair<string, string>("UserToken", Settings.Default.UserToken),
-                new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken)
-            });
-        }
-
         /// <summary>
         /// Sends the payment request to the payer's number, then checks its state every few
         /// seconds while the popup is open.
@@ -100,7 +82,7 @@ namespace SelraRia.POSViews
                     { "PaymentRequestType", "SelraRiaGateway" }
                 });
 
-                HttpResponseMessage response = await NewClient().PostAsync("RequestPayment", Envelope(strRequestData));
+                HttpResponseMessage response = await NewClient().PostAsync("RequestPayment", Settings.Default.Envelope(strRequestData));
                 await Navigation.RemovePopupPageAsync(oPageLoader);
                 if (response.IsSuccessStatusCode)
                 {
@@ -152,7 +134,7 @@ namespace SelraRia.POSViews
             isChecking = true;
             try
             {
-                HttpResponseMessage response = await NewClient().PostAsync("CheckPaymentRequestStatus", Envelope(strRequestID));
+                HttpResponseMessage response = await NewClient().PostAsync("CheckPaymentRequestStatus", Settings.Default.Envelope(strRequestID));
                 if (!isWaiting || !response.IsSuccessStatusCode)
                 {
                     return;

@@ -34,20 +34,7 @@ namespace SelraRia.RequestViews
                 dict.Add("To", "ZAR");
                 string jsonstring = JsonConvert.SerializeObject(dict);
 
-                FormUrlEncodedContent formcontent = new FormUrlEncodedContent(new[]
-                {
-                    new KeyValuePair<string, string>("DevicePlatform", Settings.Default.DevicePlatform),
-                    new KeyValuePair<string, string>("DeviceVersion", Settings.Default.DeviceVersion),
-                    new KeyValuePair<string, string>("SelraRiaAppVersion", Settings.Default.AppVersion),
-                    new KeyValuePair<string, string>("SelraRiaAppVersionName", Settings.Default.AppBuild),
-                    new KeyValuePair<string, string>("DeviceKey", Settings.Default.DeviceKey),
-                    new KeyValuePair<string, string>("DeviceToken", Settings.Default.DeviceKey),
-                    new KeyValuePair<string, string>("DeviceLanguage", Settings.Default.DeviceLanguage),
-                    new KeyValuePair<string, string>("DeviceID", Settings.Default.DeviceID),
-                    new KeyValuePair<string, string>("RequestData", jsonstring),
-                    new KeyValuePair<string, string>("UserToken", Settings.Default.UserToken),
-                    new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken)
-                });
+                FormUrlEncodedContent formcontent = Settings.Default.Envelope(jsonstring);
                 HttpResponseMessage response = await client.PostAsync("GetExchangeRate", formcontent);
                 if (response.IsSuccessStatusCode)
                 {
@@ -163,20 +150,7 @@ namespace SelraRia.RequestViews
                 dict.Add("RecipientEmail", oTransactionSummary.RecipientEmail);
                 string jsonstring = JsonConvert.SerializeObject(dict);
 
-                FormUrlEncodedContent formcontent = new FormUrlEncodedContent(new[]
-                {
-                    new KeyValuePair<string, string>("DevicePlatform", Settings.Default.DevicePlatform),
-                    new KeyValuePair<string, string>("DeviceVersion", Settings.Default.DeviceVersion),
-                    new KeyValuePair<string, string>("SelraRiaAppVersion", Settings.Default.AppVersion),
-                    new KeyValuePair<string, string>("SelraRiaAppVersionName", Settings.Default.AppBuild),
-                    new KeyValuePair<string, string>("DeviceKey", Settings.Default.DeviceKey),
-                    new KeyValuePair<string, string>("DeviceToken", Settings.Default.DeviceKey),
-                    new KeyValuePair<string, string>("DeviceLanguage", Settings.Default.DeviceLanguage),
-                    new KeyValuePair<string, string>("DeviceID", Settings.Default.DeviceID),
-                    new KeyValuePair<string, string>("RequestData", jsonstring),
-                    new KeyValuePair<string, string>("UserToken", Settings.Default.UserToken),
-                    new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken)
-                });
+                FormUrlEncodedContent formcontent = Settings.Default.Envelope(jsonstring);
                 HttpResponseMessage response = await client.PostAsync("RequestPayment", formcontent);
                 if (response.IsSuccessStatusCode)
                 {

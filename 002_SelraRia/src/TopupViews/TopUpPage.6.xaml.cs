@@ -17,88 +17,17 @@ namespace SelraRia.TopupViews
         /// retail shop, 3 in cash at a SelraRia agent. The account is reloaded once the deposit is
         /// received; otherwise the server's answer is shown.
         /// </summary>
-        async void goPaySelraRiaReload(int iReloadType)
+        void goPaySelraRiaReload(int iReloadType)
         {
-            try
+            postReload("ReloadByDeposit", () => new Dictionary<string, object>()
             {
-                await Navigation.PushPopupAsync(oPageLoader);
-                string urlWS = Settings.Default.ApiUrl + "AppTransactions/";
-                HttpClient client = new HttpClient();
-                client.MaxResponseContentBufferSize = 256000;
-                client.BaseAddress = new Uri(urlWS);
-
-                var JsonRequest = new Dictionary<string, object>()
-                {
-                    { "DepositType", iReloadType == 1 ? "EFT" : iReloadType == 2 ? "Retailer" : "Agent" },
-                    { "AmountToRecharge", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.AmountReceiving)) },
-                    { "AmountToDeduct", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.AmountSending)) },
-                    { "Fee", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.Fees)) },
-                    { "ExchangeRate", Settings.Default.cleanNumber(oQuoteCalculation.ExchangeRate).ToString() },
-                    { "CurrentAccount", Settings.Default.CurrentAccount }
-                };
-
-                var body = new FormUrlEncodedContent(new[]
-                {
-                    new KeyValuePair<string, string>("DevicePlatform", Settings.Default.DevicePlatform),
-                    new KeyValuePair<string, string>("DeviceVersion", Settings.Default.DeviceVersion),
-                    new KeyValuePair<string, string>("SelraRiaAppVersion", Settings.Default.AppVersion),
-                    new KeyValuePair<string, string>("SelraRiaAppVersionName", Settings.Default.AppBuild),
-                    new KeyValuePair<string, string>("DeviceKey", Settings.Default.DeviceKey),
-                    new KeyValuePair<string, string>("DeviceToken", Settings.Default.DeviceKey),
-                    new KeyValuePair<string, string>("DeviceLanguage", Settings.Default.DeviceLanguage),
-                    new KeyValuePair<string, string>("DeviceID", Settings.Default.DeviceID),
-                    new KeyValuePair<string, string>("RequestData", JsonConvert.SerializeObject(JsonRequest)),
-                    new KeyValuePair<string, string>("UserToken", Settings.Default.UserToken),
-                    new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken),
-                });
-
-                var response = await client.PostAsync("ReloadByDeposit", body);
-                if (response.IsSuccessStatusCode)
-                {
-                    dynamic JsonDe = JsonConvert.DeserializeObject(await response.Content.ReadAsStringAsync());
-                    if (JsonDe.ResponseStatus == "success")
-                    {
-                        Settings.Default.ShowSuccess(AppResources.Youraccountisreloaded);
-                    }
-                    else
-                    {
-                        await Navigation.RemovePopupPageAsync(oPageLoader);
-                        string ErrorMessage = JsonDe.ResponseError;
-                        Device.BeginInvokeOnMainThread(async () =>
-                        {
-                            try
-                            {
-                                await Navigation.PopAllPopupAsync();
-                            }
-                            catch (Exception)
-                            {
-                            }
-                            await Navigation.PushPopupAsync(new ErrorMessagePopup(ErrorMessage));
-                        });
-                    }
-                }
-                else
-                {
-                    await Navigation.RemovePopupPageAsync(oPageLoader);
-                    string ErrorMessage = AppResources.Wewereunabletoprocesthisrequest;
-                    Device.BeginInvokeOnMainThread(async () =>
-                    {
-                        try
-                        {
-                            await Navigation.PopAllPopupAsync();
-                        }
-                        catch (Exception)
-                        {
-                        }
-                        await Navigation.PushPopupAsync(new ErrorMessagePopup(ErrorMessage));
-                        await Navigation.PopAsync();
-                    });
-                }
-            }
-            catch (Exception ex)
-            {
-                Settings.Default.ShowError(ex.Message);
-            }
+                { "DepositType", iReloadType == 1 ? "EFT" : iReloadType == 2 ? "Retailer" : "Agent" },
+                { "AmountToRecharge", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.AmountReceiving)) },
+                { "AmountToDeduct", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.AmountSending)) },
+                { "Fee", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.Fees)) },
+                { "ExchangeRate", Settings.Default.cleanNumber(oQuoteCalculation.ExchangeRate).ToString() },
+                { "CurrentAccount", Settings.Default.CurrentAccount }
+            });
         }
 
         /// <summary>
@@ -113,7 +42,29 @@ namespace SelraRia.TopupViews
         /// Reloads from the mobile money account chosen in MobileMoney_Clicked (operator in
         /// BankID/BankName, payer in BeneficiaryName/BeneficiaryNumber).
         /// </summary>
-        async void goMobileMoney()
+        void goMobileMoney()
+        {
+            postReload("ReloadByMobileMoney", () => new Dictionary<string, object>()
+            {
+                { "AmountToRecharge", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.AmountReceiving)) },
+                { "AmountToDeduct", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.AmountSending)) },
+                { "Fee", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.Fees)) },
+                { "ExchangeRate", Settings.Default.cleanNumber(oQuoteCalculation.ExchangeRate).ToString() },
+                { "AccountName", oTransactionSummary.BeneficiaryName },
+                { "PhoneNumber", oTransactionSummary.BeneficiaryNumber },
+                { "BankID", oTransactionSummary.BankID },
+                { "CountryID", oTransactionSummary.CountryID },
+                { "CurrentAccount", Settings.Default.CurrentAccount }
+            });
+        }
+
+        /// <summary>
+        /// Posts a reload to AppTransactions/<paramref name="sAction"/> behind the loader: on
+        /// success the account is reloaded, otherwise the server's answer is shown, and on an
+        /// HTTP failure the page is left. The request is built behind the loader too, so an amount
+        /// that does not parse is shown as an error.
+        /// </summary>
+        async void postReload(string sAction, Func<Dictionary<string, object>> JsonRequest)
         {
             try
             {
@@ -123,35 +74,7 @@ namespace SelraRia.TopupViews
                 client.MaxResponseContentBufferSize = 256000;
                 client.BaseAddress = new Uri(urlWS);
 
-                var JsonRequest = new Dictionary<string, object>()
-                {
-                    { "AmountToRecharge", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.AmountReceiving)) },
-                    { "AmountToDeduct", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.AmountSending)) },
-                    { "Fee", Settings.Default.cleanNumber(double.Parse(oTransactionSummary.Fees)) },
-                    { "ExchangeRate", Settings.Default.cleanNumber(oQuoteCalculation.ExchangeRate).ToString() },
-                    { "AccountName", oTransactionSummary.BeneficiaryName },
-                    { "PhoneNumber", oTransactionSummary.BeneficiaryNumber },
-                    { "BankID", oTransactionSummary.BankID },
-                    { "CountryID", oTransactionSummary.CountryID },
-                    { "CurrentAccount", Settings.Default.CurrentAccount }
-                };
-
-                var body = new FormUrlEncodedContent(new[]
-                {
-                    new KeyValuePair<string, string>("DevicePlatform", Settings.Default.DevicePlatform),
-                    new KeyValuePair<string, string>("DeviceVersion", Settings.Default.DeviceVersion),
-                    new KeyValuePair<string, string>("SelraRiaAppVersion", Settings.Default.AppVersion),
-                    new KeyValuePair<string, string>("SelraRiaAppVersionName", Settings.Default.AppBuild),
-                    new KeyValuePair<string, string>("DeviceKey", Settings.Default.DeviceKey),
-                    new KeyValuePair<string, string>("DeviceToken", Settings.Default.DeviceKey),
-                    new KeyValuePair<string, string>("DeviceLanguage", Settings.Default.DeviceLanguage),
-                    new KeyValuePair<string, string>("DeviceID", Settings.Default.DeviceID),
-                    new KeyValuePair<string, string>("RequestData", JsonConvert.SerializeObject(JsonRequest)),
-                    new KeyValuePair<string, string>("UserToken", Settings.Default.UserToken),
-                    new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken),
-                });
-
-                var response = await client.PostAsync("ReloadByMobileMoney", body);
+                var response = await client.PostAsync(sAction, Settings.Default.Envelope(JsonConvert.SerializeObject(JsonRequest())));
                 if (response.IsSuccessStatusCode)
                 {
                     dynamic JsonDe = JsonConvert.DeserializeObject(await response.Content.ReadAsStringAsync());
