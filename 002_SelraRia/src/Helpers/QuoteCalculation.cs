@@ -252,7 +252,7 @@ namespace SelraRia.Helpers
 
         /// <summary>
         /// Fills in the deducted amount, the received amount and the fee for SendMoney, Withdrawal
-        /// or Payment. The direction says which input is the starting amount; the other input is
+        /// or Payment; a Reload is priced as a Payment. The direction says which input is the starting amount; the other input is
         /// ignored.
         /// </summary>
         public void Calculate(double AmountToDeduct, double AmountToSendReload, TransactionDirection direction)
@@ -376,7 +376,7 @@ namespace SelraRia.Helpers
                     _AmountToDeduct = AmountToSendReload + _calculatedfee;
                 }
             }
-            else if (this.TransactionCategory == TransactionCategory.Payment)
+            else if (this.TransactionCategory == TransactionCategory.Payment || this.TransactionCategory == TransactionCategory.Reload)
             {
                 if (direction == TransactionDirection.AmountDeduct)
                 {

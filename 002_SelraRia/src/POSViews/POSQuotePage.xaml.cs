@@ -109,7 +109,7 @@ namespace SelraRia.POSViews
                     // next keypress appends to the amount actually quoted rather than to what was
                     // typed. For example, 12.5 becomes "1250".
                     dblAmount = oQuoteCalculation.AmountToSendReload;
-                    strAmount = (oQuoteCalculation.AmountToSendReload * 100).ToString();
+                    strAmount = Math.Round(oQuoteCalculation.AmountToSendReload * 100).ToString();
                     oQuoteCalculation.Calculate(0.00, dblAmount, TransactionDirection.AmountSendReload);
                     lblAmount.Text = oQuoteCalculation.AmountToSendReload.ToString("N2");
                     lblAmountPay.Text = oQuoteCalculation.AmountToDeduct.ToString("N2");
@@ -123,7 +123,7 @@ namespace SelraRia.POSViews
                     // top-up is derived from it.
                     oQuoteCalculation.ValidateAmount(dblAmount, 0.00, TransactionDirection.AmountDeduct);
                     dblAmount = oQuoteCalculation.AmountToDeduct;
-                    strAmount = (oQuoteCalculation.AmountToDeduct * 100).ToString();
+                    strAmount = Math.Round(oQuoteCalculation.AmountToDeduct * 100).ToString();
                     oQuoteCalculation.Calculate(dblAmount, 0.00, TransactionDirection.AmountDeduct);
                     lblAmount.Text = oQuoteCalculation.AmountToSendReload.ToString("N2");
                     lblAmountPay.Text = oQuoteCalculation.AmountToDeduct.ToString("N2");

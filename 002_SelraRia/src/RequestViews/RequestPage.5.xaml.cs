@@ -81,7 +81,7 @@ namespace SelraRia.RequestViews
                 {
                     oQuoteCalculation.ValidateAmount(0, dblAmount, TransactionDirection.AmountSendReload);
                     dblAmount = oQuoteCalculation.AmountToSendReload;
-                    strAmount = (oQuoteCalculation.AmountToSendReload * 100).ToString();
+                    strAmount = Math.Round(oQuoteCalculation.AmountToSendReload * 100).ToString();
                     oQuoteCalculation.Calculate(0, dblAmount, TransactionDirection.AmountSendReload);
 
                     lblAmount.Text = oQuoteCalculation.AmountToSendReload.ToString("N2");
@@ -96,7 +96,7 @@ namespace SelraRia.RequestViews
                 {
                     oQuoteCalculation.ValidateAmount(dblAmount, 0, TransactionDirection.AmountDeduct);
                     dblAmount = oQuoteCalculation.AmountToDeduct;
-                    strAmount = (oQuoteCalculation.AmountToDeduct * 100).ToString();
+                    strAmount = Math.Round(oQuoteCalculation.AmountToDeduct * 100).ToString();
                     oQuoteCalculation.Calculate(dblAmount, 0, TransactionDirection.AmountDeduct);
 
                     oTransactionSummary.AmountReceiving = oQuoteCalculation.AmountToSendReload.ToString("N2");

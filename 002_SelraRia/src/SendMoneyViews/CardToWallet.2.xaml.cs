@@ -111,7 +111,7 @@ namespace SelraRia.SendMoneyViews
                 oQuoteCalculation.ValidateAmount(0, dblAmount, TransactionDirection.AmountSendReload);
                 dblAmount = oQuoteCalculation.AmountToSendReload;
                 // strAmount holds the amount in hundredths, so 12.34 becomes "1234".
-                strAmount = (oQuoteCalculation.AmountToSendReload * 100).ToString();
+                strAmount = Math.Round(oQuoteCalculation.AmountToSendReload * 100).ToString();
                 oQuoteCalculation.CalculateCard(0, dblAmount, TransactionDirection.AmountSendReload);
                 lblAmount.Text = oQuoteCalculation.AmountToSendReload.ToString("N2");
                 lblAmountPay.Text = oQuoteCalculation.AmountToDeduct.ToString("N2");
@@ -127,7 +127,7 @@ namespace SelraRia.SendMoneyViews
                 // calculation.
                 oQuoteCalculation.ValidateAmount(dblAmount, 0, TransactionDirection.AmountDeduct);
                 dblAmount = oQuoteCalculation.AmountToDeduct;
-                strAmount = (oQuoteCalculation.AmountToDeduct * 100).ToString();
+                strAmount = Math.Round(oQuoteCalculation.AmountToDeduct * 100).ToString();
                 oQuoteCalculation.CalculateCard(dblAmount, 0, TransactionDirection.AmountDeduct);
                 oTransactionSummary.AmountReceiving = oQuoteCalculation.AmountToSendReload.ToString("N2");
                 oTransactionSummary.AmountSending = dblAmount.ToString("N2");

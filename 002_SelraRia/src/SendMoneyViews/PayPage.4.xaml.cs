@@ -119,7 +119,7 @@ namespace SelraRia.SendMoneyViews
                     dblAmount = oQuoteCalculation.AmountToSendReload;
                     // The amount is rounded through ValidateAmount first and then stored in cents
                     // as text, so 12.34 becomes "1234" for the amount field.
-                    strAmount = (oQuoteCalculation.AmountToSendReload * 100).ToString();
+                    strAmount = Math.Round(oQuoteCalculation.AmountToSendReload * 100).ToString();
                     // Calculate runs on the value already adjusted by ValidateAmount, so the fee
                     // and exchange rate shown match the amount that will be submitted.
                     oQuoteCalculation.Calculate(0, dblAmount, TransactionDirection.AmountSendReload);
@@ -142,7 +142,7 @@ namespace SelraRia.SendMoneyViews
                     oQuoteCalculation.ValidateAmount(dblAmount, 0, TransactionDirection.AmountDeduct);
 
                     dblAmount = oQuoteCalculation.AmountToDeduct;
-                    strAmount = (oQuoteCalculation.AmountToDeduct * 100).ToString();
+                    strAmount = Math.Round(oQuoteCalculation.AmountToDeduct * 100).ToString();
                     oQuoteCalculation.Calculate(dblAmount, 0, TransactionDirection.AmountDeduct);
 
 
@@ -169,7 +169,7 @@ namespace SelraRia.SendMoneyViews
                     oQuoteCalculation.TransactionType = TransactionTypes.SelraRiatoNonSelraRiaCrossBorderTransfer;
                     oQuoteCalculation.ValidateAmount(0, dblAmount, TransactionDirection.AmountSendReload);
                     dblAmount = oQuoteCalculation.AmountToSendReload;
-                    strAmount = (oQuoteCalculation.AmountToSendReload * 100).ToString();
+                    strAmount = Math.Round(oQuoteCalculation.AmountToSendReload * 100).ToString();
                     oQuoteCalculation.CalculateCard(0, dblAmount, TransactionDirection.AmountSendReload);
 
                     lblAmount.Text = oQuoteCalculation.AmountToSendReload.ToString("N2");
@@ -186,7 +186,7 @@ namespace SelraRia.SendMoneyViews
                     oQuoteCalculation.TransactionType = TransactionTypes.SelraRiatoNonSelraRiaCrossBorderTransfer;
                     oQuoteCalculation.ValidateAmount(dblAmount, 0, TransactionDirection.AmountDeduct);
                     dblAmount = oQuoteCalculation.AmountToDeduct;
-                    strAmount = (oQuoteCalculation.AmountToDeduct * 100).ToString();
+                    strAmount = Math.Round(oQuoteCalculation.AmountToDeduct * 100).ToString();
                     oQuoteCalculation.CalculateCard(dblAmount, 0, TransactionDirection.AmountDeduct);
 
                     oTransactionSummary.AmountReceiving = oQuoteCalculation.AmountToSendReload.ToString("N2");

@@ -30,7 +30,7 @@ namespace SelraRia.SendMoneyViews
                 oQuoteCalculation.ValidateAmountMT(0, dblAmount, TransactionDirection.AmountSendReload, Limits);
                 dblAmount = oQuoteCalculation.AmountToSendReload;
                 // strAmount keeps the amount in minor units, for example 25.50 becomes "2550".
-                strAmount = (oQuoteCalculation.AmountToSendReload * 100).ToString();
+                strAmount = Math.Round(oQuoteCalculation.AmountToSendReload * 100).ToString();
                 oQuoteCalculation.CalculateMoneyTransfer(0, dblAmount, TransactionDirection.AmountSendReload, Limits);
                 lblAmount.Text = oQuoteCalculation.AmountToSendReload.ToString("N2");
                 lblAmountPay.Text = oQuoteCalculation.AmountToDeduct.ToString("N2");
@@ -54,7 +54,7 @@ namespace SelraRia.SendMoneyViews
 
                 // Same minor-unit encoding as the destination branch, based here on the amount
                 // deducted.
-                strAmount = (oQuoteCalculation.AmountToDeduct * 100).ToString();
+                strAmount = Math.Round(oQuoteCalculation.AmountToDeduct * 100).ToString();
                 oQuoteCalculation.CalculateMoneyTransfer(dblAmount, 0, TransactionDirection.AmountDeduct, Limits);
 
                 oTransactionSummary.AmountReceiving = oQuoteCalculation.AmountToSendReload.ToString("N2");

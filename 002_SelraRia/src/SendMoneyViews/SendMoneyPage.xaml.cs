@@ -50,12 +50,12 @@ namespace SelraRia.SendMoneyViews
 
                 oQuoteCalculation.isSameCurrency = false;
                 // Rand senders convert in two steps, and the two rates are multiplied. For
-                // example, 0.5 times 2.0 gives 1.0.
+                // example, 0.5 times 2.0 gives 1.0. A USD payout already holds the ZAR to USD rate.
                 if (oUserProfile.UserCurrencyDetails.RealCurrencyCode == "ZAR")
                 {
                     string strRate1 = ExchangeRate.Rate;
 
-                    string strRate2 = ExchangeRateZAR.Rate;
+                    string strRate2 = strToCurrency == "USD" ? "1" : ExchangeRateZAR.Rate;
 
                     // Rates are parsed with the invariant culture, so a rate string like "1.25"
                     // reads the same under any device locale. Text that is not a number throws

@@ -133,9 +133,8 @@ namespace SelraRia.SendMoneyViews
                 // ValidateAmount may change the amount entered, so dblAmount is taken back from it
                 // before Calculate runs.
                 dblAmount = oQuoteCalculation.AmountToSendReload;
-                // strAmount holds the amount in cents, for example 12.50 gives "1250". A
-                // fractional cent is kept in the string.
-                strAmount = (oQuoteCalculation.AmountToSendReload * 100).ToString();
+                // strAmount holds the amount in cents, for example 12.50 gives "1250".
+                strAmount = Math.Round(oQuoteCalculation.AmountToSendReload * 100).ToString();
                 oQuoteCalculation.Calculate(0, dblAmount, TransactionDirection.AmountSendReload);
 
                 lblAmount.Text = oQuoteCalculation.AmountToSendReload.ToString("N2");
@@ -153,7 +152,7 @@ namespace SelraRia.SendMoneyViews
             {
                 oQuoteCalculation.ValidateAmount(dblAmount,0,TransactionDirection.AmountDeduct);
                 dblAmount = oQuoteCalculation.AmountToDeduct;
-                strAmount = (oQuoteCalculation.AmountToDeduct * 100).ToString();
+                strAmount = Math.Round(oQuoteCalculation.AmountToDeduct * 100).ToString();
                 oQuoteCalculation.Calculate(dblAmount, 0, TransactionDirection.AmountDeduct);
 
                 oTransactionSummary.AmountReceiving = oQuoteCalculation.AmountToSendReload.ToString("N2");

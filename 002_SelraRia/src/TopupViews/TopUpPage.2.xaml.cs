@@ -352,7 +352,7 @@ namespace SelraRia.TopupViews
                     // The amount is kept a second time in cents as text, so a validated 12.50
                     // becomes "1250"; it is taken from the validated value, not from what the user
                     // typed.
-                    strAmount = (oQuoteCalculation.AmountToSendReload * 100).ToString();
+                    strAmount = Math.Round(oQuoteCalculation.AmountToSendReload * 100).ToString();
                     oQuoteCalculation.Calculate(0, dblAmount, TransactionDirection.AmountSendReload);
                     lblAmount.Text = oQuoteCalculation.AmountToSendReload.ToString("N2");
                     lblAmountPay.Text = oQuoteCalculation.AmountToDeduct.ToString("N2");
@@ -371,7 +371,7 @@ namespace SelraRia.TopupViews
                     oQuoteCalculation.ValidateAmount(dblAmount, 0, TransactionDirection.AmountDeduct);
                     dblAmount = oQuoteCalculation.AmountToDeduct;
 
-                    strAmount = (oQuoteCalculation.AmountToDeduct * 100).ToString();
+                    strAmount = Math.Round(oQuoteCalculation.AmountToDeduct * 100).ToString();
                     oQuoteCalculation.Calculate(dblAmount, 0, TransactionDirection.AmountDeduct);
                     lblAmount.Text = oQuoteCalculation.AmountToSendReload.ToString("N2");
                     lblAmountPay.Text = oQuoteCalculation.AmountToDeduct.ToString("N2");

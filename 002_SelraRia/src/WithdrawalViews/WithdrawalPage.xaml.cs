@@ -201,7 +201,7 @@ namespace SelraRia.WithdrawalViews
 					oQuoteCalculation.ValidateAmountN(0.0, dblAmount, TransactionDirection.AmountSendReload);
 					dblAmount = oQuoteCalculation.AmountToSendReload;
 					// strAmount keeps the amount in hundredths; for example 12.34 becomes "1234".
-					strAmount = (oQuoteCalculation.AmountToSendReload * 100).ToString();
+					strAmount = Math.Round(oQuoteCalculation.AmountToSendReload * 100).ToString();
 					oQuoteCalculation.Calculate(0.0, dblAmount, TransactionDirection.AmountSendReload);
 
 					lblAmount.Text = oQuoteCalculation.AmountToSendReload.ToString("N2");
@@ -217,7 +217,7 @@ namespace SelraRia.WithdrawalViews
 				{
 					oQuoteCalculation.ValidateAmountN(dblAmount, 0.0, TransactionDirection.AmountDeduct);
 					dblAmount = oQuoteCalculation.AmountToDeduct;
-					strAmount = (oQuoteCalculation.AmountToDeduct * 100).ToString();
+					strAmount = Math.Round(oQuoteCalculation.AmountToDeduct * 100).ToString();
 					oQuoteCalculation.Calculate(dblAmount, 0.0, TransactionDirection.AmountDeduct);
 
 					oTransactionSummary.AmountReceiving = oQuoteCalculation.AmountToSendReload.ToString("N2");
@@ -240,7 +240,7 @@ namespace SelraRia.WithdrawalViews
 				{
 					oQuoteCalculation.ValidateAmountN(0.0, dblAmount, TransactionDirection.AmountSendReload);
 					dblAmount = oQuoteCalculation.AmountToSendReload;
-					strAmount = (oQuoteCalculation.AmountToSendReload * 100).ToString();
+					strAmount = Math.Round(oQuoteCalculation.AmountToSendReload * 100).ToString();
 					oQuoteCalculation.CalculateCard(0.0, dblAmount, TransactionDirection.AmountSendReload);
 
 					lblAmount.Text = oQuoteCalculation.AmountToSendReload.ToString("N2");
@@ -254,7 +254,7 @@ namespace SelraRia.WithdrawalViews
 				{
 					oQuoteCalculation.ValidateAmountN(dblAmount, 0.0, TransactionDirection.AmountDeduct);
 					dblAmount = oQuoteCalculation.AmountToDeduct;
-					strAmount = (oQuoteCalculation.AmountToDeduct * 100).ToString();
+					strAmount = Math.Round(oQuoteCalculation.AmountToDeduct * 100).ToString();
 					oQuoteCalculation.CalculateCard(dblAmount, 0.0, TransactionDirection.AmountDeduct);
 
 					oTransactionSummary.AmountReceiving = oQuoteCalculation.AmountToSendReload.ToString("N2");

@@ -15,11 +15,12 @@ namespace SelraRia.Tests.Jobs
             var sipho = app.State.FindUserByEmail("sipho@example.com");
 
             OpenPayPage(app, AppResources.MyWallet, AppResources.PaySelraRiaUser, "South Africa");
-            Keys(app, "12500");
-            // SelraRiatoSelraRiaTransfer: 1 % of what is deducted, same currency.
-            Assert.True(app.Shows("125.00"));
-            Assert.True(app.Shows("126.26"));
-            Assert.True(app.Shows(AppResources.AmountFees + ": 1.26 (maxiRand)"));
+            // 0.07 × 100 is 7.000000000000001 in doubles: each digit must still land in the cents.
+            Keys(app, "7500");
+            // SelraRiatoSelraRiaTransfer: 1 % of what is deducted, at least 1.00, same currency.
+            Assert.True(app.Shows("75.00"));
+            Assert.True(app.Shows("76.00"));
+            Assert.True(app.Shows(AppResources.AmountFees + ": 1.00 (maxiRand)"));
             app.Click(AppResources.@continue);
             PickRow(app, sipho.DisplayName);
             Assert.IsType<Views.SummaryPopup>(app.Page);
@@ -27,9 +28,9 @@ namespace SelraRia.Tests.Jobs
             app.Click(AppResources.@continue);
 
             Succeeded(app, AppResources.ABeneficiaryMailHasBeenSent);
-            Assert.Equal(2500m - 126.26m, thandi.Balance);
-            Assert.True(app.Shows("2,373.74"));
-            Assert.Equal(500m + 125m, sipho.Balance);
+            Assert.Equal(2500m - 76m, thandi.Balance);
+            Assert.True(app.Shows("2,424.00"));
+            Assert.Equal(500m + 75m, sipho.Balance);
             Assert.Equal("Lunch", app.State.TransactionsOf(sipho).Last().Reference);
         }
 

@@ -94,6 +94,24 @@ namespace SelraRia.Tests
             }
         }
 
+        /// <summary>A top-up is priced from the fee table: EFT takes 1 %, at least 5 in rand, on top of the amount.</summary>
+        [Fact]
+        public void ATopUpIsChargedItsFee()
+        {
+            using var app = LoggedIn();
+            app.State.Gateways.DepositPaid = true;
+            Open(app, R.TopUp, R.reloadMxCashEFT);
+            app.Click("100");
+            Assert.True(app.Shows(R.AmountFees + ": 5.00"));
+            app.Click(R.@continue);
+            Assert.IsType<SummaryPopup>(app.Page);
+            Assert.True(app.Shows("105.00"));
+            app.Click(R.@continue);
+
+            Assert.Equal(R.Youraccountisreloaded, Message(app));
+            Assert.Equal((100m, 5m), (LastTxn(app).Amount, LastTxn(app).Fee));
+        }
+
         /// <summary>No gateway is paid: the app shows the failure and the balance stays.</summary>
         [Theory]
         [InlineData("saved card", "We were unable to process this request.")]

@@ -99,6 +99,35 @@ namespace SelraRia.Tests.Jobs
         }
 
         [Fact]
+        public void TransferToDrCongoIsPaidInDollarsAtTheRandDollarRate()
+        {
+            using var app = AppSession.Start(("DeviceKey", "DK-THANDI-PHONE"));
+            app.LogIn("thandi@example.com", "1234");
+            OpenSendMenu(app, AppResources.MoneyTransfer);
+            app.Click(AppResources.NewAccount);
+            PickRow(app, "DR Congo");
+            PickRow(app, "MobileWallet");
+            PickRow(app, "Orange Money RDC");
+
+            Assert.True(app.Shows(AppResources.TheyReceive + " (USD)"));
+            // A dollar payout takes the ZAR→USD rate alone (0.054), not chained through it a second time.
+            Assert.True(app.Shows(AppResources.ExchRate + ": 0.05"));
+            app.Click("100");
+            app.Click(AppResources.@continue);
+            Fill(app, AppResources.FirstName, "Mbuyi");
+            Fill(app, AppResources.LastName, "Kabila");
+            Fill(app, AppResources.EmailAddress, "mbuyi@example.com");
+            Fill(app, AppResources.PhoneNumber, "243815550199");
+            app.Click(AppResources.@continue);
+            app.Click(AppResources.MyWallet);
+            app.Phone.Type(app.Named<Entry>("txtReference"), "Family");
+            app.Click(AppResources.@continue);
+
+            Assert.Equal(("USD", "100.00"), (app.State.MoneyTransfers.Last().received_currency, app.State.MoneyTransfers.Last().received_amount));
+            Assert.Equal(0.05m, app.State.TransactionsOf(app.State.FindUserByEmail("thandi@example.com")).Last().ExchangeRate);
+        }
+
+        [Fact]
         public void BankBeneficiaryInKenyaNeedsAnAccountNumber()
         {
             using var app = AppSession.Start(("DeviceKey", "DK-THANDI-PHONE"));
