@@ -162,6 +162,17 @@ namespace SelraRia.SendMoneyViews
                                         oQuoteCalculation.TransactionType =
                                             Helpers.TransactionTypes.SelraRiatoNonSelraRiaTransferBank;
                                         break;
+                                    case "SelraRiatoNonSelraRiaTransferMobile":
+                                        btnOption.Text = Resx.AppResources.ToUserin + oTransactionSummary.Country;
+                                        oQuoteCalculation.TransactionType =
+                                            Helpers.TransactionTypes.SelraRiatoNonSelraRiaTransfer;
+                                        break;
+                                    case "SelraRiatoNonSelraRiaCrossBorderTransferBank":
+                                    case "SelraRiatoNonSelraRiaCrossBorderTransferMobile":
+                                        btnOption.Text = Resx.AppResources.ToUserin + oTransactionSummary.Country;
+                                        oQuoteCalculation.TransactionType =
+                                            Helpers.TransactionTypes.SelraRiatoNonSelraRiaCrossBorderTransfer;
+                                        break;
                                     case "SelraRiatoNonSelraRiaCrossBorderTransferCard":
                                         // Both card variants map to the same
                                         // SelraRiatoSelraRiaCard type and the Payment category.

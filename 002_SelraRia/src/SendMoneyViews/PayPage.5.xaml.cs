@@ -87,6 +87,7 @@ namespace SelraRia.SendMoneyViews
                             {
                                 case "SelraRiatoNonSelraRiaTransferBank":
                                 case "SelraRiatoNonSelraRiaTransfer-Bank":
+                                case "SelraRiatoNonSelraRiaCrossBorderTransferBank":
                                 case "SelraRiatoNonSelraRiaCrossBorderTransfer-Bank":
 
                                     goSendMoneyBank();
@@ -94,6 +95,7 @@ namespace SelraRia.SendMoneyViews
 
                                 case "SelraRiatoNonSelraRiaTransferMobile":
                                 case "SelraRiatoNonSelraRiaTransfer-Mobile":
+                                case "SelraRiatoNonSelraRiaCrossBorderTransferMobile":
                                 case "SelraRiatoNonSelraRiaCrossBorderTransfer-Mobile":
                                     goSendMoneyMobile();
                                     break;
@@ -112,6 +114,7 @@ namespace SelraRia.SendMoneyViews
                     {
                         case "SelraRiatoNonSelraRiaTransferBank":
                         case "SelraRiatoNonSelraRiaTransfer-Bank":
+                        case "SelraRiatoNonSelraRiaCrossBorderTransferBank":
                         case "SelraRiatoNonSelraRiaCrossBorderTransfer-Bank":
 
                             oTransactionSummary.Type = "Bank Account";
@@ -162,6 +165,7 @@ namespace SelraRia.SendMoneyViews
 
                         case "SelraRiatoNonSelraRiaTransferMobile":
                         case "SelraRiatoNonSelraRiaTransfer-Mobile":
+                        case "SelraRiatoNonSelraRiaCrossBorderTransferMobile":
                         case "SelraRiatoNonSelraRiaCrossBorderTransfer-Mobile":
 
                             oTransactionSummary.Type = "eWallet";

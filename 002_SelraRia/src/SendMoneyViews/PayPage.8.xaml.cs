@@ -272,6 +272,7 @@ namespace SelraRia.SendMoneyViews
 
 							}
 							break;
+						case "SelraRiatoNonSelraRiaCrossBorderTransferBank":
 						case "SelraRiatoNonSelraRiaCrossBorderTransfer-Bank":
 							{
 								oQuoteCalculation.TransactionType = TransactionTypes.SelraRiatoNonSelraRiaCrossBorderTransfer;
@@ -297,6 +298,7 @@ namespace SelraRia.SendMoneyViews
 								getAccounts();
 							}
 							break;
+						case "SelraRiatoNonSelraRiaTransferMobile":
 						case "SelraRiatoNonSelraRiaTransfer-Mobile":
 							{
 								oQuoteCalculation.TransactionType = TransactionTypes.SelraRiatoNonSelraRiaTransfer;
@@ -304,6 +306,7 @@ namespace SelraRia.SendMoneyViews
 								getAccounts();
 							}
 							break;
+						case "SelraRiatoNonSelraRiaCrossBorderTransferMobile":
 						case "SelraRiatoNonSelraRiaCrossBorderTransfer-Mobile":
 							{
 								oQuoteCalculation.TransactionType = TransactionTypes.SelraRiatoNonSelraRiaCrossBorderTransfer;

@@ -182,6 +182,58 @@ namespace SelraRia.Tests.Jobs
             Assert.Contains(thandi.BankAccounts, b => b.AccountNumber == "1234567890");
         }
 
+        /// <summary>A new number at an operator of the sender's country, sent as mobile money.</summary>
+        [Fact]
+        public void SendToANewMobileMoneyNumber()
+        {
+            using var app = Thandi();
+            var thandi = app.State.FindUserByEmail("thandi@example.com");
+
+            OpenPayPage(app, AppResources.MyWallet, AppResources.eWallet, "South Africa");
+            Keys(app, "10000");
+            app.Click(AppResources.@continue);
+            app.Click("New Account");
+            PickRow(app, "MTN MoMo");
+            app.Phone.Type(app.Named<Entry>("txtAccountName"), "S Nkosi");
+            app.Phone.Type(app.Named<Entry>("txtTelephoneNumber"), "0831234567");
+            app.Click(AppResources.@continue);
+            Assert.IsType<Views.SummaryPopup>(app.Page);
+            var pay = decimal.Parse(app.Named<Label>("lblYouPay").Text);
+            app.Click(AppResources.@continue);
+            Succeeded(app, AppResources.fivehournotification);
+            var t = app.State.TransactionsOf(thandi).Last();
+            Assert.Equal(("Mobile money to S Nkosi", "0831234567", "MTN MoMo"), (t.Description, t.RecipientNumber, t.BankName));
+            Assert.Equal(2500m - pay, thandi.Balance);
+        }
+
+        /// <summary>A new account at a bank in DR Congo, whose holder name is asked for first.</summary>
+        [Fact]
+        public void SendToANewBankAccountInAnotherCountry_AMissingHolderNameShowsItsMessage()
+        {
+            using var app = Thandi();
+            var thandi = app.State.FindUserByEmail("thandi@example.com");
+
+            OpenPayPage(app, AppResources.MyWallet, AppResources.InBankAcc, "DR Congo");
+            Keys(app, "5000");
+            app.Click(AppResources.@continue);
+            app.Click(AppResources.NewAccount);
+            PickRow(app, "Rawbank");
+            app.Click(AppResources.@continue);
+            Assert.True(app.Shows(AppResources.AnAccountHolderNumberIsRequired));
+            app.Click(AppResources.Ok);
+            app.Phone.Type(app.Named<Entry>("txtAccountName"), "M Ilunga");
+            app.Phone.Type(app.Named<Entry>("txtAccountNumber"), "0501234567");
+            app.Click(AppResources.@continue);
+            Assert.IsType<Views.SummaryPopup>(app.Page);
+            var pay = decimal.Parse(app.Named<Label>("lblYouPay").Text);
+            app.Phone.Type(app.Named<Entry>("txtReference"), "School fees");
+            app.Click(AppResources.@continue);
+            Succeeded(app, AppResources.fivehournotification);
+            var t = app.State.TransactionsOf(thandi).Last();
+            Assert.Equal(("Bank transfer to M Ilunga", "Rawbank", 50m), (t.Description, t.BankName, t.AmountToSend));
+            Assert.Equal(2500m - pay, thandi.Balance);
+        }
+
         [Fact]
         public void MyQrCodeShowsAndAScannedCodeOpensThePayPageForThatUser()
         {
