@@ -114,7 +114,7 @@ namespace Phone
     public sealed class PhonePlatformServices : IPlatformServices
     {
         private readonly List<PhoneTimer> _timers = new List<PhoneTimer>();
-        private static readonly HttpClient Http = new HttpClient();
+        internal static readonly HttpClient Http = new HttpClient();
 
         public PhonePlatformServices(MainLoop loop)
         {

@@ -1,8 +1,10 @@
-// Stand-in for the phone's renderers: the part of their work the app's logic rests on (Appearing/Disappearing, alerts answered).
+// Stand-in for the phone's renderers: the part of their work the app's logic rests on (Appearing/Disappearing, alerts answered, web pages loaded).
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
 using System.Reflection;
+using System.Threading.Tasks;
 using Rg.Plugins.Popup.Events;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
@@ -32,7 +34,7 @@ namespace Phone
     /// <summary>
     /// What the phone's renderers do that the app relies on: pages get Appearing/Disappearing as they
     /// come and go (main page, navigation stack, modals), pages are marked as shown on a platform so
-    /// their alerts go out, and alerts are answered.
+    /// their alerts go out, alerts are answered, and web views load their source.
     /// </summary>
     internal sealed class PhoneScreen
     {
@@ -40,6 +42,7 @@ namespace Phone
 
         private readonly Application _app;
         private readonly List<NavigationPage> _navigationPages = new List<NavigationPage>();
+        private readonly List<WebView> _webViews = new List<WebView>();
         private Page _shownRoot;
 
         public PhoneScreen(Application app)
@@ -59,6 +62,7 @@ namespace Phone
             _app.ModalPushed += OnModalChanged;
             _app.ModalPopped += OnModalChanged;
             _app.DescendantAdded += OnDescendantAdded;
+            _app.DescendantRemoved += OnDescendantRemoved;
             PopupNavigation.Instance.Pushed += OnPopupPushed;
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, OnAlert);
             MessagingCenter.Subscribe<Page, PromptArguments>(this, Page.PromptSignalName, OnPrompt);
@@ -73,6 +77,7 @@ namespace Phone
             _app.ModalPushed -= OnModalChanged;
             _app.ModalPopped -= OnModalChanged;
             _app.DescendantAdded -= OnDescendantAdded;
+            _app.DescendantRemoved -= OnDescendantRemoved;
             PopupNavigation.Instance.Pushed -= OnPopupPushed;
             MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
             MessagingCenter.Unsubscribe<Page, PromptArguments>(this, Page.PromptSignalName);
@@ -81,6 +86,11 @@ namespace Phone
                 Unhook(navigationPage);
             }
             _navigationPages.Clear();
+            foreach (var webView in _webViews)
+            {
+                webView.PropertyChanged -= OnWebViewPropertyChanged;
+            }
+            _webViews.Clear();
         }
 
         /// <summary>The window is up: from now on the page on top is shown.</summary>
@@ -155,6 +165,12 @@ namespace Phone
             if (element is Page page)
             {
                 page.IsPlatformEnabled = true;
+            }
+            if (element is WebView webView && !_webViews.Contains(webView))
+            {
+                _webViews.Add(webView);
+                webView.PropertyChanged += OnWebViewPropertyChanged;
+                Load(webView);
             }
             if (element is NavigationPage navigationPage && !_navigationPages.Contains(navigationPage))
             {
@@ -257,6 +273,66 @@ namespace Phone
         private void OnModalChanged(object sender, ModalEventArgs e) => Refresh();
 
         private void OnDescendantAdded(object sender, ElementEventArgs e) => Show(e.Element);
+
+        private void OnDescendantRemoved(object sender, ElementEventArgs e)
+        {
+            if (e.Element is WebView webView && _webViews.Remove(webView))
+            {
+                webView.PropertyChanged -= OnWebViewPropertyChanged;
+            }
+        }
+
+        private void OnWebViewPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == WebView.SourceProperty.PropertyName)
+            {
+                Load((WebView)sender);
+            }
+        }
+
+        /// <summary>
+        /// A shown web view loads its source as a phone's does, later on the UI thread: Navigating (which may cancel),
+        /// then Navigated with Success or Failure. HTML loads; a URL loads over HTTP if it answers, and as the phone
+        /// is offline but for this machine, only loopback hosts (the API stand-in's pages) do. A load under way ends
+        /// with its Navigated even if the view has gone meanwhile.
+        /// </summary>
+        private static async void Load(WebView webView)
+        {
+            var source = webView.Source;
+            if (source == null)
+            {
+                return;
+            }
+            await Task.Yield();
+            string url = source is UrlWebViewSource urlSource ? urlSource.Url : (source as HtmlWebViewSource)?.BaseUrl;
+            var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, source, url);
+            webView.SendNavigating(navigating);
+            if (navigating.Cancel)
+            {
+                return;
+            }
+            var result = source is UrlWebViewSource ? await Fetch(url) : WebNavigationResult.Success;
+            webView.SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, source, url, result));
+        }
+
+        private static async Task<WebNavigationResult> Fetch(string url)
+        {
+            if (!Uri.TryCreate(url, UriKind.Absolute, out var uri) || !uri.IsLoopback || !uri.Scheme.StartsWith("http", StringComparison.Ordinal))
+            {
+                return WebNavigationResult.Failure;
+            }
+            try
+            {
+                using (await PhonePlatformServices.Http.GetAsync(uri))
+                {
+                    return WebNavigationResult.Success;
+                }
+            }
+            catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException)
+            {
+                return WebNavigationResult.Failure;
+            }
+        }
 
         private void OnPopupPushed(object sender, PopupNavigationEventArgs e) => Show(e.Page);
 
