@@ -149,10 +149,7 @@ namespace WalletApi
                     {
                         card.Balance += m.Send;
                     }
-                    if (!own && !u.SelraRiaCards.Any(x => x.CardNumber.EndsWith("| " + card.CardID, StringComparison.Ordinal)))
-                    {
-                        u.SelraRiaCards.Add(new SavedCard { CardNumber = card.CardNumber + " | " + card.CardID, BeneficiaryName = card.HolderName, BeneficiaryNumber = card.PhoneNumber });
-                    }
+                    SaveSelraRiaCard(r, u, card);
                     return Ok(t.Id, "Completed");
                 }
                 case "6":
@@ -161,6 +158,15 @@ namespace WalletApi
                     return SendAbroad(r, u, account, m, type);
             }
             throw new ApiException("This type of transfer is not supported.");
+        }
+
+        /// <summary>Remembers a SelraRia card the user sent to, other than their own, for the card list.</summary>
+        static void SaveSelraRiaCard(ApiRequest r, User u, Card card)
+        {
+            if (r.S.CardOf(u) != card && !u.SelraRiaCards.Any(x => x.CardNumber.EndsWith("| " + card.CardID, StringComparison.Ordinal)))
+            {
+                u.SelraRiaCards.Add(new SavedCard { CardNumber = card.CardNumber + " | " + card.CardID, BeneficiaryName = card.HolderName, BeneficiaryNumber = card.PhoneNumber });
+            }
         }
 
         static void SaveBankAccount(ApiRequest r, User u, string name, string number, string bank, string branch, string bankId, string countryId)
@@ -246,7 +252,7 @@ namespace WalletApi
         // ---- payment requests: RequestPayment makes one, the payer approves or declines it ----
 
         /// <summary>
-        /// RequestData as PaySelraRiaUser's: AmountToSend (cents) asked of RecipientID (or RecipientNumber), PaymentReference,
+        /// RequestData as PaySelraRiaUser's: AmountToSend (cents) asked of RecipientID (or RecipientNumber), AmountToDeduct (cents) they pay, PaymentReference,
         /// and PaymentRequestType ("SelraRia", or "SelraRiaGateway" for a POS wallet payment). With no SelraRia payer
         /// ("NonSelraRia"/SocialPay) the answer is a link to share.
         /// </summary>
@@ -261,6 +267,7 @@ namespace WalletApi
             Require(payer != null || social, "The person you are requesting from is not registered on SelraRia.");
             Require(payer != u, "You cannot request money from yourself.");
             var n = r.S.CreatePaymentRequest(u, payer, amount, r.Get("PaymentReference"), Blank(type) || WalletState.Same(type, "NonSelraRia") ? "SelraRia" : type);
+            n.PayerPays = r.Cents("AmountToDeduct");
             if (social)
             {
                 return Ok(r.BaseUrl + "Pay/" + n.NotificationID, "Share this link to be paid");
@@ -291,7 +298,7 @@ namespace WalletApi
                 return Ok(n.NotificationID, "Declined");
             }
             var requester = r.S.UserById(n.RequesterUserId);
-            var debit = Math.Round(n.Amount * r.S.Rate(n.Currency, r.S.CurrencyOf(u)), 2);
+            var debit = n.PayerPays > 0 ? n.PayerPays : Math.Round(n.Amount * r.S.Rate(n.Currency, r.S.CurrencyOf(u)), 2);
             var t = r.S.Post(u, "Wallet", -debit, "Payment to " + requester.DisplayName, "Payment");
             t.RecipientName = requester.DisplayName;
             t.RecipientNumber = requester.PhoneNumber;
@@ -538,6 +545,7 @@ namespace WalletApi
             {
                 card.Balance += m.Send;
             }
+            SaveSelraRiaCard(r, u, card);
             return Ok(t.Id, "Completed");
         }
 
@@ -597,7 +605,7 @@ namespace WalletApi
             var o = Record(r.S, u, "Voucher", price, new JsonObject
             {
                 ["ProductID"] = (string)p["Id"], ["Provider"] = (string)p["ProviderName"], ["Product"] = (string)p["Productheader"], ["SubscriptionNumber"] = subscription,
-                ["SubscriberName"] = r.Get("SubscriberName"), ["PhoneNumber"] = r.Get("PhoneNumber") ?? "", ["PaidWith"] = how
+                ["SubscriberName"] = r.Get("SubscriberName"), ["SubscriberAddress"] = r.Get("SubscriberAddress") ?? "", ["PhoneNumber"] = r.Get("PhoneNumber") ?? "", ["PaidWith"] = how
             });
             var reply = Ok(o.Id, "Your " + (string)p["ProviderName"] + " subscription (" + (string)p["Productheader"] + ") for " + subscription + " has been paid.");
             var card = r.S.CardOf(u);

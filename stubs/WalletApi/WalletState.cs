@@ -174,6 +174,8 @@ namespace WalletApi
         public string PayerUserId { get; set; }
         public decimal Amount { get; set; }
         public string Currency { get; set; }
+        /// <summary>What the request quoted the payer (its AmountToDeduct, fee included), debited on approval; 0 when it quoted none: Amount at the exchange rate.</summary>
+        public decimal PayerPays { get; set; }
         public string Reference { get; set; } = "";
         public string PaymentRequestType { get; set; } = "SelraRia";
         /// <summary>Pending, Approved or Failed.</summary>

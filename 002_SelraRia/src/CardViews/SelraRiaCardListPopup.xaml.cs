@@ -54,7 +54,7 @@ namespace SelraRia.CardViews {
                 foreach ( var item in JSON ){
                     // Each stored CardNumber must hold at least one '|'. With none, item1[1]
                     // throws and the catch below leaves the list partly filled.
-                    var item1 = item.CardNumber.Split( '|' );
+                    var item1 = ((string)item.CardNumber).Split( '|' );
                     var item2 = item1[0].Trim();
                     var item3 = item1[1].Trim();
                     list.Add( new Views.ListItems {

@@ -34,7 +34,7 @@ namespace SelraRia.Views
                       { "PhoneNumber",oTransactionSummary.PhoneNumber},
                       { "SubscriptionNumber",oTransactionSummary.SubscriberNumber },
                       { "SubscriberName",oTransactionSummary.SubscriberName },
-                      { "SubscriberAddress",string.Empty},
+                      { "SubscriberAddress",oTransactionSummary.SubscriberAddress},
                       { "CurrentAccount",Settings.Default.CurrentAccount}
                 };
 

@@ -102,6 +102,7 @@ namespace SelraRia.Tests.Jobs
             var friends = app.Named<ListView>("AccountsList");
             app.Phone.Pick(friends, Items(friends).Single(f => f.Title == "Sipho Dlamini"));
             Assert.IsType<SummaryPopup>(app.Page);
+            Assert.True(app.Shows("26.00"));
             app.Phone.Type(app.Named<Entry>("txtReference"), "Taxi");
             app.Click(AppResources.@continue);
             var request = app.State.Notifications.Single(n => n.RequesterUserId == "1001");
@@ -117,7 +118,7 @@ namespace SelraRia.Tests.Jobs
             app.Click(AppResources.Approve);
             Assert.Equal("Approved", request.Status);
             Assert.Equal(2525m, app.State.FindUserByEmail("thandi@example.com").Balance);
-            Assert.Equal(475m, app.State.FindUserByEmail("sipho@example.com").Balance);
+            Assert.Equal(474m, app.State.FindUserByEmail("sipho@example.com").Balance);
         }
 
         static ListItems[] Items(ListView list) => ((System.Collections.IEnumerable)list.ItemsSource).Cast<ListItems>().ToArray();

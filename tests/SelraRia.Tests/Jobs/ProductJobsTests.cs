@@ -123,6 +123,9 @@ namespace SelraRia.Tests.Jobs
             app.Phone.Type(app.Named<Entry>("txtOtherNumber"), "7012345678");
             app.Phone.Type(app.Named<Entry>("txtTelephoneNumber"), "0821234567");
             app.Click(R.@continue);
+            Assert.Same(app.Named<Entry>("txtAddress"), focused);
+            app.Phone.Type(app.Named<Entry>("txtAddress"), "12 Jacaranda St, Pretoria");
+            app.Click(R.@continue);
             app.Click(R.MyWallet);
 
             Assert.True(app.Shows("Your DSTV subscription (DStv Compact (1 month)) for 7012345678 has been paid."));
@@ -130,6 +133,7 @@ namespace SelraRia.Tests.Jobs
             Assert.Equal("Voucher", order.Kind);
             Assert.Equal("7012345678", (string)order.Details["SubscriptionNumber"]);
             Assert.Equal("Thandi Mokoena", (string)order.Details["SubscriberName"]);
+            Assert.Equal("12 Jacaranda St, Pretoria", (string)order.Details["SubscriberAddress"]);
             Assert.Equal("Wallet", (string)order.Details["PaidWith"]);
             Assert.Equal(2050m, UserOf(app, "thandi@example.com").Balance);
 

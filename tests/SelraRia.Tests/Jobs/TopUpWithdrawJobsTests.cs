@@ -273,6 +273,7 @@ namespace SelraRia.Tests
             if (option == "SelraRia card")
             {
                 Assert.Equal(120m, jean.Balance);
+                Assert.Contains(User(app).SelraRiaCards, c => c.CardNumber.EndsWith("| 700200"));
             }
         }
 
