@@ -151,10 +151,14 @@ namespace Terminal
     internal static class Crypto
     {
         // Double-length keys run as K1K2K1 triple DES (this machine's OpenSSL takes only 24-byte triple-DES keys).
+        // K1 = K2 leaves DES under K3, K2 = K3 DES under K1: run as that single DES, as .NET refuses such "weak" triple-DES keys.
         static SymmetricAlgorithm Algorithm(byte[] key)
         {
-            SymmetricAlgorithm alg = key.Length == 8 ? DES.Create() : TripleDES.Create();
-            alg.Key = key.Length == 16 ? key.Concat(key.Take(8)).ToArray() : key;
+            var k = key.Length == 16 ? key.Concat(key.Take(8)).ToArray() : key;
+            if (k.Length == 24 && TripleDES.IsWeakKey(k))
+                k = TripleDES.IsWeakKey(k.Take(16).ToArray()) ? k.Skip(16).ToArray() : k.Take(8).ToArray();
+            SymmetricAlgorithm alg = k.Length == 8 ? DES.Create() : TripleDES.Create();
+            alg.Key = k;
             return alg;
         }
 

@@ -223,9 +223,10 @@ namespace Terminal
                 pendingKind = kind;
             }
             request();
-            if (!tcs.Task.Wait(TimeSpan.FromSeconds(60)))
+            // WaitAny, not Wait: an abort cancels the task, and GetResult then throws the OperationCanceledException itself, not wrapped.
+            if (Task.WaitAny(new Task[] { tcs.Task }, TimeSpan.FromSeconds(60)) < 0)
                 throw new TimeoutException();
-            return tcs.Task.Result;
+            return tcs.Task.GetAwaiter().GetResult();
         }
 
         bool Answer(string kind, object value)
