@@ -123,8 +123,8 @@ namespace SelraRia.KYCViews
                 var requestContent = new StringContent(oAuthorization);
                 requestContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
                 HttpResponseMessage response = await httpClient.PostAsync("UploadFICA", requestContent);
-                // The loader is removed before the response is inspected. The failure branches
-                // remove it again, and the catch path never removes it if the post itself throws.
+                // The loader is removed before the response is inspected; the catch path never
+                // removes it if the post itself throws.
                 await Navigation.RemovePopupPageAsync(oPageLoader);
                 if (response.IsSuccessStatusCode)
                 {
@@ -159,7 +159,6 @@ namespace SelraRia.KYCViews
                     else
                     {
                         BindingContext = null;
-                        await Navigation.RemovePopupPageAsync(oPageLoader);
                         // Shows the server's ResponseError text as given. It may be null if the
                         // reply has no such field.
                         string ErrorMessage = JsonDe.ResponseError;
@@ -172,7 +171,6 @@ namespace SelraRia.KYCViews
                 else
                 {
                     BindingContext = null;
-                    await Navigation.RemovePopupPageAsync(oPageLoader);
                     string ErrorMessage = AppResources.Wewereunabletoprocesthisrequest;
                     Device.BeginInvokeOnMainThread(async () =>
                     {

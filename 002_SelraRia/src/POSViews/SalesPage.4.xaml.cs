@@ -202,7 +202,6 @@ var response = await oHttpResponseMessage.Content.ReadAsStringAsync();
                         {
 
                             {
-                                await Navigation.RemovePopupPageAsync(oPageLoader);
                                 var ErrorMessage = AppResources.Wewereunabletoprocesthisrequest;
                                 // The popups are changed on the main thread because this code can
                                 // resume off it after the awaits.

@@ -317,8 +317,6 @@ namespace SelraRia.ProductViews
                     {
                         BindingContext = null;
                         
-                        await Navigation.RemovePopupPageAsync(oPageLoader, true);
-
                         string ErrorMessage = JsonDe.ResponseError;
 
                         // The error popup is pushed through the main thread dispatcher because it
@@ -331,8 +329,6 @@ namespace SelraRia.ProductViews
                 else
                 {
                     BindingContext = null;
-
-                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
 
                     // A non-success HTTP status shows a generic localized message, and the
                     // response body is not read.

@@ -119,9 +119,6 @@ namespace SelraRia.TopupViews
                         }
                         else
                         {
-                            // The loader is removed by reference before the error popup, and the
-                            // lambda below pops anything still open.
-                            await Navigation.RemovePopupPageAsync(oPageLoader);
                             string ErrorMessage = Resx.AppResources.Wewereunabletoprocesthisrequest;
                             Device.BeginInvokeOnMainThread(async () =>
                             {

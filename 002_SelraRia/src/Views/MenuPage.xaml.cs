@@ -534,7 +534,6 @@ namespace SelraRia.Views
                     else
                     {
                         BindingContext = null;
-                        await Navigation.RemovePopupPageAsync(oPageLoader);
                         string ErrorMessage = JsonDe.ResponseError;
                         Device.BeginInvokeOnMainThread(async () =>
                         {
@@ -547,7 +546,6 @@ namespace SelraRia.Views
                 else
                 {
                     BindingContext = null;
-                    await Navigation.RemovePopupPageAsync(oPageLoader);
                     string ErrorMessage = AppResources.Wewereunabletoprocesthisrequest;
                     Device.BeginInvokeOnMainThread(async () =>
                     {

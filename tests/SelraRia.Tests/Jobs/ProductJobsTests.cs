@@ -90,6 +90,25 @@ namespace SelraRia.Tests.Jobs
         }
 
         [Fact]
+        public void BuyAirtimeForAnInvalidNumberShowsTheApiMessage()
+        {
+            using var app = Thandi();
+            More(app, R.BuyAirtime);
+            app.Click(R.MyCountry);
+            app.Click(R.AirtimeData);
+            Pick(app, "Vodacom");
+            Pick(app, "Vodacom R29 Airtime");
+            app.Phone.Type(app.Named<Entry>("txtTelephoneNumber"), "123");
+            app.Click(R.@continue);
+
+            Assert.True(app.Shows("Please enter a valid phone number."));
+            app.Click("OK");
+            Assert.IsType<ProductViews.NetworkProductBuyPopup>(app.Page);
+            Assert.Empty(app.State.Orders);
+            Assert.Equal(2500m, UserOf(app, "thandi@example.com").Balance);
+        }
+
+        [Fact]
         public void OtherProductCategoriesAreComingSoon()
         {
             using var app = Thandi();
