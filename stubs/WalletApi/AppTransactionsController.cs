@@ -140,16 +140,7 @@ namespace WalletApi
                     Require(!(account == "Card" && r.S.CardOf(u) == card), "You cannot send from a card to the same card.");
                     var own = r.S.CardOf(u) == card;
                     var t = Debit(r, u, account, m, own ? "Wallet to card" : "SelraRia card " + card.CardID, card.HolderName, card.CardID, "SelraRia Card", "Completed");
-                    var owner = r.S.UserById(card.LinkedUserId);
-                    if (owner != null)
-                    {
-                        r.S.Post(owner, "Card", m.Send, own ? "Wallet to card" : "Card top-up from " + u.DisplayName, "Received");
-                    }
-                    else
-                    {
-                        card.Balance += m.Send;
-                    }
-                    SaveSelraRiaCard(r, u, card);
+                    PaySelraRiaCard(r, u, card, m.Send, own ? "Wallet to card" : "Card top-up from " + u.DisplayName);
                     return Ok(t.Id, "Completed");
                 }
                 case "6":
@@ -160,9 +151,21 @@ namespace WalletApi
             throw new ApiException("This type of transfer is not supported.");
         }
 
-        /// <summary>Remembers a SelraRia card the user sent to, other than their own, for the card list.</summary>
-        static void SaveSelraRiaCard(ApiRequest r, User u, Card card)
+        /// <summary>
+        /// Credits a SelraRia card with what was sent (on its owner's card account, <paramref name="ownerLine"/> their line;
+        /// an unlinked card on its own balance), and remembers it, other than the user's own, for the card list.
+        /// </summary>
+        static void PaySelraRiaCard(ApiRequest r, User u, Card card, decimal amount, string ownerLine)
         {
+            var owner = r.S.UserById(card.LinkedUserId);
+            if (owner != null)
+            {
+                r.S.Post(owner, "Card", amount, ownerLine, "Received");
+            }
+            else
+            {
+                card.Balance += amount;
+            }
             if (r.S.CardOf(u) != card && !u.SelraRiaCards.Any(x => x.CardNumber.EndsWith("| " + card.CardID, StringComparison.Ordinal)))
             {
                 u.SelraRiaCards.Add(new SavedCard { CardNumber = card.CardNumber + " | " + card.CardID, BeneficiaryName = card.HolderName, BeneficiaryNumber = card.PhoneNumber });
@@ -536,16 +539,7 @@ namespace WalletApi
             Require(card != null, "The SelraRia card could not be found.");
             Require(!(account == "Card" && r.S.CardOf(u) == card), "You cannot send from a card to the same card.");
             var t = Debit(r, u, account, m, "Withdrawal to SelraRia card " + card.CardID, card.HolderName, card.CardID, "SelraRia Card", "Completed");
-            var owner = r.S.UserById(card.LinkedUserId);
-            if (owner != null)
-            {
-                r.S.Post(owner, "Card", m.Send, "Card top-up from " + u.DisplayName, "Received");
-            }
-            else
-            {
-                card.Balance += m.Send;
-            }
-            SaveSelraRiaCard(r, u, card);
+            PaySelraRiaCard(r, u, card, m.Send, "Card top-up from " + u.DisplayName);
             return Ok(t.Id, "Completed");
         }
 
