@@ -57,17 +57,23 @@ namespace SelraRia.Tests.Jobs
             app.Phone.Run(() => app.Named<CarouselViewControl>("carousel").Position = position);
         }
 
+        /// <summary>More → Buy airtime → my country → airtime, then Vodacom's R29 airtime: its buy popup.</summary>
+        static void OpenVodacomR29Airtime(AppSession app)
+        {
+            More(app, R.BuyAirtime);
+            app.Click(R.MyCountry);
+            app.Click(R.AirtimeData);
+            Pick(app, "Vodacom");
+            Pick(app, "Vodacom R29 Airtime");
+        }
+
         static string Money(decimal amount) => amount.ToString("N2", CultureInfo.CurrentCulture);
 
         [Fact]
         public void BuyAirtimeForAContactPrintsTheReceiptAndLowersTheBalance()
         {
             using var app = Thandi();
-            More(app, R.BuyAirtime);
-            app.Click(R.MyCountry);
-            app.Click(R.AirtimeData);
-            Pick(app, "Vodacom");
-            Pick(app, "Vodacom R29 Airtime");
+            OpenVodacomR29Airtime(app);
             Xamarin.Essentials.Contacts.Picked.Enqueue(new Xamarin.Essentials.Contact { GivenName = "Sipho", Phones = { new Xamarin.Essentials.ContactPhone("+27 72 987 6543") } });
             app.Click(R.PickFromContact);
             Assert.Equal("0729876543", app.Named<Entry>("txtTelephoneNumber").Text);
@@ -93,11 +99,7 @@ namespace SelraRia.Tests.Jobs
         public void BuyAirtimeForAnInvalidNumberShowsTheApiMessage()
         {
             using var app = Thandi();
-            More(app, R.BuyAirtime);
-            app.Click(R.MyCountry);
-            app.Click(R.AirtimeData);
-            Pick(app, "Vodacom");
-            Pick(app, "Vodacom R29 Airtime");
+            OpenVodacomR29Airtime(app);
             app.Phone.Type(app.Named<Entry>("txtTelephoneNumber"), "123");
             app.Click(R.@continue);
 

@@ -123,7 +123,8 @@ namespace SelraRia.Tests.Jobs
             app.Phone.Type(app.Named<Entry>("txtReference"), "Family");
             app.Click(AppResources.@continue);
 
-            Assert.Equal(("USD", "100.00"), (app.State.MoneyTransfers.Last().received_currency, app.State.MoneyTransfers.Last().received_amount));
+            var sent = app.State.MoneyTransfers.Last();
+            Assert.Equal(("USD", "100.00"), (sent.received_currency, sent.received_amount));
             Assert.Equal(0.05m, app.State.TransactionsOf(app.State.FindUserByEmail("thandi@example.com")).Last().ExchangeRate);
         }
 
