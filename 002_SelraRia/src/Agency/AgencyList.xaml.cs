@@ -17,6 +17,7 @@ namespace SelraRia.Agency
     public partial class AgencyList : ContentPage
     {
         CountryPopup countryPopup = new CountryPopup(Helpers.CountryFeatures.EnableWithdrawal);
+        bool countryHandlerAdded = false;
 
         Views.PageLoader oPageLoader = new Views.PageLoader();
 
@@ -36,8 +37,7 @@ namespace SelraRia.Agency
         }
 
         /// <summary>
-        /// Agents are added to groupList and fulllist, which are never cleared, so loading again
-        /// appends to what was loaded before.
+        /// Each successful load replaces the agents in groupList and fulllist with the new ones.
         /// </summary>
         private async void goGetAgents()
         {
@@ -76,13 +76,15 @@ namespace SelraRia.Agency
                     
                     dynamic JsonRes = JsonConvert.DeserializeObject(content1);
 
-                    // ResponseData is itself a JSON string inside the outer JSON, so it is
-                    // deserialized a second time. The cast to string throws if ResponseData is not
-                    // a string.
-                    dynamic agents = JsonConvert.DeserializeObject((string)JsonRes.ResponseData);
                     List<string> lstheadings = new List<string>();
                     if (JsonRes.ResponseStatus == "success")
                     {
+                        // ResponseData is itself a JSON string inside the outer JSON, so it is
+                        // deserialized a second time. The cast to string throws if ResponseData is not
+                        // a string.
+                        dynamic agents = JsonConvert.DeserializeObject((string)JsonRes.ResponseData);
+                        groupList = new List<Views.ListItemsList>();
+                        fulllist = new Views.ListItemsList();
                         foreach (var innerlist in agents)
                         {
                             // Agents with the same Town and Suburb share one group, so "Town -
@@ -90,19 +92,21 @@ namespace SelraRia.Agency
                             // "A - B" with suburb "C" both give "A - B - C" and are merged.
                             string heading = innerlist.Town + " - " + innerlist.Suburb;
 
-                            // Items go to the last group created, not to the group found by
-                            // heading. If the server does not send agents sorted by heading, an
-                            // agent whose heading was already seen ends up under whichever group
-                            // came last.
+                            // Items go to the group found by heading, so agents need not be
+                            // sent sorted by heading.
                             if (!lstheadings.Contains(heading))
                             {
                                 // This reassigns the field, so once loading finishes the field
-                                // points at the last group. The search handler overwrites it the
-                                // same way.
+                                // points at the group of the last agent. The search handler
+                                // overwrites it the same way.
                                 list = new Views.ListItemsList();
                                 list.Heading = heading;
                                 lstheadings.Add(heading);
                                 groupList.Add(list);
+                            }
+                            else
+                            {
+                                list = groupList.First(g => g.Heading == heading);
                             }
                             
                             list.Add(new Views.ListItems
@@ -191,8 +195,13 @@ namespace SelraRia.Agency
             }                
             catch (Exception Ex)
             {
-                // If an exception is thrown after the loader was pushed, the loader is not removed
-                // here.
+                // If the loader is still shown it is removed here. Failures while removing it are
+                // ignored.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
+                catch (Exception) { }
                 Helpers.Settings.Default.ShowError(Ex.Message);
             }
         }
@@ -227,6 +236,10 @@ namespace SelraRia.Agency
                             lstheadings.Add(heading);
                             groupList.Add(list);
                         }
+                        else
+                        {
+                            list = groupList.First(g => g.Heading == heading);
+                        }
 
                         list.Add(new Views.ListItems
                         {
@@ -254,8 +267,10 @@ namespace SelraRia.Agency
         {
             var item = e.SelectedItem;
 
-            // A null SelectedItem gives a null listitem, and it is still passed to AgencyDetail.
+            // A null SelectedItem gives a null listitem, and then no detail is shown.
             Views.ListItems listitem = item as Views.ListItems;
+            if (listitem == null)
+                return;
 
 
             this.BindingContext = listitem;
@@ -266,8 +281,9 @@ namespace SelraRia.Agency
         protected override async void OnAppearing()
         {
             base.OnAppearing();
-            // A handler is added on every appearance and is never removed. After the page appears
-            // n times, one closing of the popup runs goGetAgents n times.
+            // The handler is added on the first appearance only, so one closing of the popup
+            // runs goGetAgents once.
+            if (!countryHandlerAdded)
             countryPopup.Disappearing += async (sender2, e2) =>
             {
                 // A null BindingContext on the popup means no country was chosen, so nothing is
@@ -282,6 +298,7 @@ namespace SelraRia.Agency
                     goGetAgents();
                 }
             };
+            countryHandlerAdded = true;
             await Navigation.PushPopupAsync(countryPopup);
         }
 
