@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 using Xamarin.Forms;
 using SelraRia.Helpers;
@@ -144,7 +145,7 @@ namespace SelraRia
             try
             {
                 // Only one notice modal is shown at a time. The flag is set just before the modal
-                // is pushed, and OnStart clears it.
+                // is pushed, and it is cleared when the modal is closed and in OnStart.
                 if (!Settings.Default.NotificationBusy)
                 {
                     var uri = Settings.Default.ApiUrl + "User/";
@@ -219,6 +220,14 @@ namespace SelraRia
                                     NotificationModalPage.Disappearing += async (sender2, e2) =>
                                     {
                                         this.GetNotifications();
+                                        // Cleared after the re-run has read it, so a modal closed
+                                        // with back is not shown again at once but later notices
+                                        // still are. A modal still on the stack was only hidden
+                                        // (the app paused), so the flag stays set.
+                                        if (!MainPage.Navigation.ModalStack.Contains(NotificationModalPage))
+                                        {
+                                            Settings.Default.NotificationBusy = false;
+                                        }
                                     };
 
                                     await MainPage.Navigation.PushModalAsync(NotificationModalPage);
