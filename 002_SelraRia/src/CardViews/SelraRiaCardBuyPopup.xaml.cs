@@ -16,6 +16,7 @@ using Plugin.SecureStorage;
 using Xamarin.Essentials;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Extensions;
+using Rg.Plugins.Popup.Services;
 using SelraRia.Views;
 using SelraRia.SettingViews;
 using SelraRia.Helpers;
@@ -111,8 +112,7 @@ namespace SelraRia.CardViews
 
                 HttpResponseMessage response = await client.PostAsync("BuyCard", content);
                 // The loader is removed before the status is checked, so it goes away on both
-                // success and failure paths. If PostAsync throws, the catch below leaves it on
-                // screen.
+                // success and failure paths. If PostAsync throws, the catch below removes it.
                 await Navigation.RemovePopupPageAsync(oPageLoader);
                 if (response.IsSuccessStatusCode)//All Good
                 {
@@ -150,9 +150,6 @@ namespace SelraRia.CardViews
                             }
                         };
                         await Navigation.PushPopupAsync(oPopup);
-                        // This pops the top popup, which is the success popup just pushed, so its
-                        // Disappearing handler then closes this one.
-                        await Navigation.PopPopupAsync();
                      }
                     else
                     {
@@ -182,6 +179,8 @@ namespace SelraRia.CardViews
             }
             catch (Exception ex)
             {
+                if (PopupNavigation.Instance.PopupStack.Contains(oPageLoader))
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
                 Settings.Default.ShowError(ex.Message);
             }
         }

@@ -183,6 +183,8 @@ namespace SelraRia.Tests.Jobs
             Assert.Equal("SelraRia Prepaid Card ZAR", (string)order.Details["Product"]);
             Assert.Equal("12 Long Street, Cape Town", (string)order.Details["AddressOne"]);
             Assert.Equal(2380m, UserOf(app, "thandi@example.com").Balance);
+            Assert.True(app.Shows("Your Order has been received, we will fulfil your order within 3 days!"));
+            app.Click("OK");
             Assert.IsType<LandingPage>(app.Page);
             Assert.True(app.Shows(Money(2380m)));
         }
