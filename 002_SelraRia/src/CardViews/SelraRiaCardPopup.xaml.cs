@@ -137,8 +137,16 @@ namespace SelraRia.CardViews
             }
             catch (Exception ex)
             {
-                // Exceptions raised before the loader is removed leave it on screen; this handler
-                // only shows the message.
+                // Exceptions raised before the loader is removed take it off screen; this handler
+                // then shows the message.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
+                catch (Exception)
+                {
+                    // The loader was not on screen.
+                }
                 Settings.Default.ShowError(ex.Message);
             }
 
