@@ -74,6 +74,7 @@ namespace SelraRia.CardViews
                         Amount = "maxiKwanza : " + item.MaxiKwanzaPrice;
                     else
                         Amount = "maxiDollar : " + item.MaxiDollarPrice;
+                    var Price = CurrentCurrency == "maxiRand" ? item.MaxiRandPrice : CurrentCurrency == "maxiKwanza" ? item.MaxiKwanzaPrice : item.MaxiDollarPrice;
                     // Products whose name contains "ZAR" get the alternate note shown under the
                     // price.
                     if (dollerCurrency.Contains("ZAR"))
@@ -89,7 +90,7 @@ namespace SelraRia.CardViews
                         Description = Amount,
                         Extra1 = item.Id,
                         Extra2 = Title,
-                        Extra3 = item.MaxiRandPrice,
+                        Extra3 = Price,
                         Extra4 = "",
                         Extra5 = "",
                         Date = DateTime.Now.Date
@@ -116,8 +117,8 @@ namespace SelraRia.CardViews
                     return;
                 //Check if user Has enough balances
                 double UserBalance = double.Parse(Settings.Default.AccountDetails.Balance.ToString("N2"));
-                // Extra3 holds the MaxiRand price, whatever currency is displayed. A non-numeric
-                // value throws here and is reported through the catch below.
+                // Extra3 holds the price in the user's currency, the same one shown in the list. A
+                // non-numeric value throws here and is reported through the catch below.
                 double VoucherBalance = double.Parse(amt.Extra3);
                 if (UserBalance >= VoucherBalance)
                 {
