@@ -71,7 +71,7 @@ namespace SelraRia.CardViews
                 {
                     FinalFee = (dblAmountSending * 2.32 / 100);
                     AmountSending = dblAmountSending / 2;
-                    mTransactionSummary.Fees = ((dblAmountSending * 1.16 / 100).ToString("N2"));
+                    mTransactionSummary.Fees = ((dblAmountSending * 2.32 / 100).ToString("N2"));
                     mTransactionSummary.AmountReceiving = FinalFee.ToString("N2");
                     mTransactionSummary.AmountSending = AmountSending.ToString("N2");
                 }
