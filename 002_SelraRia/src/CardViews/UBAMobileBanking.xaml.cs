@@ -12,6 +12,7 @@ namespace SelraRia.CardViews
     {
         PageLoader oPageLoader = new PageLoader();
         WebView _webView;
+        bool _loaderRemoved;
 
         public UBAMobileBanking(string strURL)
         {
@@ -50,8 +51,9 @@ namespace SelraRia.CardViews
                 Uri currentUrl = new Uri(args.Url);
                 // The overlay comes off once a loaded URL contains "gtpsecurecard"; earlier pages
                 // keep it showing.
-                if (args.Url.Contains("gtpsecurecard"))
+                if (args.Url.Contains("gtpsecurecard") && !_loaderRemoved)
                 {
+                    _loaderRemoved = true;
                     await Navigation.RemovePopupPageAsync(oPageLoader);
                 }
             }
