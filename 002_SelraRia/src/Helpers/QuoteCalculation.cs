@@ -282,18 +282,16 @@ namespace SelraRia.Helpers
                     {
                         if (this.SendingCurrencyCode == "ZAR")
                         {
-                            // A rand amount is divided by ExchangeRate before the fee is taken, so
-                            // every result here is in the receiving currency. For example, 1800 at
-                            // a rate of 18 gives 100.
-                            AmountToDeduct = AmountToDeduct / this.ExchangeRate;
-
+                            // The deducted amount and fee stay in rand; the received amount is
+                            // divided by ExchangeRate after the fees are taken. For example, 1800
+                            // at a rate of 18 gives 100 before fees.
                             _AmountToDeduct = AmountToDeduct;
                             _AmountToSendReload = AmountToDeduct * (1 - limits.FeePercent);
                             // The fee is the percentage share plus the fixed fee; the received
                             // amount drops by the same fixed fee two lines later.
                             _calculatedfee = _AmountToDeduct * limits.FeePercent + FixedFeeZAR;
 
-                            _AmountToSendReload = _AmountToSendReload - FixedFeeZAR;
+                            _AmountToSendReload = (_AmountToSendReload - FixedFeeZAR) / this.ExchangeRate;
                         }
                         else
                         {
@@ -443,13 +441,11 @@ namespace SelraRia.Helpers
                     {
                         if (this.SendingCurrencyCode == "ZAR" || this.ReceivingCurrencyCode == "maxiRand")
                         {
-                            AmountToDeduct = AmountToDeduct / this.ExchangeRate;
-
                             _AmountToDeduct = AmountToDeduct;
                             _AmountToSendReload = AmountToDeduct * (1 - limits.FeePercent);
                             _calculatedfee = _AmountToDeduct * limits.FeePercent + FixedFeeZAR;
 
-                            _AmountToSendReload = _AmountToSendReload - FixedFeeZAR;
+                            _AmountToSendReload = (_AmountToSendReload - FixedFeeZAR) / this.ExchangeRate;
                         }
                         else
                         {
