@@ -46,7 +46,7 @@ namespace SelraRia.POSViews
             try
             {
                 // The loader must be removed on both the success and the failure branch; if the
-                // request throws, the catch below does not remove it.
+                // request throws, the catch below removes it.
                 await Navigation.PushPopupAsync(oPageLoader, true);
                 var address = Settings.Default.ApiUrl + "User/";
 
@@ -135,6 +135,13 @@ namespace SelraRia.POSViews
             }
             catch (Exception ex)
             {
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
+                }
+                catch (Exception)
+                {
+                }
                 Settings.Default.ShowError(ex.Message);
             }
         }
@@ -207,6 +214,13 @@ namespace SelraRia.POSViews
             }
             catch (Exception ex)
             {
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
+                }
+                catch (Exception)
+                {
+                }
                 Settings.Default.ShowError(ex.Message);
             }
         }
@@ -291,6 +305,13 @@ namespace SelraRia.POSViews
             }
             catch (Exception ex)
             {
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
+                }
+                catch (Exception)
+                {
+                }
                 Settings.Default.ShowError(ex.Message);
             }
         }
@@ -343,11 +364,16 @@ namespace SelraRia.POSViews
             try
             {
                 oListItem = e.SelectedItem as ListItems;
+                if (oListItem == null)
+                {
+                    return;
+                }
+                AccountsList.SelectedItem = null;
                 // The page's BindingContext is set to the tapped item, which the page markup does
                 // not bind to.
                 BindingContext = oListItem;
-                // ItemSelected also fires with a null item when the selection clears; a null is
-                // then passed into the popup.
+                // ItemSelected also fires with a null item when the selection clears; that case
+                // returns above.
                 oItemPopup = new ItemPopup(oListItem);
                 oItemPopup.Disappearing += async (object sender2, EventArgs e2) => {
 
