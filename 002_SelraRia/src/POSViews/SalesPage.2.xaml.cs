@@ -218,6 +218,7 @@ namespace SelraRia.POSViews
                             // below are zeroed, so the receipt total still reflects dblTotalAmount
                             // at this point.
                             printreceipt("Cash", "");
+                            if (Basket.Count > 0) return;
                             dblItems = 0;
                             dblTotalAmount = 0;
                             dblAmount = 0;
