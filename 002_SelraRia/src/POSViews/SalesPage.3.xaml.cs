@@ -77,7 +77,7 @@ namespace SelraRia.POSViews
                 // A request that runs past ten minutes throws and is handled by the outer catch,
                 // which shows the exception text.
                 client.Timeout = TimeSpan.FromMinutes(10);
-                var response = client.PostAsync("PayNowSync", contentt).Result;
+                var response = await client.PostAsync("PayNowSync", contentt);
                 if (response.IsSuccessStatusCode)
                 {
                     var jsonString = await response.Content.ReadAsStringAsync();
