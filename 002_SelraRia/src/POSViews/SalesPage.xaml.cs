@@ -231,6 +231,13 @@ namespace SelraRia.POSViews
             }
             catch (Exception ex)
             {
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
+                }
+                catch (Exception)
+                {
+                }
                 SelraRia.Helpers.Settings.Default.ShowError(ex.Message);
             }
         }
@@ -312,6 +319,13 @@ namespace SelraRia.POSViews
             }
             catch (Exception ex)
             {
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
+                }
+                catch (Exception)
+                {
+                }
                 SelraRia.Helpers.Settings.Default.ShowError(ex.Message);
             }
 
