@@ -158,7 +158,14 @@ namespace SelraRia.RequestViews
             catch (Exception ex)
             {
                 // Any exception, including a failed request or missing fields in the response,
-                // only shows its message; the loader is not removed on this path.
+                // removes the loader if it is still shown, then shows its message.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
+                catch (Exception)
+                {
+                }
                 Settings.Default.ShowError(ex.Message);
             }
         }
