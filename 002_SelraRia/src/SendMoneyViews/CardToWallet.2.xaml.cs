@@ -97,6 +97,12 @@ namespace SelraRia.SendMoneyViews
             {
 
                 // Exceptions from the request, parsing or PageEntry are all reported here.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
+                }
+                catch (Exception)
+                { }
                 Settings.Default.ShowError(ex.Message);
             }
         }
