@@ -136,6 +136,7 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception ex)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(ex.Message);
             }
         }
@@ -257,10 +258,9 @@ namespace SelraRia.SendMoneyViews
                     
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        // Unlike the other error paths, a failure in PopAllPopupAsync is not
-                        // caught here. It would stop the error popup from appearing, and the
-                        // exception would be raised on the main thread outside the method's try.
-                        await Navigation.PopAllPopupAsync();
+                        // As on the other error paths, a failure in PopAllPopupAsync is
+                        // swallowed so the error popup still appears.
+                        try { await Navigation.PopAllPopupAsync(); } catch (Exception pope) { }
                         await Navigation.PushPopupAsync(new ErrorMessagePopup(ErrorMessage));
                     });
                     
@@ -269,6 +269,7 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception ex)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(ex.Message);
             }
         }
