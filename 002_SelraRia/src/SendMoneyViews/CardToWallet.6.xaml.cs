@@ -86,6 +86,7 @@ namespace SelraRia.SendMoneyViews
                     // "success", and otherwise ResponseError holds the message shown to the user.
                     if (JsonDe.ResponseStatus == "success")
                     {
+                     await Navigation.RemovePopupPageAsync(oPageLoader);
                      Settings.Default.ShowSuccess(AppResources.imediatenotification);
                     }
                 else
@@ -128,6 +129,11 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception x)
             {
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
+                catch (Exception) { }
                 Settings.Default.ShowError(x.Message);
             }
 
