@@ -169,8 +169,16 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception error)
             {
-                // Any exception, including network failure, timeout or the buffer limit, only
-                // shows its message; the loader popup is not removed on this path.
+                // Any exception, including network failure, timeout or the buffer limit, removes
+                // the loader popup if it is still shown, then shows its message.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
+                }
+                catch (Exception)
+                {
+
+                }
                 Settings.Default.ShowError(error.Message);
             }
 
@@ -296,6 +304,14 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception error)
             {
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
+                }
+                catch (Exception)
+                {
+
+                }
                 Settings.Default.ShowError(error.Message);
             }
 
