@@ -213,6 +213,14 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception ex)
             {
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
+                catch (Exception)
+                {
+
+                }
 
                 Settings.Default.ShowError(ex.Message);
             }
