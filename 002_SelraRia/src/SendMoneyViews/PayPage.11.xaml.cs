@@ -222,7 +222,7 @@ namespace SelraRia.SendMoneyViews
                                         oQuoteCalculation.TransactionType =
                                             Helpers.TransactionTypes.SelraRiatoSelraRiaTransfer;
                                         await Navigation.PopAsync();
-                                        break;
+                                        return;
                                 }
 
                                 // This is stored after the switch so the values the card cases
