@@ -65,7 +65,8 @@ namespace SelraRia.SendMoneyViews
         /// </summary>
         async void setFriend()
         {
-           
+            try
+            {
                 // UserType "1" is a person, and "2" and "3" share the uncharged institution type.
                 // Any other value, including null, becomes a charged institution payment.
                 if (oFriend.UserType == "1")
@@ -103,9 +104,9 @@ namespace SelraRia.SendMoneyViews
 
                 bool isSameCountry = false;
 
-                // Throws if no country was ever set on the summary, because Country would be null.
+                // If no country was ever set on the summary, Country is null and counts as different.
                 // The comparison is by name and is case-sensitive.
-                if (oTransactionSummary.Country.Equals(strCountry))
+                if (oTransactionSummary.Country != null && oTransactionSummary.Country.Equals(strCountry))
                 {
                     isSameCountry = true;
                 }
@@ -206,7 +207,11 @@ namespace SelraRia.SendMoneyViews
                 }
 
                 PageCalculate();
-
+            }
+            catch (Exception ex)
+            {
+                Settings.Default.ShowError(ex.Message);
+            }
         }
     }
 }
