@@ -26,7 +26,7 @@ namespace SelraRia.SendMoneyViews
             try
             {
                 // The loader is shown before the request and removed once a response arrives; if
-                // PostAsync throws, the catch does not remove it.
+                // PostAsync throws, setOptions in the catch clears it.
                 await Navigation.PushPopupAsync(oPageLoader, true);
 
 
@@ -102,8 +102,10 @@ namespace SelraRia.SendMoneyViews
             catch (Exception ex)
             {
 
-       // Only the exception message is shown, and setOptions is not called on this path.
+       // The exception message is shown and setOptions offers the other payment options.
+       oFriend = null;
        Settings.Default.ShowError(ex.Message);
+       setOptions();
             }
 
         }
