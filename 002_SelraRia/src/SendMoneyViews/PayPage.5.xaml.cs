@@ -249,8 +249,15 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception eX)
             {
-                // An exception before the loader is removed leaves it on screen; only the message
-                // is shown here.
+                // The loader is removed if it is still open, then the message is shown here.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
+                }
+                catch (Exception)
+                {
+
+                }
                 Settings.Default.ShowError(eX.Message);
             }
         }
