@@ -47,6 +47,7 @@ namespace SelraRia.SendMoneyViews
                 // isSameCurrency is first copied from the summary. It is forced to false below
                 // only when the currencies differ.
                 oQuoteCalculation.isSameCurrency = oTransactionSummary.isSameCurrency;
+                ExchangeRate = null;
                 foreach (dynamic oExchange in exchangeRates)
                 {
                     // A rate is used only if it runs from the user's real currency to the
@@ -128,6 +129,7 @@ namespace SelraRia.SendMoneyViews
 
                 dynamic exchangeRates = JsonConvert.DeserializeObject(Settings.Default.ExchangeRateData);
 
+                ExchangeRate = null;
                 foreach (dynamic oExchange in exchangeRates)
                 {
                     // Accounts other than Wallet always send in USD, so only rates from USD are
