@@ -59,8 +59,9 @@ namespace SelraRia.SendMoneyViews
 
 
 
-                // The list field is never cleared, so each OnAppearing adds the saved accounts
-                // again, including when this page reappears after the new-account popup closes.
+                // The list field is cleared first, so each OnAppearing shows the saved accounts
+                // once, including when this page reappears after the new-account popup closes.
+                list.Clear();
                 foreach (var item in response)
 
                 {
