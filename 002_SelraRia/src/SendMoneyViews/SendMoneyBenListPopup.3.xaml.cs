@@ -19,7 +19,7 @@ namespace SelraRia.SendMoneyViews
 
         /// <summary>
         /// Popup for picking a saved beneficiary; the chosen BenId is broadcast through
-        /// MessagingCenter the next time this popup appears.
+        /// MessagingCenter when a row is picked.
         /// </summary>
         public SendMoneyBenListPopup()
         {
@@ -98,6 +98,7 @@ namespace SelraRia.SendMoneyViews
                 var selected = e.SelectedItem as Beneficiary;
 
                 BenId = selected.BeneficiaryId;
+                MessagingCenter.Send<SendMoneyBenListPopup, string>(this, EventMessages.changeAccount, BenId);
                 (sender as ListView).SelectedItem = null;
 
                 await App.BusinessFacade.PopPage().ConfigureAwait(false);
