@@ -357,11 +357,15 @@ namespace SelraRia.SendMoneyViews
                             BeneCity.Focus();
                             IsValidate = false;
                         }
-                        // Canada shows both an account number and a routing code, but only the
-                        // routing code is checked.
+                        // Canada requires the account number first, then the routing code.
                         if (CountryCode == "CAN")
                         {
-                            if (string.IsNullOrWhiteSpace(BeneRoutingCode.Text))
+                            if (string.IsNullOrWhiteSpace(BeneAccountNumber.Text))
+                            {
+                                BeneAccountNumber.Focus();
+                                IsValidate = false;
+                            }
+                            else if (string.IsNullOrWhiteSpace(BeneRoutingCode.Text))
                             {
                                 BeneRoutingCode.Focus();
                                 IsValidate = false;
