@@ -110,7 +110,14 @@ namespace SelraRia.SendMoneyViews
 			}
 			catch (Exception ex)
 			{
-				// Exceptions only show a message; the loader popup is not removed on this path.
+				// Exceptions close the loader popup if it is still shown, then show a message.
+				try
+				{
+					await Navigation.RemovePopupPageAsync(oPageLoader);
+				}
+				catch (Exception)
+				{
+				}
 				Settings.Default.ShowError(ex.Message);
 			}
 		}
