@@ -119,8 +119,14 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception exce)
             {
-                // Failures here only show the message; the loader popup is not removed on this
-                // path.
+                // Failures here remove the loader popup if it is still shown, then show the
+                // message.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
+                catch (System.Exception)
+                { }
                 Settings.Default.ShowError(exce.Message);
             }
         }
