@@ -137,6 +137,12 @@ namespace SelraRia.SendMoneyViews
 									}
 
 
+									if (string.IsNullOrEmpty(ExchangeRateOfSetCurrency))
+									{
+										await Navigation.PopAsync();
+										return;
+									}
+
 									// Cross-border transfers charge no compulsory fee, and the fee
 									// cap is switched off. Only the payer's percentage and minimum
 									// fee apply.
@@ -154,12 +160,13 @@ namespace SelraRia.SendMoneyViews
 									Limits.MinFeeUSD = double.Parse(SpeedVal.Extra9, CultureInfo.InvariantCulture);
 									if (user.UserCurrencyDetails.RealCurrencyCode == "ZAR")
                                     {
-										// In the ZAR branch the rate is expressed per USD, so the
-										// USD limits are divided. For example, a 1000 USD maximum
-										// at 18.5 gives about 54.05.
-										Limits.MaxAmountZAR = Limits.MaxAmountUSD / double.Parse(ExchangeRateOfSetCurrency, CultureInfo.InvariantCulture);
-										Limits.MinAmountZAR = Limits.MinAmountUSD / double.Parse(ExchangeRateOfSetCurrency, CultureInfo.InvariantCulture);
-										Limits.MinFeeZAR = Limits.MinFeeUSD / double.Parse(ExchangeRateOfSetCurrency, CultureInfo.InvariantCulture);
+										// In the ZAR branch the USD limits are divided by the
+										// ZAR-to-USD rate. For example, a 1000 USD maximum
+										// at 0.054 gives about 18518.52.
+										var ZarToUsdRate = double.Parse(RecCurCode == "USD" ? ExchangeRateOfSetCurrency : ExchangeRateZARInString, CultureInfo.InvariantCulture);
+										Limits.MaxAmountZAR = Limits.MaxAmountUSD / ZarToUsdRate;
+										Limits.MinAmountZAR = Limits.MinAmountUSD / ZarToUsdRate;
+										Limits.MinFeeZAR = Limits.MinFeeUSD / ZarToUsdRate;
 									}
 								else
                                     {
