@@ -195,8 +195,12 @@ namespace SelraRia.SendMoneyViews
 				}
 			}catch (Exception ERR)
 			{
-				// Any exception, including a network failure, only shows its message. The loader
-				// popup is not removed on this path.
+				// Any exception, including a network failure, removes the loader popup if it is
+				// still open and shows its message.
+				try{
+					await Navigation.RemovePopupPageAsync(oPageLoader);
+				}catch (Exception){
+				}
 				Settings.Default.ShowError (ERR.Message);
 			}
 		}
