@@ -149,8 +149,12 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception Ex)
             {
-                // Anything thrown before the loader is removed leaves it on screen. Only ShowError
-                // reports the failure.
+                // The loader is removed if it is still shown. Only ShowError reports the failure.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
+                }
+                catch (Exception) { }
                 Settings.Default.ShowError(Ex.Message);
             }
         }
