@@ -195,8 +195,13 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception ex) {
 
-                // Exceptions here cover network failures and JSON errors; the loader popup is not
-                // removed on this path.
+                // Exceptions here cover network failures and JSON errors; the loader popup is
+                // removed on this path if it is still shown.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                } catch (Exception Ex) { }
+
                 Settings.Default.ShowError(ex.Message);
 
             }
@@ -395,6 +400,11 @@ namespace SelraRia.SendMoneyViews
             {
 
                 // Any exception, including a failed parse of Fees, is shown as its raw message.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                } catch (Exception Ex) { }
+
                 Settings.Default.ShowError(ex.Message);
 
             }
