@@ -64,7 +64,7 @@ namespace SelraRia.SendMoneyViews
                     string ResponseBody = ServiceResponse.ResponseData;
                     Settings.Default.SendMoneyPayers = JsonConvert.DeserializeObject(ResponseBody);
                     // The loader is removed before the lists are built; on a thrown exception the
-                    // catch below does not remove it.
+                    // catch below removes it if it is still shown.
                     await Navigation.RemovePopupPageAsync(oPageLoader);
                     // Settings.Default.SendMoneyPayers holds the parsed array, so each i is
                     // dynamic; a payer missing service_id gives a null Extra1 and the ToLower
@@ -147,6 +147,13 @@ namespace SelraRia.SendMoneyViews
             {
                 // Network, parse and binding failures all land here and only show the exception
                 // text.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
+                catch (Exception)
+                {
+                }
                 Settings.Default.ShowError(ex.Message);
             }
 
