@@ -23,7 +23,7 @@ namespace SelraRia.SendMoneyViews
         /// <summary>
         /// Loads rates for the user's currency and the receiving currency, keeps the ZAR-to-USD
         /// entry, then calls PageEntry. Any exception goes to ShowError, and the loader popup is
-        /// not removed on that path.
+        /// removed on that path too.
         /// </summary>
         private async void getExchangeRate()
         {
@@ -117,6 +117,11 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception ex)
             {
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
+                catch (Exception) { }
                 SelraRia.Helpers.Settings.Default.ShowError(ex.Message);
             }
         }
