@@ -134,6 +134,7 @@ namespace SelraRia.SendMoneyViews
             {
                 // Network, parse and cast failures end here. Only the message text is shown to the
                 // user.
+                try { await this.Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(error.Message);
             }
         }
@@ -226,6 +227,7 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception error)
             {
+                try { await this.Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(error.Message);
             }
         }
