@@ -81,6 +81,7 @@ namespace SelraRia.SendMoneyViews
                     // service also returns its own ResponseStatus in the body.
                     if (JsonDe.ResponseStatus == "success")
                     {
+                        await Navigation.RemovePopupPageAsync(oPageLoader);
                         Settings.Default.ShowSuccess(AppResources.imediatenotification);
                     }
                     else
@@ -126,6 +127,11 @@ namespace SelraRia.SendMoneyViews
             {
                 // Any failure, including a parse error or a network exception, is shown as a
                 // message.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
+                catch (Exception) { }
                 Settings.Default.ShowError(ex.Message);
             }
         }
