@@ -83,7 +83,7 @@ namespace SelraRia.SettingViews
 	new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken)
 });
 
-				url = url + "?" + JsonConvert.SerializeObject(oLoginData);
+				url = url + "?" + await oLoginData.ReadAsStringAsync();
 				Uri uriRes = new Uri(@url);
 				var oResult = await client.GetAsync(uriRes);
 				if (oResult.IsSuccessStatusCode)
