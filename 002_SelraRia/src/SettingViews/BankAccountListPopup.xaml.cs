@@ -61,7 +61,8 @@ namespace SelraRia.SettingViews
             try
             {
                 // OnAppearing runs again whenever the popup reappears, e.g. after a nested popup
-                // closes, and list is never cleared, so accounts can be added twice.
+                // closes, so list is cleared first to keep accounts from being added twice.
+                list.Clear();
                 foreach (var x in Settings.Default.UserBankAccounts)
                 {
                     string mCountryIDAcc = x.CountryID;
