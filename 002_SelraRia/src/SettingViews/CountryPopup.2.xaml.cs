@@ -22,8 +22,8 @@ namespace SelraRia.SettingViews
     public partial class CountryPopup : PopupPage
     {     
         /// <summary>
-        /// Runs each time the popup appears, so entries are added to the existing list again on
-        /// every showing. As an async void override, any exception that escapes the try block
+        /// Runs each time the popup appears and fills the list afresh on every showing. As an async
+        /// void override, any exception that escapes the try block
         /// cannot be awaited by the caller.
         /// </summary>
         protected override async void OnAppearing()
@@ -37,6 +37,7 @@ namespace SelraRia.SettingViews
                 //check & populate Countries from settings or the web service
                 if (Settings.Default.Countries != null)
                 {
+                    list.Clear();
                     foreach (var p in Settings.Default.Countries)
                     {
                         // A country is kept unless the flag for the selected feature is exactly
@@ -158,9 +159,9 @@ namespace SelraRia.SettingViews
                         new KeyValuePair<string, string>("SessionToken", "")
                     });
 
-                    // The form content is turned into JSON text and appended after "?" as the
+                    // The form content is URL-encoded and appended after "?" as the
                     // query string, so the form fields are not sent as a request body.
-                    url = url + "?" + JsonConvert.SerializeObject(content);
+                    url = url + "?" + await content.ReadAsStringAsync();
 
                     var uri = new Uri(url);
                     HttpResponseMessage response = await client.GetAsync(uri);
@@ -175,6 +176,7 @@ namespace SelraRia.SettingViews
                         // again.
                         dynamic jsObjectResponce = JsonConvert.DeserializeObject((string)jsObject.ResponseData);
 
+                        list.Clear();
                         foreach (var p in jsObjectResponce)
                         {
                             // Web service entries leave Extra3 and Extra4 unset, unlike the ones
