@@ -32,6 +32,8 @@ namespace SelraRia.SettingViews
                 // whatever list already holds.
                 if (Settings.Default.Countries != null)
                 {
+                    list.Clear();
+
                     foreach (var country in Settings.Default.Countries)
                     {
                         // Only the check matching featureType can clear this, so a country is left
@@ -101,8 +103,8 @@ namespace SelraRia.SettingViews
 
                         if (IncludeCountry)
                         {
-                            // Items are appended and list is never cleared here, so calling Reset
-                            // twice adds every country again.
+                            // Items are appended to list, which is cleared before the loop, so
+                            // calling Reset twice does not add every country again.
                             list.Add(new ListItems
                             {
                                 ImageURL = country.FlagImagePath,
