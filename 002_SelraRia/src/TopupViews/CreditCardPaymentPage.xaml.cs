@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 
 using PayPal.Forms;
 using PayPal.Forms.Abstractions.Enum;
@@ -107,7 +109,8 @@ namespace SelraRia.TopupViews
 
 
                     // Only "Completed" and "Failed" close the page. Any other ResponseDesc, or a
-                    // missing one, leaves the page open and "pending".
+                    // missing one, leaves the page open and "pending" and checks again after a pause
+                    // while the page is still shown.
                     if (Status == "Completed")
                     {
                         BindingContext = "success";
@@ -117,6 +120,14 @@ namespace SelraRia.TopupViews
                     {
                         BindingContext = "failed";
                         await Navigation.PopAsync();
+                    }
+                    else
+                    {
+                        await Task.Delay(3000);
+                        if (Navigation.NavigationStack.Contains(this))
+                        {
+                            checkStatus(strTransactionID);
+                        }
                     }
                 }
                 else
@@ -144,8 +155,12 @@ namespace SelraRia.TopupViews
             catch (Exception oException)
             {
                 // Any exception, including a reply over the buffer limit or one that is not JSON,
-                // sends the same status request again.
-                checkStatus(strTransactionID);
+                // sends the same status request again after a pause while the page is still shown.
+                await Task.Delay(3000);
+                if (Navigation.NavigationStack.Contains(this))
+                {
+                    checkStatus(strTransactionID);
+                }
             }
         }
 
