@@ -138,6 +138,13 @@ namespace SelraRia.TopupViews
             }
             catch (Exception ex)
             {
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
+                catch (Exception)
+                {
+                }
                 Settings.Default.ShowError(ex.Message);
             }
         }
@@ -175,7 +182,7 @@ namespace SelraRia.TopupViews
                     {"cardDisplay" , oTransactionSummary.RedactedCardNumber },
                     {"cNumber" , oTransactionSummary.CardNumber },
                     {"vCellphoneNumber" , "011 000 0000" },
-                    {"vCVV" , oTransactionSummary.Cvv =="" ? "123" : oTransactionSummary.Cvv },
+                    {"vCVV" , oTransactionSummary.Cvv },
                     {"CardType" , oTransactionSummary.CardType=="" ? "Unknown" : oTransactionSummary.CardType },
                     {"vToken" , oTransactionSummary.CardNumber },
                     {"AmountToRecharge" , Settings.Default.cleanNumber(double.Parse(oTransactionSummary.AmountReceiving)) },
@@ -324,6 +331,13 @@ namespace SelraRia.TopupViews
             }
             catch(Exception ex)
             {
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
+                catch (Exception)
+                {
+                }
                 Settings.Default.ShowError(ex.Message);
             }
         }
