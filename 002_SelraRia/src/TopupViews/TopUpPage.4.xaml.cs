@@ -295,6 +295,16 @@ namespace SelraRia.TopupViews
             }
             catch (System.Exception ex)
             {
+                // The loader may already have been removed before the failure, so a failed
+                // removal is ignored and the error message still appears.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
+                }
+                catch (System.Exception)
+                {
+                }
+
                 Settings.Default.ShowError(ex.Message);
             }
         }
