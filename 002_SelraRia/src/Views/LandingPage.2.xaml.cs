@@ -261,10 +261,9 @@ namespace SelraRia.Views
                             break;
                         case "WalletToCard":
 
-                            // A card ID made up only of "Removed" counts the same as no card. A
-                            // null ID throws here instead, and that exception is lost because the
-                            // handler is async void.
-                            if (!string.IsNullOrEmpty(((string)Helpers.Settings.Default.UserDetails.SelraRiaCardClientID).Replace("Removed","")))
+                            // A card ID made up only of "Removed" counts the same as no card, and
+                            // so does a null ID.
+                            if (!string.IsNullOrEmpty(((string)Helpers.Settings.Default.UserDetails.SelraRiaCardClientID)?.Replace("Removed","")))
                             {
                                 await Navigation.PushAsync(new SendMoneyViews.WalletToCard());
                             }
@@ -277,7 +276,7 @@ namespace SelraRia.Views
 
                         case "CardToWallet":
 
-                            if (!string.IsNullOrEmpty(((string)Helpers.Settings.Default.UserDetails.SelraRiaCardClientID).Replace("Removed", "")))
+                            if (!string.IsNullOrEmpty(((string)Helpers.Settings.Default.UserDetails.SelraRiaCardClientID)?.Replace("Removed", "")))
                             {
                                 await Navigation.PushAsync(new SendMoneyViews.CardToWallet());
                             }
