@@ -86,9 +86,9 @@ namespace SelraRia.Views
                     else if (oSelraRiaCardMenu.BindingContext.ToString() == "Remove_Clicked")
                     {
                         // Every "Removed" marker is stripped from the client ID. An ID that is
-                        // empty or made only of that marker counts as having no card, so removal
-                        // is not offered. A null ID throws here.
-                        if (!string.IsNullOrEmpty(((string)Settings.Default.UserDetails.SelraRiaCardClientID).Replace("Removed", "")))
+                        // null, empty or made only of that marker counts as having no card, so
+                        // removal is not offered.
+                        if (!string.IsNullOrEmpty(((string)Settings.Default.UserDetails.SelraRiaCardClientID)?.Replace("Removed", "")))
                         {
                             goRemoveCard();
                         }
@@ -234,6 +234,8 @@ namespace SelraRia.Views
 
 
 
+                                            try
+                                            {
                                             var response = await client.PostAsync("LinkCardComplete", nameValueCollection);
                                             if (response.IsSuccessStatusCode)
                                             {
@@ -353,6 +355,22 @@ namespace SelraRia.Views
 
 
                                             }
+                                            }
+                                            catch (Exception)
+                                            {
+                                                Device.BeginInvokeOnMainThread(async () =>
+                                                {
+                                                    try
+                                                    {
+                                                        await Navigation.PopAllPopupAsync();
+                                                    }
+                                                    catch (Exception)
+                                                    {
+                                                    }
+
+                                                    await Navigation.PushPopupAsync(new ErrorMessagePopup(AppResources.Wewereunabletoprocesthisrequest));
+                                                });
+                                            }
                                         }
                                         else
                                         {
@@ -372,13 +390,15 @@ namespace SelraRia.Views
                                     };
                                     return;
                                 }
-                                // The call succeeded but the status was not "100", so a generic
-                                // failure message is shown.
+                                // The call succeeded but the status was not "100", so the loader
+                                // is popped and a generic failure message is shown.
+                                await Navigation.PopAllPopupAsync();
                                 Settings.Default.ShowError(AppResources.Wewereunabletoprocesthisrequest);
                                 return;
                             }
 
                             // Reached on a non-success HTTP status from LinkCard.
+                            await Navigation.PopAllPopupAsync();
                             Settings.Default.ShowError(AppResources.Wewereunabletoprocesthisrequest);
 
 
@@ -386,6 +406,13 @@ namespace SelraRia.Views
                         }
                         catch (Exception ex)
                         {
+                            try
+                            {
+                                await Navigation.PopAllPopupAsync();
+                            }
+                            catch (Exception)
+                            {
+                            }
                             Settings.Default.ShowError(ex.Message);
                         }
                     }
