@@ -90,6 +90,8 @@ namespace SelraRia.Views
                                         // acts.
                                         oOTPPopupPage.Disappearing += async (sender4, e4) =>
                                         {
+                                          try
+                                          {
                                             // A null BindingContext means the code entry was
                                             // cancelled; every popup, including the loader, is
                                             // then cleared.
@@ -219,6 +221,17 @@ ProcessProfile();
                                                 catch (Exception)
                                                 { }
                                             }
+                                          }
+                                          catch (Exception ex)
+                                          {
+                                              try
+                                              {
+                                                  await PopupNavigation.Instance.PopAllAsync();
+                                              }
+                                              catch (Exception)
+                                              { }
+                                              Helpers.Settings.Default.ShowError(ex.Message);
+                                          }
                                         };
                                         // Returning here leaves the loader visible on purpose; the
                                         // code-entry handler clears it when that popup closes.
@@ -226,13 +239,15 @@ ProcessProfile();
                                     }
                                     else
                                     {
-                                        // The loader pushed above is not popped on this path or
-                                        // the next one.
+                                        // The loader pushed above is popped on this path and
+                                        // the next one before the error is shown.
+                                        await PopupNavigation.Instance.PopAllAsync();
                                         Helpers.Settings.Default.ShowError(SelraRia.Resx.AppResources.Wewereunabletoprocesthisrequest);
                                     }
                                 }
                                 else
                                 {
+                                    await PopupNavigation.Instance.PopAllAsync();
                                     Helpers.Settings.Default.ShowError(SelraRia.Resx.AppResources.Wewereunabletoprocesthisrequest);
                                 }
 
@@ -242,9 +257,14 @@ ProcessProfile();
                         }
                         catch (Exception x)
                         {
-                            // Any failure in the first request, including an exception thrown in
-                            // the code-entry handler before its first await, shows the exception
-                            // text to the user.
+                            // Any failure in the first request pops the loader and shows the
+                            // exception text to the user.
+                            try
+                            {
+                                await PopupNavigation.Instance.PopAllAsync();
+                            }
+                            catch (Exception)
+                            { }
                             Helpers.Settings.Default.ShowError(x.Message);
                         }
 
