@@ -39,6 +39,7 @@ namespace SelraRia.Views
                 public string ProductCode { get; set; }
                 public string SubscriberReference { get; set; }
                 public string SubscriberNumber { get; set; }
+                public string SubscriberName { get; set; }
                 public string SubscriberAddress { get; set; }
                 public TransactionStatus TransactionStatus { get; set; }
                 public int ExchangeRateMode { get; set; }

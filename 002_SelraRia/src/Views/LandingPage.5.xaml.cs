@@ -5,6 +5,8 @@ using Newtonsoft.Json;
 using Rg.Plugins.Popup.Extensions;
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Rg.Plugins.Popup.Services;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
@@ -60,7 +62,7 @@ namespace SelraRia.Views
                 HttpResponseMessage response = await oHttpClient.PostAsync("BuyVoucher", data);
                 // The loader is removed as soon as the response arrives, before the status is
                 // checked, so every branch below starts with no loader showing. If PostAsync
-                // throws, control jumps to the catch and the loader stays on screen.
+                // throws, control jumps to the catch, which removes the loader.
                 await Navigation.RemovePopupPageAsync(oPageLoader);
                 if (response.IsSuccessStatusCode)
                 {
@@ -92,7 +94,7 @@ namespace SelraRia.Views
                             oTransaction.Transaction.ProductCode = (null == oTransactionSummary.ProductID) ? string.Empty : oTransactionSummary.ProductID.ToString();
                             oTransaction.Transaction.SubscriberReference = (null == oTransactionSummary.PhoneNumber) ? string.Empty : oTransactionSummary.PhoneNumber.ToString();
                             oTransaction.Transaction.SubscriberNumber = (null == oTransactionSummary.SubscriberNumber) ? string.Empty : oTransactionSummary.SubscriberNumber.ToString();
-                            oTransaction.Transaction.SubscriberNumber = (null == oTransactionSummary.SubscriberName) ? string.Empty : oTransactionSummary.SubscriberName.ToString();
+                            oTransaction.Transaction.SubscriberName = (null == oTransactionSummary.SubscriberName) ? string.Empty : oTransactionSummary.SubscriberName.ToString();
                             oTransaction.Transaction.SubscriberAddress = "";
                             oTransaction.Transaction.TransactionStatus = TransactionStatus.status_success;
                             oTransaction.Transaction.ExchangeRateMode = (null == oTransactionSummary.ExchangeRateMode) ? 0: (int)oTransactionSummary.ExchangeRateMode;
@@ -165,6 +167,10 @@ namespace SelraRia.Views
             {
                 // Network, parsing and navigation errors raised before the success popup closes
                 // are reported here by their message.
+                if (PopupNavigation.Instance.PopupStack.Contains(oPageLoader))
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
                 Settings.Default.ShowError(err.Message);
             }
         }
