@@ -58,7 +58,17 @@ namespace SelraRia.Views
 							   new KeyValuePair<string, string>("UserToken", Settings.Default.UserToken),
 							   new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken),
 							});
-							var response = await client.PostAsync("GetVoucherProducts", content);
+							HttpResponseMessage response;
+							try
+							{
+								response = await client.PostAsync("GetVoucherProducts", content);
+							}
+							catch (Exception)
+							{
+								await Navigation.RemovePopupPageAsync(this.oPageLoader);
+								Settings.Default.ShowError(AppResources.Wewereunabletoprocesthisrequest);
+								return;
+							}
 
 							if (response.IsSuccessStatusCode)
 							{
@@ -179,7 +189,17 @@ namespace SelraRia.Views
 							   new KeyValuePair<string, string>("UserToken", Settings.Default.UserToken),
 							   new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken),
 							});
-							var response = await client.PostAsync("GetNetworks", content);
+							HttpResponseMessage response;
+							try
+							{
+								response = await client.PostAsync("GetNetworks", content);
+							}
+							catch (Exception)
+							{
+								await Navigation.RemovePopupPageAsync(this.oPageLoader);
+								Settings.Default.ShowError(AppResources.Wewereunabletoprocesthisrequest);
+								return;
+							}
 
 							if (response.IsSuccessStatusCode)
 							{
