@@ -171,6 +171,13 @@ namespace SelraRia.Views
             {
                 // Network, timeout, parsing and buffer-limit exceptions raised before the first
                 // await completes are all reported here with their message text.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
+                }
+                catch (Exception)
+                {
+                }
                 SelraRia.Helpers.Settings.Default.ShowError(ex.Message);
             }
         }
@@ -309,6 +316,13 @@ namespace SelraRia.Views
             }
             catch (Exception ex)
             {
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader, true);
+                }
+                catch (Exception)
+                {
+                }
                 SelraRia.Helpers.Settings.Default.ShowError(ex.Message);
             }
         }
