@@ -404,6 +404,13 @@ namespace SelraRia.Views {
             {
                 // Any exception escaping the steps above ends up here, including a parse failure,
                 // a missing JSON member or a layout cast.
+                try
+                {
+                    await this.Navigation.PopAllPopupAsync(true);
+                }
+                catch (Exception)
+                {
+                }
                 Settings.Default.ShowError(ex.Message);
 
             }
