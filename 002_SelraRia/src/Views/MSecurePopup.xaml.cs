@@ -168,6 +168,14 @@ namespace SelraRia.Views
 				}
 				catch (Exception ex)
 				{
+					try
+					{
+						await Navigation.RemovePopupPageAsync(oPageLoader);
+					}
+					catch (Exception)
+					{
+
+					}
 					Settings.Default.ShowError(ex.Message);
 				}
 
