@@ -72,8 +72,8 @@ namespace SelraRia.Views
         {
             try
             {
-                // The loader popup stays up until an error path removes it with PopAllPopupAsync;
-                // the success path pops only the modal page.
+                // The loader popup stays up until it is removed with PopAllPopupAsync; the success
+                // path does so before popping the modal page.
                 await Navigation.PushPopupAsync(oPageLoader);
                 string Url = Settings.Default.ApiUrl + "AppTransactions/";
                 var client = new HttpClient();
@@ -117,6 +117,7 @@ namespace SelraRia.Views
                     if (joSettings.ResponseStatus == "success")
                     {
                         Settings.Default.NotificationBusy = false;
+                        await Navigation.PopAllPopupAsync(true);
                         await Navigation.PopModalAsync();
                     }
                     else
@@ -156,7 +157,14 @@ namespace SelraRia.Views
             }
             catch (Exception ex)
             {
-                // Network and parsing exceptions end here without closing the loader popup.
+                // Network and parsing exceptions end here; the loader popup is closed first.
+                try
+                {
+                    await Navigation.PopAllPopupAsync(true);
+                }
+                catch (Exception)
+                {
+                }
                 Settings.Default.ShowError(ex.Message);
             }
 
