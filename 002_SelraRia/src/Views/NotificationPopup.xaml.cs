@@ -71,8 +71,8 @@ namespace SelraRia.Views
         {
             try
             {
-                // The loader popup stays up on success; only the error branches clear popups with
-                // PopAllPopupAsync.
+                // The loader popup is cleared with PopAllPopupAsync on success and in the error
+                // branches.
                 await this.Navigation.PushPopupAsync(oPageLoader, true);
 
                 //define url of our web service
@@ -135,6 +135,7 @@ namespace SelraRia.Views
                         // Cleared before the page is popped, so the flag is already false once
                         // this page has closed.
                         Settings.Default.NotificationBusy = false;
+                        await Navigation.PopAllPopupAsync(true);
                         await Navigation.PopAsync();
                     }
                     else
@@ -183,8 +184,15 @@ namespace SelraRia.Views
             }
             catch (Exception ex)
             {
-                // Exceptions from the request or from reading the reply end here; in that case the
-                // loader popup is not removed in this method.
+                // Exceptions from the request or from reading the reply end here; the loader
+                // popup is cleared first.
+                try
+                {
+                    await Navigation.PopAllPopupAsync(true);
+                }
+                catch (Exception)
+                {
+                }
                 Settings.Default.ShowError(ex.Message);
             }
         }
