@@ -40,6 +40,8 @@ namespace SelraRia.Views
             // SelectedItem is null when the selection is cleared, and the ID check below needs a
             // row.
             ListItems oListItem = e.SelectedItem as ListItems;
+            if (oListItem == null)
+                return;
             BindingContext = oListItem;
             // Reads the list saved by the last successful load, so rows and details come from the
             // same response.
@@ -156,7 +158,12 @@ namespace SelraRia.Views
             }
             catch (Exception oLogInException)
             {
-                // Network and parsing failures end here; this path does not pop the loader.
+                // Network and parsing failures end here; the loader is cleared before the error is shown.
+                try
+                {
+                    await Navigation.PopAllPopupAsync();
+                }
+                catch (Exception oNavEx) { }
                 Settings.Default.ShowError(oLogInException.Message);
             }
         }
