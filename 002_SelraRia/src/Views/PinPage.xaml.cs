@@ -133,8 +133,8 @@ namespace SelraRia.Views
 
                             if (result.Authenticated)
                             {
-                                // The loader popup stays open. GetAppSettingsAndClose removes it
-                                // with PopAllPopupAsync once settings arrive.
+                                // In sign-in mode the loader popup stays open. GetAppSettingsAndClose
+                                // removes it with PopAllPopupAsync once settings arrive.
                                 await Navigation.PushPopupAsync(oPageLoader);
                                 // The caller reads BindingContext after the page closes. This
                                 // value tells it the fingerprint was used, and no PIN was entered.
@@ -148,7 +148,10 @@ namespace SelraRia.Views
                                     GetAppSettingsAndClose();
                                 }
                                 else
+                                {
+                                    await Navigation.RemovePopupPageAsync(oPageLoader);
                                     await Navigation.PopModalAsync();
+                                }
                             }
                         }
                         catch
@@ -363,6 +366,8 @@ namespace SelraRia.Views
                             // from the popup's BindingContext, which throws if that is null.
                             oPresenter.Disappearing += async (sender3, e3) =>
                             {
+                              try
+                              {
 
 
                                 // The first Login reply's ResponseData is the reference that
@@ -452,6 +457,11 @@ namespace SelraRia.Views
 
                                     });
                                 }
+                              }
+                              catch (Exception ex)
+                              {
+                                  Helpers.Settings.Default.ShowError(ex.Message);
+                              }
                             };
                         }
                         else
