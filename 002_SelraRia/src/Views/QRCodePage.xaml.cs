@@ -2,6 +2,8 @@ using SelraRia.DataModel;
 using SelraRia.Helpers;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Extensions;
+using Rg.Plugins.Popup.Services;
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -161,7 +163,7 @@ namespace SelraRia.Views
             try
             {
                 // The loader popup is removed once the response arrives. If PostAsync throws, the
-                // catch does not remove it.
+                // catch removes it.
                 await Navigation.PushPopupAsync(oPageLoader);
 
                 string baseAddress = Settings.Default.ApiUrl + "User/";
@@ -273,6 +275,8 @@ namespace SelraRia.Views
             }
             catch (Exception ex)
             {
+                if (PopupNavigation.Instance.PopupStack.Contains(oPageLoader))
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
                 Settings.Default.ShowError(ex.Message);
             }
         }
