@@ -52,7 +52,7 @@ namespace SelraRia.Views
                 var phones = contact.Phones;
 
                 txtAccountName.Text = name;
-                string strphonenumber = phones.FirstOrDefault().PhoneNumber.Replace(" ", "").Trim();
+                string strphonenumber = phones?.FirstOrDefault()?.PhoneNumber?.Replace(" ", "").Trim() ?? "";
                     
                 if (strphonenumber.Length > 0)
                 {
@@ -166,6 +166,10 @@ namespace SelraRia.Views
             }
             catch (Exception ex)
             {
+                if (Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Contains(oPageLoader))
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
                 Helpers.Settings.Default.ShowError(ex.Message);
             }
         }
