@@ -559,9 +559,9 @@ namespace SelraRia.Views
                                     return;
                                 }
                             }, null, (int)TimeSpan.FromSeconds(10).TotalMilliseconds, Timeout.Infinite);
-                            // Returning false stops the outer timer from repeating; the inner one
-                            // is one-shot through Timeout.Infinite.
-                            return false;
+                            // The outer timer, like the inner one, is one-shot through
+                            // Timeout.Infinite.
+                            return;
 
                         }, null, (int)timeSpan.TotalMilliseconds, Timeout.Infinite);
 
