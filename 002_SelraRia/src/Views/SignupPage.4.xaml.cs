@@ -50,9 +50,29 @@ namespace SelraRia.Views
                         new KeyValuePair<string, string>("OTP", OTP_Val),
                     });
 
-                // No try/catch here, so a network failure throws out of this async void handler
-                // instead of showing the error popup.
-                var response = await client.PostAsync("SignupComplete", postData);
+                // A network failure shows the error popup instead of throwing out of this async
+                // void handler.
+                HttpResponseMessage response;
+                try
+                {
+                    response = await client.PostAsync("SignupComplete", postData);
+                }
+                catch (Exception)
+                {
+                    Device.BeginInvokeOnMainThread(async () =>
+                    {
+                        try
+                        {
+                            await this.Navigation.PopAllPopupAsync();
+                        }
+                        catch (Exception)
+                        {
+                        }
+
+                        await this.Navigation.PushPopupAsync(new ErrorMessagePopup(AppResources.Wewereunabletoprocesthisrequest));
+                    });
+                    return;
+                }
 
                 if (response.IsSuccessStatusCode)
                 {
