@@ -29,7 +29,7 @@ namespace SelraRia
         }
         private void Handle_Clicked(object sender, EventArgs e)
         {
-         
+            oQuickQoutePage = new QuickQoutePage();
             Navigation.PushAsync(oQuickQoutePage);
         }
         public WelcomePage(bool eUser)
