@@ -74,9 +74,8 @@ namespace SelraRia.WithdrawalViews
                     // CountryID is set before any picker opens, because the bank branch copies it
                     // into RecipientCountryID.
                     oTransactionSummary.CountryID = (string)Helpers.Settings.Default.UserProfile.UserDetails.Country;
-                    // The loader is removed only on this success path and in the failure branch.
-                    // If an exception is thrown after it was pushed, the catch leaves it on
-                    // screen.
+                    // The loader is removed on this success path, in the failure branch and in the
+                    // catch below if an exception is thrown after it was pushed.
                     await Navigation.RemovePopupPageAsync(oPageLoader);
 
 
@@ -296,6 +295,13 @@ namespace SelraRia.WithdrawalViews
             {
                 // Covers network, parsing and profile lookup failures alike, and shows only the
                 // exception message.
+                try
+                {
+                    await Navigation.RemovePopupPageAsync(oPageLoader);
+                }
+                catch (Exception)
+                {
+                }
                 Settings.Default.ShowError(JsonEx.Message);
 
             }
