@@ -102,8 +102,8 @@ namespace SelraRia.WithdrawalViews
 			string ErrorMessage;
 			try
 			{
-				// The loader is pushed before the request and removed on both status branches, but
-				// a thrown exception goes to the catch below, which does not remove it.
+				// The loader is pushed before the request and removed on both status branches and
+				// in the catch below when an exception is thrown.
 				await Navigation.PushPopupAsync(oPageLoader);
 
 				string wapiURL = Settings.Default.ApiUrl + "Settings/";
@@ -180,6 +180,14 @@ namespace SelraRia.WithdrawalViews
 
 			catch (Exception ex)
 			{
+				try
+				{
+					await Navigation.RemovePopupPageAsync(oPageLoader);
+				}
+				catch (Exception)
+				{
+
+				}
                 Settings.Default.ShowError(ex.Message);
 			}
 		}
