@@ -158,13 +158,13 @@ namespace SelraRia.SendMoneyViews
 
                             if (Settings.Default.UserProfile.UserCurrencyDetails.RealCurrencyCode == "ZAR")
                             {
-                                // For a ZAR user the limits come from the provider in USD and
-                                // SelectedRate is the ZAR→USD rate, so dividing gives rand
-                                // amounts. With a rate of 0.055 and a MaxAmountUSD of 1000,
-                                // MaxAmountZAR is about 18181.82.
-                                Limits.MaxAmountZAR = Limits.MaxAmountUSD / double.Parse(SelectedRate, NumberFormatInfo.InvariantInfo);
-                                Limits.MinAmountZAR = Limits.MinAmountUSD / double.Parse(SelectedRate, NumberFormatInfo.InvariantInfo);
-                                Limits.MinFeeZAR = Limits.MinFeeUSD / double.Parse(SelectedRate, NumberFormatInfo.InvariantInfo);
+                                // For a ZAR user the limits come from the provider in USD, so
+                                // dividing by the ZAR→USD rate gives rand amounts. With a rate of
+                                // 0.055 and a MaxAmountUSD of 1000, MaxAmountZAR is about 18181.82.
+                                var ZarToUsdRate = double.Parse(row.currency == "USD" ? SelectedRate : RateZAR, NumberFormatInfo.InvariantInfo);
+                                Limits.MaxAmountZAR = Limits.MaxAmountUSD / ZarToUsdRate;
+                                Limits.MinAmountZAR = Limits.MinAmountUSD / ZarToUsdRate;
+                                Limits.MinFeeZAR = Limits.MinFeeUSD / ZarToUsdRate;
                             }
                             else
                             {
@@ -219,8 +219,9 @@ namespace SelraRia.SendMoneyViews
 
             catch (Exception ex)
             {
-                // Network, parse and format failures all end here. This path only shows the
-                // message and leaves the page open.
+                // Network, parse and format failures all end here. This path takes the loader
+                // down, shows the message and leaves the page open.
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(ex.Message);
             }
 
