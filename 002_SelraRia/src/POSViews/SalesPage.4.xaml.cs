@@ -64,7 +64,7 @@ new HttpClient();
                     {"cardDisplay", oTransactionSummary.RedactedCardNumber},
                     {"cNumber",      oTransactionSummary.CardNumber},
                     {"vCellphoneNumber", "011 000 0000" },
-                    {"vCVV",oTransactionSummary.Cvv == "" ? "123" : oTransactionSummary.Cvv},
+                    {"vCVV",oTransactionSummary.Cvv},
                     {"CardType",oTransactionSummary.CardType == "" ? "Unknown" : oTransactionSummary.CardType},
                     {"vToken",    oTransactionSummary.CardNumber     },
                     { "AmountToRecharge", SelraRia.Helpers.Settings.Default.cleanNumber( double.Parse(oTransactionSummary.AmountReceiving) )},
