@@ -29,9 +29,9 @@ namespace SelraRia.Views
 
         async void CCHandle_Clicked(object sender, System.EventArgs e)
         {
-            // A client ID that is empty, or holds nothing once "Removed" is stripped, counts as no
-            // linked card; the popup then stays open and shows the error.
-            if (string.IsNullOrEmpty(((string)Settings.Default.UserDetails.SelraRiaCardClientID).Replace("Removed", "")))
+            // A client ID that is null, empty, or holds nothing once "Removed" is stripped, counts
+            // as no linked card; the popup then stays open and shows the error.
+            if (string.IsNullOrEmpty(((string)Settings.Default.UserDetails.SelraRiaCardClientID)?.Replace("Removed", "")))
             {
                 Settings.Default.ShowError2(Resx.AppResources.NoCardAvailable);
             }
