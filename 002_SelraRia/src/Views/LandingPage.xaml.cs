@@ -326,7 +326,12 @@ namespace SelraRia.Views {
                                 MerchantModal.Disappearing += async (sender2, e2) =>
                                 {
                                     GetNotifications();
-
+                                    // A modal closed with back clears the flag, so later push
+                                    // opens are shown; one still on the stack was only hidden.
+                                    if (!Navigation.ModalStack.Contains(MerchantModal))
+                                    {
+                                        Settings.Default.NotificationBusy = false;
+                                    }
                                 };
                                 await Navigation.PushModalAsync(MerchantModal);
 
