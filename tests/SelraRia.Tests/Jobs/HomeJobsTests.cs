@@ -71,6 +71,11 @@ namespace SelraRia.Tests.Jobs
             app.Phone.Run(() => OneSignal.Current.Notify("SelraRia", "You have a payment request"));
             Assert.IsType<NotificationModalPage>(app.Page);
             Assert.True(app.Shows("Sipho Dlamini has requested ZAR 50.00 from you for Lunch.") && app.Shows("Lunch"));
+            // Closed with back, the request stays pending and the next push opens it again.
+            app.Phone.Run(() => app.Page.Navigation.PopModalAsync());
+            Assert.IsType<LandingPage>(app.Page);
+            app.Phone.Run(() => OneSignal.Current.Notify("SelraRia", "You have a payment request"));
+            Assert.IsType<NotificationModalPage>(app.Page);
 
             app.Click(AppResources.Decline);
             Assert.Equal("Failed", app.State.Notifications.Single(n => n.NotificationID == "N1").Status);

@@ -190,6 +190,23 @@ namespace SelraRia.Tests.Jobs
         }
 
         [Fact]
+        public void OrderACardInDollarsIsCheckedAgainstTheDollarPrice()
+        {
+            using var app = LoggedIn("DK-JEAN-PHONE", "jean@example.com", "4321", balance: 50m);
+            More(app, R.SelraRiaCard);
+            app.Click(R.CardNewOrder);
+            Pick(app, "SelraRia Prepaid Card ZAR");
+            app.Phone.Type(app.Named<Entry>("txtName"), "Jean Mbuyi");
+            app.Phone.Type(app.Named<Entry>("txtTelephoneNumber"), "0991234567");
+            app.Phone.Type(app.Named<Entry>("txtAddress1"), "4 Avenue du Port, Kinshasa");
+            app.Phone.Type(app.Named<Entry>("txtAddress3"), "0001");
+            app.Click(R.@continue);
+
+            Assert.Single(app.State.Orders);
+            Assert.Equal(43.50m, UserOf(app, "jean@example.com").Balance);
+        }
+
+        [Fact]
         public void OrderACardWithTooLittleBalanceIsRefused()
         {
             using var app = Thandi(balance: 100m);
