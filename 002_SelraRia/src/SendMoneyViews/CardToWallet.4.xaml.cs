@@ -154,7 +154,8 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception exw)
             {
-                // In this path the loader popup is left open, because only the message is shown.
+                // In this path the loader popup is taken down before the message is shown.
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(exw.Message);
             }
         }

@@ -130,6 +130,7 @@ namespace SelraRia.SendMoneyViews
             catch (Exception ex)
             {
                 // Network, parse and deserialization failures all show only the exception message.
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(ex.Message);
             }
         }

@@ -169,6 +169,7 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception ee)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 var exaa = ee.Message;
                 Settings.Default.ShowError(exaa);
             }

@@ -93,7 +93,8 @@ namespace SelraRia.SendMoneyViews
             catch (Exception e)
             {
                 // Any exception, including a network failure, ends up here, and the loader popup
-                // may still be on screen.
+                // is taken down before the error is shown.
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(e.Message);
             }
         }
@@ -322,6 +323,7 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception e)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(e.Message);
             }
         }

@@ -182,6 +182,7 @@ namespace SelraRia.SendMoneyViews
             {
                 // Any exception, including a failed network call or a bad response, is shown
                 // through ShowError instead of crashing the page.
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 SelraRia.Helpers.Settings.Default.ShowError(ex.Message);
             }
         }
@@ -367,6 +368,7 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception ex)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 SelraRia.Helpers.Settings.Default.ShowError(ex.Message);
             }
         }

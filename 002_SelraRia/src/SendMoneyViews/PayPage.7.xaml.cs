@@ -155,6 +155,7 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception Ex)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(Ex.Message);
             }
         }
@@ -294,6 +295,7 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception Ex)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(Ex.Message);
             }
         }

@@ -239,7 +239,8 @@ namespace SelraRia.SendMoneyViews
             {
 
                 // Parse failures, network errors and a missing JSON member all end here. The
-                // loader popup is not removed on this path.
+                // loader popup is taken down before the error is shown.
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(ex.Message);
             }
 

@@ -187,6 +187,7 @@ namespace SelraRia.SendMoneyViews
             {
                 // This catches network errors, an oversized response, and a Fees string that fails
                 // to parse.
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(ex.Message);
             }
         }

@@ -265,6 +265,7 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception Ex)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(Ex.Message);
             }
         }

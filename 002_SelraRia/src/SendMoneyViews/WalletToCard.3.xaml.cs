@@ -98,6 +98,7 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception ex)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(ex.Message);
             }
         }
@@ -188,6 +189,7 @@ namespace SelraRia.SendMoneyViews
             }
             catch (Exception ex)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(ex.Message);
             }
         }

@@ -154,7 +154,8 @@ namespace SelraRia.SendMoneyViews
             catch (Exception ex)
             {
                 // Any thrown exception, including parse or network errors, is shown by its
-                // message; the loader is not removed in this path.
+                // message; the loader is taken down first in this path.
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(ex.Message);
             }
         }

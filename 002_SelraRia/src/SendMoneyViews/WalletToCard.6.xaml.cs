@@ -109,8 +109,9 @@ namespace SelraRia.SendMoneyViews {
                     });
                 }
             } catch (Exception ex) {
-                // The loader is not closed here, so a thrown exception leaves it open under the
-                // error.
+                // The loader is taken down first, so a thrown exception does not leave it open
+                // under the error.
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(ex.Message);
             }
         }

@@ -162,6 +162,7 @@ namespace SelraRia.TopupViews
             {
                 // Exceptions from parsing, the network or the response shape all end here with the
                 // raw exception message.
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Helpers.Settings.Default.ShowError(ex.Message);
             }
         }
@@ -306,6 +307,7 @@ namespace SelraRia.TopupViews
             }
             catch (Exception ex)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Helpers.Settings.Default.ShowError(ex.Message);
             }
         }
