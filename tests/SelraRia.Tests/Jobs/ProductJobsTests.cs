@@ -183,8 +183,27 @@ namespace SelraRia.Tests.Jobs
             Assert.Equal("SelraRia Prepaid Card ZAR", (string)order.Details["Product"]);
             Assert.Equal("12 Long Street, Cape Town", (string)order.Details["AddressOne"]);
             Assert.Equal(2380m, UserOf(app, "thandi@example.com").Balance);
+            Assert.True(app.Shows("Your Order has been received, we will fulfil your order within 3 days!"));
+            app.Click("OK");
             Assert.IsType<LandingPage>(app.Page);
             Assert.True(app.Shows(Money(2380m)));
+        }
+
+        [Fact]
+        public void OrderACardInDollarsIsCheckedAgainstTheDollarPrice()
+        {
+            using var app = LoggedIn("DK-JEAN-PHONE", "jean@example.com", "4321", balance: 50m);
+            More(app, R.SelraRiaCard);
+            app.Click(R.CardNewOrder);
+            Pick(app, "SelraRia Prepaid Card ZAR");
+            app.Phone.Type(app.Named<Entry>("txtName"), "Jean Mbuyi");
+            app.Phone.Type(app.Named<Entry>("txtTelephoneNumber"), "0991234567");
+            app.Phone.Type(app.Named<Entry>("txtAddress1"), "4 Avenue du Port, Kinshasa");
+            app.Phone.Type(app.Named<Entry>("txtAddress3"), "0001");
+            app.Click(R.@continue);
+
+            Assert.Single(app.State.Orders);
+            Assert.Equal(43.50m, UserOf(app, "jean@example.com").Balance);
         }
 
         [Fact]
