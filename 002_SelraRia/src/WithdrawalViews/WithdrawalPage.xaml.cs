@@ -29,7 +29,7 @@ namespace SelraRia.WithdrawalViews
 
 		TransactionSummary oTransactionSummary = new TransactionSummary();
 
-		// Set in PageEntry, read by PopDestination (WithdrawalPage.8).
+		// Set in PageEntry, read by PopDestination (WithdrawalPage.Destination).
 		dynamic ExchangeRate;
 		dynamic JsonDe;
 		string strExchanteRate = "";

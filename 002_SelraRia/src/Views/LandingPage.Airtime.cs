@@ -282,7 +282,7 @@ namespace SelraRia.Views
 			// carry over.
 			oTransactionSummary = new DataModel.TransactionSummary();
 			CountryChoicePopup popup1 = new CountryChoicePopup();
-			// The popup answers "MyCountry" or "OtherCountry"; LandingPage.9 reads that answer.
+			// The popup answers "MyCountry" or "OtherCountry"; LandingPage.Handlers reads that answer.
 			AttachCountryChoiceHandler(popup1);
 			await Navigation.PushPopupAsync(popup1);
 		}

@@ -20,7 +20,7 @@ namespace SelraRia.SendMoneyViews
         private TransactionSummary oTransactionSummary = new TransactionSummary();
         private MyFriend oFriend;
 
-        // Built in code by InitializeComponent (PayPage.10).
+        // Built in code by InitializeComponent (PayPage.Layout).
         private Button btnOption;
         private Button btnAmount;
         private BoxView boxAmount;
