@@ -9,7 +9,7 @@ using Xunit;
 
 namespace SelraRia.Tests.Jobs
 {
-    /// <summary>Issue 9: the home page, notifications (approve, decline, push) and requesting money.</summary>
+    /// <summary>The home page, notifications (approve, decline, push) and requesting money.</summary>
     public class HomeJobsTests
     {
         [Fact]

@@ -12,7 +12,7 @@ using R = SelraRia.Resx.AppResources;
 
 namespace SelraRia.Tests.Jobs
 {
-    /// <summary>Issue 14: the merchant's point of sale (sales with receipts) and its item catalogue; issue 16: the receipt on the terminal.</summary>
+    /// <summary>The merchant's point of sale (sales with receipts) and its item catalogue, and the receipt on the terminal.</summary>
     public class PosJobsTests
     {
         [Fact]

@@ -11,7 +11,7 @@ using R = SelraRia.Resx.AppResources;
 
 namespace SelraRia.Tests.Jobs
 {
-    /// <summary>Issue 15: KYC documents, M-Secure, profile picture, invite, contact, help and about, agents.</summary>
+    /// <summary>KYC documents, M-Secure, profile picture, invite, contact, help and about, agents.</summary>
     public class ProfileJobsTests
     {
         [Fact]

@@ -11,7 +11,7 @@ using Xunit;
 namespace SelraRia.Tests.Jobs
 {
     /// <summary>
-    /// Send money abroad, wallet to card, card to wallet, and the payment and transfer histories (issue 11).
+    /// Send money abroad, wallet to card, card to wallet, and the payment and transfer histories.
     /// Seed rates: USD→KES 129, ZAR→USD 0.054, so a rand sender's rate to shillings is 129 × 0.054 = 6.966.
     /// </summary>
     public class TransferJobsTests
