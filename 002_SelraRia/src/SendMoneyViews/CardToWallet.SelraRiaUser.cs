@@ -110,7 +110,7 @@ namespace SelraRia.SendMoneyViews
 						// shown.
 						Device.BeginInvokeOnMainThread(async () =>
 						{
-							try { await Navigation.PopAllPopupAsync(); } catch (Exception pope) { }
+							try { await Navigation.PopAllPopupAsync(); } catch (Exception) { }
 							await Navigation.PushPopupAsync(new ErrorMessagePopup(ErrorMessage));
 						});
                     }
@@ -123,7 +123,7 @@ namespace SelraRia.SendMoneyViews
                     
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        try { await Navigation.PopAllPopupAsync(); } catch (Exception pope) { }
+                        try { await Navigation.PopAllPopupAsync(); } catch (Exception) { }
                         await Navigation.PushPopupAsync(new ErrorMessagePopup(ErrorMessage));
 						// On a non-success HTTP status the page is also popped after the message,
 						// so the user leaves the transfer screen. A service-reported error keeps
@@ -244,7 +244,7 @@ namespace SelraRia.SendMoneyViews
                         
                         Device.BeginInvokeOnMainThread(async () =>
                         {
-                            try { await Navigation.PopAllPopupAsync(); } catch (Exception pope) { }
+                            try { await Navigation.PopAllPopupAsync(); } catch (Exception) { }
                             await Navigation.PushPopupAsync(new ErrorMessagePopup(ErrorMessage));
                         });
                         
@@ -260,7 +260,7 @@ namespace SelraRia.SendMoneyViews
                     {
                         // As on the other error paths, a failure in PopAllPopupAsync is
                         // swallowed so the error popup still appears.
-                        try { await Navigation.PopAllPopupAsync(); } catch (Exception pope) { }
+                        try { await Navigation.PopAllPopupAsync(); } catch (Exception) { }
                         await Navigation.PushPopupAsync(new ErrorMessagePopup(ErrorMessage));
                     });
                     
