@@ -74,11 +74,11 @@ namespace SelraRia.CardViews
                      new KeyValuePair<string, string>("SessionToken", Settings.Default.UserToken),
                 });
 
-                var respons5 = await client2.PostAsync("GetCardDetails", contentMain);
-                if (respons5.IsSuccessStatusCode)
+                var response = await client2.PostAsync("GetCardDetails", contentMain);
+                if (response.IsSuccessStatusCode)
                 {
 
-                    dynamic JsonDe = JsonConvert.DeserializeObject(await respons5.Content.ReadAsStringAsync());
+                    dynamic JsonDe = JsonConvert.DeserializeObject(await response.Content.ReadAsStringAsync());
 
                     if (JsonDe.ResponseStatus == "success")
                     {

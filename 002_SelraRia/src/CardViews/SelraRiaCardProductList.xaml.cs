@@ -45,9 +45,9 @@ namespace SelraRia.CardViews
             {
                 // Case-insensitive substring match on the product name, so "car" matches "Visa
                 // Card".
-                var OLLinvoiceList = list.Where(x => x.Title.ToLower().Contains(e.NewTextValue.ToLower())).ToList();
+                var searchResult = list.Where(x => x.Title.ToLower().Contains(e.NewTextValue.ToLower())).ToList();
                 AccountsList.ItemsSource = null;
-                AccountsList.ItemsSource = OLLinvoiceList;
+                AccountsList.ItemsSource = searchResult;
             }
         }
         /// <summary>
@@ -64,7 +64,7 @@ namespace SelraRia.CardViews
                     string imagePath = item.Imagepath;
                     var Title = AppResources.SelraRiaCardNote2;
                     var Amount = "";
-                    string dollerCurrency = item.Productname;
+                    string productName = item.Productname;
                     string CurrentCurrency = Settings.Default.UserCurrencyDetails.Currency;
                     // Only the two named currencies are matched exactly. Any other value,
                     // including a missing one, shows the maxiDollar price.
@@ -77,7 +77,7 @@ namespace SelraRia.CardViews
                     var Price = CurrentCurrency == "maxiRand" ? item.MaxiRandPrice : CurrentCurrency == "maxiKwanza" ? item.MaxiKwanzaPrice : item.MaxiDollarPrice;
                     // Products whose name contains "ZAR" get the alternate note shown under the
                     // price.
-                    if (dollerCurrency.Contains("ZAR"))
+                    if (productName.Contains("ZAR"))
                     {
                         Title = AppResources.SelraRiaCardNote1;
                     }

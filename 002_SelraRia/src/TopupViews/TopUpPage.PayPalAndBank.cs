@@ -74,7 +74,7 @@ namespace SelraRia.TopupViews
 
                     // Device and session fields travel as form fields, and the reload details go
                     // as one JSON string in RequestData.
-                    var ici = new FormUrlEncodedContent(new[] {
+                    var formContent = new FormUrlEncodedContent(new[] {
                    new KeyValuePair<string, string>("DevicePlatform", Helpers.Settings.Default.DevicePlatform),
                    new KeyValuePair<string, string>("DeviceVersion",Helpers.Settings.Default.DeviceVersion),
                    new KeyValuePair<string, string>("SelraRiaAppVersion", Helpers.Settings.Default.AppVersion),
@@ -87,7 +87,7 @@ namespace SelraRia.TopupViews
                    new KeyValuePair<string, string>("UserToken",Helpers.Settings.Default.UserToken),
                    new KeyValuePair<string, string>("SessionToken",Helpers.Settings.Default.UserToken),
                });
-                    var response = await client.PostAsync("ReloadViaPayPal", ici);
+                    var response = await client.PostAsync("ReloadViaPayPal", formContent);
 
 
                     if (response.IsSuccessStatusCode)
@@ -202,7 +202,7 @@ namespace SelraRia.TopupViews
 
                 var request2 = JsonConvert.SerializeObject(JsonRequest);
 
-                var ici = new FormUrlEncodedContent(new[] {
+                var formContent = new FormUrlEncodedContent(new[] {
                    new KeyValuePair<string, string>("DevicePlatform", Helpers.Settings.Default.DevicePlatform),
                    new KeyValuePair<string, string>("DeviceVersion",Helpers.Settings.Default.DeviceVersion),
                    new KeyValuePair<string, string>("SelraRiaAppVersion", Helpers.Settings.Default.AppVersion),
@@ -215,7 +215,7 @@ namespace SelraRia.TopupViews
                    new KeyValuePair<string, string>("UserToken",Helpers.Settings.Default.UserToken),
                    new KeyValuePair<string, string>("SessionToken",Helpers.Settings.Default.UserToken),
                });
-                var response = await client.PostAsync("ReloadByInternetBanking", ici);
+                var response = await client.PostAsync("ReloadByInternetBanking", formContent);
 
 
                 if (response.IsSuccessStatusCode)

@@ -189,31 +189,31 @@ namespace SelraRia.Views {
                         //Wallet Balance
                         var Grid1 = (Grid)((Frame)List1[0].Children[0]).Content;
 
-                        var newRosesStackLayoutBalance = (StackLayout)Grid1.Children[1];
+                        var balanceLayout = (StackLayout)Grid1.Children[1];
 
-                        var newRoseBalanceAmount = (Label)newRosesStackLayoutBalance.Children[1];
+                        var balanceAmount = (Label)balanceLayout.Children[1];
                         // "N2" formats with two decimals and the current culture's grouping, for
                         // example 1234.5 becomes "1,234.50".
                         string WalletAmount = AccountDetails.Balance.ToString("N2");
-                        newRoseBalanceAmount.Text = WalletAmount;
-                        var newRoseCurrency = (Button)newRosesStackLayoutBalance.Children[0];
+                        balanceAmount.Text = WalletAmount;
+                        var currencyButton = (Button)balanceLayout.Children[0];
 
-                        newRoseCurrency.Text = UserCurrencyDetails.Currency;
+                        currencyButton.Text = UserCurrencyDetails.Currency;
 
 
-                        var newReferalCode = (Label)((StackLayout)Grid1.Children[2]).Children[1];
+                        var referralCode = (Label)((StackLayout)Grid1.Children[2]).Children[1];
 
-                        newReferalCode.Text = UserDetails.ReferralCode;
+                        referralCode.Text = UserDetails.ReferralCode;
 
 
 
                         var Grid2 = (Grid)((Frame)List1[1].Children[0]).Content;
                         //Main Wallet
-                        var newRosesStackLayoutBalance2 = (Label)((StackLayout)Grid2.Children[1]).Children[1];
+                        var cardBalanceAmount = (Label)((StackLayout)Grid2.Children[1]).Children[1];
                         string MainWalletAmount = AccountDetails.SelraRiaCardBalance.ToString("N2");
-                        newRosesStackLayoutBalance2.Text = MainWalletAmount;
+                        cardBalanceAmount.Text = MainWalletAmount;
 
-                        var newRosesStackLayoutBalanceCardNumber = (StackLayout)Grid2.Children[2];
+                        var clientIdLayout = (StackLayout)Grid2.Children[2];
                         // The client ID is written back to the shared user details, so other
                         // screens read the cleaned value.
                         if (Settings.Default.UserDetails.SelraRiaCardClientID != null)
@@ -227,14 +227,14 @@ namespace SelraRia.Views {
                             if (!string.IsNullOrEmpty(TMPString))
 
                             {
-                                ((Label)newRosesStackLayoutBalanceCardNumber.Children[0]).Text = "Client ID.";
-                                ((Label)newRosesStackLayoutBalanceCardNumber.Children[1]).Text = TMPString;
+                                ((Label)clientIdLayout.Children[0]).Text = "Client ID.";
+                                ((Label)clientIdLayout.Children[1]).Text = TMPString;
 
                             }
                             else
                             {
-                                ((Label)newRosesStackLayoutBalanceCardNumber.Children[0]).Text = "";
-                                ((Label)newRosesStackLayoutBalanceCardNumber.Children[1]).Text = AppResources.TaptoLinkorOrderCard;
+                                ((Label)clientIdLayout.Children[0]).Text = "";
+                                ((Label)clientIdLayout.Children[1]).Text = AppResources.TaptoLinkorOrderCard;
                             }
 
                         }
@@ -243,8 +243,8 @@ namespace SelraRia.Views {
                             // A null client ID is stored as "", so later reads of it do not get
                             // null.
                             Settings.Default.UserDetails.SelraRiaCardClientID = "";
-                            ((Label)newRosesStackLayoutBalanceCardNumber.Children[0]).Text = "";
-                            ((Label)newRosesStackLayoutBalanceCardNumber.Children[1]).Text = AppResources.TaptoLinkorOrderCard;
+                            ((Label)clientIdLayout.Children[0]).Text = "";
+                            ((Label)clientIdLayout.Children[1]).Text = AppResources.TaptoLinkorOrderCard;
 
                         }
 

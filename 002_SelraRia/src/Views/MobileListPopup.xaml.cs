@@ -36,10 +36,10 @@ namespace SelraRia.Views
             {
                 // Case-insensitive substring match on Title; an empty box shows the full list
                 // above.
-                var movies = list.Where(x => x.Title.ToLower().Contains(e.NewTextValue.ToLower())).ToList();
+                var searchResult = list.Where(x => x.Title.ToLower().Contains(e.NewTextValue.ToLower())).ToList();
 
                 AccountsList.ItemsSource = null;
-                AccountsList.ItemsSource = movies;
+                AccountsList.ItemsSource = searchResult;
             }
         }
         /// <summary>
