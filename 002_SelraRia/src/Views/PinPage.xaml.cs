@@ -363,7 +363,8 @@ namespace SelraRia.Views
                             await Navigation.PushPopupAsync(oPresenter);
                             // The handler is attached after the push and runs when the code popup
                             // closes, whether or not a code was entered. It reads the typed code
-                            // from the popup's BindingContext, which throws if that is null.
+                            // from the popup's BindingContext; when that is null (cancelled), the
+                            // catch below shows the error instead of the app crashing.
                             oPresenter.Disappearing += async (sender3, e3) =>
                             {
                               try
