@@ -123,11 +123,7 @@ namespace SelraRia.TopupViews
                     }
                     else
                     {
-                        await Task.Delay(3000);
-                        if (Navigation.NavigationStack.Contains(this))
-                        {
-                            checkStatus(strTransactionID);
-                        }
+                        checkStatusLater(strTransactionID);
                     }
                 }
                 else
@@ -156,11 +152,19 @@ namespace SelraRia.TopupViews
             {
                 // Any exception, including a reply over the buffer limit or one that is not JSON,
                 // sends the same status request again after a pause while the page is still shown.
-                await Task.Delay(3000);
-                if (Navigation.NavigationStack.Contains(this))
-                {
-                    checkStatus(strTransactionID);
-                }
+                checkStatusLater(strTransactionID);
+            }
+        }
+
+        /// <summary>
+        /// Checks the status again after a pause, unless the page has been left by then.
+        /// </summary>
+        async void checkStatusLater(String strTransactionID)
+        {
+            await Task.Delay(3000);
+            if (Navigation.NavigationStack.Contains(this))
+            {
+                checkStatus(strTransactionID);
             }
         }
 
