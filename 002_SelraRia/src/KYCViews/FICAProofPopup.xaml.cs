@@ -123,8 +123,8 @@ namespace SelraRia.KYCViews
                 var requestContent = new StringContent(oAuthorization);
                 requestContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
                 HttpResponseMessage response = await httpClient.PostAsync("UploadFICA", requestContent);
-                // The loader is removed before the response is inspected; the catch path never
-                // removes it if the post itself throws.
+                // The loader is removed before the response is inspected, and by the catch below
+                // if the post itself throws.
                 await Navigation.RemovePopupPageAsync(oPageLoader);
                 if (response.IsSuccessStatusCode)
                 {
@@ -180,6 +180,7 @@ namespace SelraRia.KYCViews
             }
             catch (Exception err)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Helpers.Settings.Default.ShowError(err.Message);
             }
         }
