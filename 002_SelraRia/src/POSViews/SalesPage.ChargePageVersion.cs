@@ -130,10 +130,11 @@ namespace SelraRia.POSViews
                     // while the label reads exactly "Amount Payable".
                     if (btn.Text.Equals("Amount Payable"))
                     {
-                        // A cancelled prompt returns null, and Convert.ToDecimal(null) gives 0, so
-                        // cancelling sets the amount to zero. Text that is not a number throws and
-                        // is swallowed below, which leaves the previous amount unchanged.
+                        // A cancelled prompt returns null and leaves the amount as it was. Text that
+                        // is not a number throws and is swallowed below, which also leaves the
+                        // previous amount unchanged.
                         string amount = await DisplayPromptAsync("Specify Amount!", "");
+                        if (amount == null) return;
 
                         try
                         {
@@ -159,6 +160,7 @@ namespace SelraRia.POSViews
                      {
 
                          string amount = await DisplayPromptAsync("Specify Amount!", "");
+                         if (amount == null) return;
 
                          try
                          {
@@ -203,6 +205,7 @@ namespace SelraRia.POSViews
                         if (!Convert.ToBoolean(await SecureStorage.GetAsync("AllowConfigureAmount")))
                         {
                             string amount = await DisplayPromptAsync("Specify Amount!", "");
+                            if (amount == null) return;
 
                             try
                             {
@@ -230,6 +233,7 @@ namespace SelraRia.POSViews
                          if (!Convert.ToBoolean(await SecureStorage.GetAsync("AllowConfigureAmount")))
                      {
                          string amount = await DisplayPromptAsync("Specify Amount!", "");
+                         if (amount == null) return;
 
                          try
                          {
