@@ -306,6 +306,8 @@ namespace SelraRia
 
                                             oOTPPopupPage.Disappearing += async (object sender3, EventArgs e3) =>
                                             {
+                                              try
+                                              {
                                                 // The id is read from the first Login response,
                                                 // which the closure keeps alive until the popup
                                                 // closes.
@@ -414,6 +416,11 @@ namespace SelraRia
                                                     catch (Exception)
                                                     { }
                                                 }
+                                              }
+                                              catch (Exception ex)
+                                              {
+                                                  Settings.Default.ShowError(ex.Message);
+                                              }
                                             };
                                         }
                                         else
@@ -512,6 +519,8 @@ namespace SelraRia
                 // page created here.
                 oPinPage.Disappearing += async (sender2, e2) =>
                 {
+                  try
+                  {
                     string pin = (string)oPinPage.BindingContext;
 
                     if (string.IsNullOrWhiteSpace(pin))
@@ -555,9 +564,8 @@ namespace SelraRia
                             { "SessionToken", Settings.Default.UserToken }
                         };
 
-                        // This request has no try/catch of its own. An exception inside the
-                        // handler is not caught by the outer try, which only covers setup and the
-                        // modal push.
+                        // The outer try only covers setup and the modal push, so this handler has
+                        // its own.
                         await Navigation.PushPopupAsync(oPageLoader);
 
                         var Startcontent = new FormUrlEncodedContent(ForgotStart);
@@ -578,6 +586,8 @@ namespace SelraRia
 
                                 oOTPPopupPage.Disappearing += async (object sender3, EventArgs e3) =>
                                 {
+                                  try
+                                  {
                                     if (oOTPPopupPage.BindingContext != null)
                                     {
                                         // The transaction id comes from the ForgotPasswordStart
@@ -680,6 +690,11 @@ namespace SelraRia
                                         catch (Exception)
                                         { }
                                     }
+                                  }
+                                  catch (Exception ex)
+                                  {
+                                      Settings.Default.ShowError(ex.Message);
+                                  }
                                 };
                             }
                             else
@@ -716,6 +731,11 @@ namespace SelraRia
                             });
                         }
                     }
+                  }
+                  catch (Exception ex)
+                  {
+                      Settings.Default.ShowError(ex.Message);
+                  }
                 };
 
                 await Navigation.PushModalAsync(oPinPage);
