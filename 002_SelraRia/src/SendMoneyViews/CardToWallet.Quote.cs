@@ -60,11 +60,11 @@ namespace SelraRia.SendMoneyViews
                     var oResult = JsonConvert.DeserializeObject<dynamic>((string)oResponse.ResponseData);
                     foreach (dynamic oSender in oResult)
                     {
-                        // Only a USD to ZAR entry is kept, whatever From and To were sent. If
-                        // several match, the last one wins; if none match, ExchangeRate keeps its
-                        // earlier value.
+                        // Only the entry from USD, the card's currency, to the user's currency is
+                        // kept, whatever From and To were sent. If several match, the last one
+                        // wins; if none match, ExchangeRate keeps its earlier value.
                         if (oSender.FromCurrencyCode == "USD"
-                            && oSender.ToCurrencyCode == "ZAR")
+                            && oSender.ToCurrencyCode == Settings.Default.UserProfile.UserCurrencyDetails.RealCurrencyCode)
                             ExchangeRate = oSender;
                     }
                     // The loader is removed before PageEntry so the page is not left behind the
