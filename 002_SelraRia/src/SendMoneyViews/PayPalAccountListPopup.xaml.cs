@@ -143,9 +143,9 @@ namespace SelraRia.SendMoneyViews
                 oPayPalAccountPopup.Disappearing += async (sender2, e2) =>
 
                 {
-                    // A non-null context means the user entered an account; the values are read
-                    // back from mTransactionSummary, which that popup was given.
-                    if (oPayPalAccountPopup.BindingContext != null)
+                    // "Continue" means the user entered an account; the values are read back from
+                    // mTransactionSummary, which that popup was given.
+                    if (oPayPalAccountPopup.BindingContext.ToString() == "Continue")
                     {
                         var selectedItem = new ListItems()
 
