@@ -88,8 +88,8 @@ namespace SelraRia.Views
         async void Forgot_Clicked(object sender, EventArgs e)
         {
             // This try covers only building and showing the PIN page. Exceptions raised later
-            // inside the Disappearing handlers run after this method has returned, so this catch
-            // never sees them.
+            // inside the Disappearing handlers run after this method has returned, so each handler
+            // has its own.
             try
             {
 
@@ -99,6 +99,8 @@ namespace SelraRia.Views
                 // closes. The PIN page passes the entered PIN back through its BindingContext.
                 oPinPage.Disappearing += async (sender2, e2) =>
                 {
+                  try
+                  {
 
                     string PIN = (string)oPinPage.BindingContext;
 
@@ -162,6 +164,8 @@ namespace SelraRia.Views
                                 // the user dismissed it without entering a code.
                                 oOTPPopupPage.Disappearing += async (sender3, e3) =>
                                 {
+                                  try
+                                  {
                                     if (oOTPPopupPage.BindingContext != null)
                                     {
                                         // ResponseData from the start call is sent back as
@@ -199,9 +203,10 @@ namespace SelraRia.Views
                                                 string DeviceToken = JsonDe2.DeviceToken;
                                                 string SessionToken = JsonDe2.SessionToken;
 
-                                                // The new tokens go into secure storage only. The
-                                                // Settings.Default values used for requests in this
-                                                // page are not updated here.
+                                                // The new tokens go to Settings, which later requests
+                                                // send, and to secure storage.
+                                                Settings.Default.UserToken = SessionToken;
+                                                Settings.Default.DeviceKey = DeviceToken;
                                                 CrossSecureStorage.Current.SetValue("DeviceKey", DeviceToken);
                                                 CrossSecureStorage.Current.SetValue("UserToken", SessionToken);
                                                 CrossSecureStorage.Current.SetValue("EmailAddress", lblEmail.Text);
@@ -269,6 +274,11 @@ namespace SelraRia.Views
                                         }
                                     }
 
+                                  }
+                                  catch (Exception ex)
+                                  {
+                                      Settings.Default.ShowError(ex.Message);
+                                  }
                                 };
 
                             }
@@ -320,6 +330,11 @@ namespace SelraRia.Views
                         Device.BeginInvokeOnMainThread(async () => await DisplayAlert("Alert", "Please Provide a Pin Code", "OK"));
                     }
 
+                  }
+                  catch (Exception ex)
+                  {
+                      Settings.Default.ShowError(ex.Message);
+                  }
                 };
                 await Navigation.PushModalAsync(oPinPage);
 
@@ -419,7 +434,7 @@ namespace SelraRia.Views
 
                 imgUser.Source = ImageSource.FromStream(() =>
                 {
-                    return file.GetStream();
+                    return new MemoryStream(Convert.FromBase64String(ImageString));
                 });
                 imgUser.IsVisible = true; imgHolder.IsVisible = false;
 
@@ -555,6 +570,7 @@ namespace SelraRia.Views
             }
             catch (Exception ex)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(ex.Message);
             }
         }
