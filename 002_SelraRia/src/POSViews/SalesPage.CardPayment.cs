@@ -258,6 +258,7 @@ var response = await oHttpResponseMessage.Content.ReadAsStringAsync();
             }
             catch (Exception ex)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 SelraRia.Helpers.Settings.Default.ShowError(ex.Message);
             }
         }
