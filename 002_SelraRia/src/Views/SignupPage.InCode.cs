@@ -139,7 +139,7 @@ namespace SelraRia.Views
 
             txtPhoneNumber = CreateEntry("PhoneNumber");
             txtPhoneNumber.Keyboard = Keyboard.Telephone;
-            txtPhoneNumber.Behaviors.Add(new EntryLengthValidatorBehavior { MaxLength = 11 });
+            txtPhoneNumber.Behaviors.Add(new EntryLengthValidatorBehavior { MaxLength = 12 });
 
             var countryPhoneGrid = new Grid
             {
@@ -632,8 +632,8 @@ namespace SelraRia.Views
                     return;
                 }
 
-                // Accepts 10 or 12 characters after trimming, while the entry's length behavior is
-                // set to 11; a leading "+" counts toward the length here but is stripped before
+                // Accepts 10 or 12 characters after trimming, the most the entry's length behavior
+                // allows; a leading "+" counts toward the length here but is stripped before
                 // sending.
                 if (PhoneNumber.Length != 12 && PhoneNumber.Length != 10)
                 {
