@@ -25,6 +25,8 @@ namespace SelraRia.Views
             // in the alert branch below.
             oPinPage.Disappearing += async (sender2, e2) =>
              {
+               try
+               {
                  // PinPage hands the entered PIN back through its BindingContext; a non-string
                  // value would throw here.
                  string PIN = (string)oPinPage.BindingContext;
@@ -113,6 +115,12 @@ namespace SelraRia.Views
                          });
                      }
                  }
+               }
+               catch (Exception ex)
+               {
+                   try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
+                   Settings.Default.ShowError(ex.Message);
+               }
              };
              await Navigation.PushModalAsync(oPinPage);
         }
