@@ -216,9 +216,10 @@ namespace SelraRia.CardViews
                     // inside this handler.
                     var item = (ListItems)oCountryPage.BindingContext;
                     txtPickCountry.Text = item.Title;
-                    // Overwrites the CountryID given in the constructor, so the order uses the
-                    // picked country. CountryPhoneCode is not updated here.
+                    // Overwrites the CountryID and dialling code given in the constructor, so the
+                    // order uses the picked country.
                     mTransactionSummary.CountryID = item.Extra2;
+                    mTransactionSummary.CountryPhoneCode = item.Description;
                 };
                 await Navigation.PushPopupAsync(oCountryPage);//
                 // The country popup is pushed above the loader, so the loader is removed from
