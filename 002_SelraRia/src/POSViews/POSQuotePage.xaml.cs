@@ -215,6 +215,7 @@ namespace SelraRia.POSViews
             }
             catch (Exception ex)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader); } catch (Exception) { }
                 Settings.Default.ShowError(ex.Message);
 
 

@@ -341,6 +341,7 @@ namespace SelraRia.ProductViews
             }
             catch (Exception ex)
             {
+                try { await Navigation.RemovePopupPageAsync(oPageLoader, true); } catch (Exception) { }
                 SelraRia.Helpers.Settings.Default.ShowError(ex.Message);
             }
         }
