@@ -101,6 +101,16 @@ namespace SelraRia.SettingViews
                             IncludeCountry = false;
                         }
 
+                        if (featureType == CountryFeatures.EnableAgencyCashPickup && country.EnableAgencyCashPickup == "False")
+                        {
+                            IncludeCountry = false;
+                        }
+
+                        if (featureType == CountryFeatures.EnableSelraRiaNFC && country.EnableSelraRiaNFC == "False")
+                        {
+                            IncludeCountry = false;
+                        }
+
                         if (IncludeCountry)
                         {
                             // Items are appended to list, which is cleared before the loop, so
