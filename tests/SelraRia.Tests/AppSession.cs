@@ -81,6 +81,9 @@ namespace SelraRia.Tests
 
         public void Click(string text) => Phone.Click(Button(text));
 
+        /// <summary>While set, the app's requests go to a loopback port where nothing listens, as with the phone's network lost.</summary>
+        public bool NetworkLost { set => Helpers.Settings.Default.ApiUrl = value ? "http://127.0.0.1:9/" : Api.Url; }
+
         public bool Shows(string text) => PhoneHost.VisibleTexts(Page).Any(t => t.Contains(text));
 
         /// <summary>Types a PIN on the PIN page's keypad and confirms it.</summary>

@@ -57,16 +57,26 @@ namespace SelraRia.Tests.Jobs
             using var app = OpenPos();
             app.Click("LIBRARY");
             Pick(app, "Sandwich");
-            CrossPayPalManager.NextScanCardResult = new ScanCardResult
-            {
-                Status = PayPalStatus.Successful,
-                Card = new ScannedCard { CardNumber = "4111111111111111", Cvv = "321", ExpiryMonth = 7, ExpiryYear = 2029 }
-            };
             app.State.Gateways.CardReloadPaid = true;
-            Pay(app, R.reloadCreditCardOption);
-            Assert.IsType<Views.SummaryPopup>(app.Page);
-            app.Phone.Type(app.Named<Entry>("txtReference"), "Table 4");
-            app.Click(R.@continue);
+            foreach (var networkLost in new[] { true, false })
+            {
+                CrossPayPalManager.NextScanCardResult = new ScanCardResult
+                {
+                    Status = PayPalStatus.Successful,
+                    Card = new ScannedCard { CardNumber = "4111111111111111", Cvv = "321", ExpiryMonth = 7, ExpiryYear = 2029 }
+                };
+                Pay(app, R.reloadCreditCardOption);
+                Assert.IsType<Views.SummaryPopup>(app.Page);
+                app.Phone.Type(app.Named<Entry>("txtReference"), "Table 4");
+                app.NetworkLost = networkLost;
+                app.Click(R.@continue);
+                if (networkLost)
+                {
+                    Assert.IsType<Views.ErrorMessagePopup>(app.Page);
+                    Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, p => p is Views.PageLoader);
+                    app.Click(R.Ok);
+                }
+            }
             app.Phone.WaitFor(() => global::Terminal.Printer.Printed.Contains("Type: Credit Card"));
 
             Assert.Contains("Sandwich\t\t45.50", global::Terminal.Printer.Printed);

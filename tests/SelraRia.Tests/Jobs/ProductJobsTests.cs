@@ -96,7 +96,7 @@ namespace SelraRia.Tests.Jobs
         }
 
         [Fact]
-        public void BuyAirtimeForAnInvalidNumberShowsTheApiMessage()
+        public void BuyAirtimeForAnInvalidNumberOrWithTheNetworkLostShowsWhyAndBuysNothing()
         {
             using var app = Thandi();
             OpenVodacomR29Airtime(app);
@@ -108,6 +108,13 @@ namespace SelraRia.Tests.Jobs
             Assert.IsType<ProductViews.NetworkProductBuyPopup>(app.Page);
             Assert.Empty(app.State.Orders);
             Assert.Equal(2500m, UserOf(app, "thandi@example.com").Balance);
+
+            app.Phone.Type(app.Named<Entry>("txtTelephoneNumber"), "0729876543");
+            app.NetworkLost = true;
+            app.Click(R.@continue);
+            Assert.IsType<ErrorMessagePopup>(app.Page);
+            Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, p => p is PageLoader);
+            Assert.Empty(app.State.Orders);
         }
 
         [Fact]
@@ -173,7 +180,9 @@ namespace SelraRia.Tests.Jobs
             Assert.True(app.Shows("maxiRand : 150.00") && app.Shows("maxiRand : 120.00"));
             Pick(app, "SelraRia Prepaid Card ZAR");
             app.Phone.Type(app.Named<Entry>("txtName"), "Thandi Mokoena");
-            app.Phone.Type(app.Named<Entry>("txtTelephoneNumber"), "0821234567");
+            app.Phone.Type(app.Named<Entry>("txtTelephoneNumber"), "0712345678");
+            app.Phone.Tap(app.Named<Label>("txtPickCountry"));
+            Pick(app, "Kenya");
             app.Phone.Type(app.Named<Entry>("txtAddress1"), "12 Long Street, Cape Town");
             app.Phone.Type(app.Named<Entry>("txtAddress3"), "8001");
             app.Click(R.@continue);
@@ -181,7 +190,7 @@ namespace SelraRia.Tests.Jobs
             var order = Assert.Single(app.State.Orders);
             Assert.Equal("CardOrder", order.Kind);
             Assert.Equal("SelraRia Prepaid Card ZAR", (string)order.Details["Product"]);
-            Assert.Equal("12 Long Street, Cape Town", (string)order.Details["AddressOne"]);
+            Assert.Equal(("12 Long Street, Cape Town", "254712345678", "3"), ((string)order.Details["AddressOne"], (string)order.Details["PhoneNumber"], (string)order.Details["CountryID"]));
             Assert.Equal(2380m, UserOf(app, "thandi@example.com").Balance);
             Assert.True(app.Shows("Your Order has been received, we will fulfil your order within 3 days!"));
             app.Click("OK");

@@ -31,6 +31,12 @@ namespace SelraRia.Tests.Jobs
             app.Phone.Type(app.Named<Entry>("txtStreetCity"), "Soweto");
             app.Phone.Type(app.Named<Entry>("txtPostalCode"), "1804");
             var photo = TakePhoto(app, R.TakeDocumentPicture);
+            app.NetworkLost = true;
+            app.Click(R.@continue);
+            Assert.IsType<Views.ErrorMessagePopup>(app.Page);
+            Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, p => p is Views.PageLoader);
+            app.Click(R.Ok);
+            app.NetworkLost = false;
             Submit(app);
             Assert.Equal(Color.DarkOrange, app.Named<IconImage>("imgProof").IconColor);
 
@@ -115,6 +121,14 @@ namespace SelraRia.Tests.Jobs
             using var app = AppSession.Start(("DeviceKey", "DK-THANDI-PHONE"));
             app.LogIn("thandi@example.com", "1234");
             OpenMenu(app);
+            NextPhoto(app);
+            app.NetworkLost = true;
+            app.Phone.Tap(app.Phone.FindAll<IconImage>().Single(i => i.Icon == "ion-ios-camera"));
+            Assert.IsType<Views.ErrorMessagePopup>(app.Page);
+            Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, p => p is Views.PageLoader);
+            app.Click(R.Ok);
+            app.NetworkLost = false;
+
             var photo = NextPhoto(app);
             app.Phone.Tap(app.Phone.FindAll<IconImage>().Single(i => i.Icon == "ion-ios-camera"));
             Assert.True(app.Shows("Profile Picture Updated Successfully!"));

@@ -53,6 +53,16 @@ namespace SelraRia.Tests.Jobs
             Assert.IsType<SignupPage>(app.Page);
             Assert.Null(app.State.FindUserByEmail("lerato-at-example.com"));
             Assert.Null(app.State.LastOtp("27825550199"));
+
+            // The network is lost: the failure shows over the form, without the loader.
+            app.NetworkLost = true;
+            app.Phone.Type(app.Named<Entry>("txtEmail"), "lerato@example.com");
+            app.Click("Continue");
+            app.EnterPin("2468");
+            ShownMessage(app);
+            Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, p => p is PageLoader);
+            CloseMessage(app);
+            Assert.IsType<SignupPage>(app.Page);
         }
 
         [Fact]
@@ -111,6 +121,13 @@ namespace SelraRia.Tests.Jobs
             using var app = AppSession.Start(("DeviceKey", "DK-THANDI-PHONE"));
             app.Click(AppResources.SignIn);
             app.Phone.Type(app.Named<Entry>("txtEmail"), "thandi@example.com");
+            app.NetworkLost = true;
+            app.Click(AppResources.forgotPin);
+            app.EnterPin("8642");
+            ShownMessage(app);
+            CloseMessage(app);
+            app.NetworkLost = false;
+
             app.Click(AppResources.forgotPin);
             app.EnterPin("8642");
             EnterOtp(app, app.State.LastOtp("thandi@example.com"));
@@ -133,12 +150,41 @@ namespace SelraRia.Tests.Jobs
             using var app = AppSession.Start(("DeviceKey", "DK-THANDI-PHONE"));
             app.LogIn("thandi@example.com", "1234");
             OpenMenu(app);
+            app.NetworkLost = true;
+            TapCell(app, AppResources.forgotPin);
+            app.EnterPin("8642");
+            ShownMessage(app);
+            CloseMessage(app);
+            app.NetworkLost = false;
+
             TapCell(app, AppResources.forgotPin);
             app.EnterPin("8642");
             EnterOtp(app, app.State.LastOtp("thandi@example.com"));
 
             Assert.Equal("PIN Reset Completed Successfully!", ShownMessage(app));
             Assert.Equal("8642", app.State.FindUserByEmail("thandi@example.com").PIN);
+        }
+
+        /// <summary>The connection is lost while the one-time code is typed: signing in on a new device and both PIN resets show the failure.</summary>
+        [Fact]
+        public void AConnectionLostAtTheCodeStepShowsTheFailure()
+        {
+            var toTheCode = new (string DeviceKey, Action<AppSession> Steps)[]
+            {
+                (null, app => { app.Phone.Run(() => app.Named<CarouselView.FormsPlugin.Abstractions.CarouselViewControl>("carousel").Position = 4); app.Click(AppResources.SignIn); app.Phone.Type(app.Named<Entry>("txtEmail"), "thandi@example.com"); app.Click(AppResources.login); app.EnterPin("1234"); }),
+                ("DK-THANDI-PHONE", app => { app.Click(AppResources.SignIn); app.Phone.Type(app.Named<Entry>("txtEmail"), "thandi@example.com"); app.Click(AppResources.forgotPin); app.EnterPin("8642"); }),
+                ("DK-THANDI-PHONE", app => { app.LogIn("thandi@example.com", "1234"); OpenMenu(app); TapCell(app, AppResources.forgotPin); app.EnterPin("8642"); }),
+            };
+            foreach (var (deviceKey, steps) in toTheCode)
+            {
+                using var app = deviceKey == null ? AppSession.Start() : AppSession.Start(("DeviceKey", deviceKey));
+                steps(app);
+                Assert.IsType<OTPPopupPage>(app.Page);
+                var otp = app.State.LastOtp("thandi@example.com");
+                app.Api.DisposeAsync().AsTask().GetAwaiter().GetResult();
+                EnterOtp(app, otp);
+                ShownMessage(app);
+            }
         }
 
         [Fact]

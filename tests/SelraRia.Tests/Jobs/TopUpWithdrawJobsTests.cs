@@ -295,7 +295,7 @@ namespace SelraRia.Tests
             }
         }
 
-        /// <summary>A new PayPal account is saved with the withdrawal, and picked from the list the next time.</summary>
+        /// <summary>A cancelled new PayPal account is not taken; an entered one is saved with the withdrawal, and picked from the list the next time.</summary>
         [Fact]
         public void WithdrawToPayPal_ANewAccountThenTheSavedOne()
         {
@@ -303,6 +303,9 @@ namespace SelraRia.Tests
             Open(app, "Withdraw", "PayPal");
             app.Click("50");
             app.Click(R.@continue);
+            app.Click("New Account");
+            app.Click(R.Cancel);
+            Assert.IsType<SendMoneyViews.PayPalAccountListPopup>(app.Page);
             app.Click("New Account");
             Type(app, "txtAccountName", "Thandi Mokoena");
             Type(app, "txtEmail", "thandi.pay@example.com");

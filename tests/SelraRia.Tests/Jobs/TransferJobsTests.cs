@@ -187,6 +187,17 @@ namespace SelraRia.Tests.Jobs
             app.Click(AppResources.@continue);
             Assert.True(app.Shows(AppResources.ABeneficiaryMailHasBeenSent));
             Assert.Equal((2550m - taken, 250m - fromCard), (thandi.Balance, card.Balance));
+
+            // A dollar user's card-to-wallet quote uses the dollar-to-dollar rate of one.
+            var jean = app.State.FindUserByEmail("jean@example.com");
+            var jeanCard = app.State.Cards.Single(c => c.CardID == "700200");
+            (jean.CardID, jeanCard.LinkedUserId) = (jeanCard.CardID, jean.Id);
+            app.StartPhone(("DeviceKey", "DK-JEAN-PHONE"));
+            app.LogIn("jean@example.com", "4321");
+            OpenPayMenu(app);
+            app.Click("Card to wallet");
+            app.Click("50");
+            Assert.True(app.Shows(AppResources.ExchRate + ": 1.00"));
         }
 
         [Fact]
