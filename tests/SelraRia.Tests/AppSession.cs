@@ -84,6 +84,9 @@ namespace SelraRia.Tests
         /// <summary>While set, the app's requests go to a loopback port where nothing listens, as with the phone's network lost.</summary>
         public bool NetworkLost { set => Helpers.Settings.Default.ApiUrl = value ? "http://127.0.0.1:9/" : Api.Url; }
 
+        /// <summary>Whether the loader popup is anywhere in the popup stack, shown or under another popup.</summary>
+        public bool LoaderShown => Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Any(p => p is Views.PageLoader);
+
         public bool Shows(string text) => PhoneHost.VisibleTexts(Page).Any(t => t.Contains(text));
 
         /// <summary>Types a PIN on the PIN page's keypad and confirms it.</summary>

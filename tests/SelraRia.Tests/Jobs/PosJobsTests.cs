@@ -73,7 +73,7 @@ namespace SelraRia.Tests.Jobs
                 if (networkLost)
                 {
                     Assert.IsType<Views.ErrorMessagePopup>(app.Page);
-                    Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, p => p is Views.PageLoader);
+                    Assert.False(app.LoaderShown);
                     app.Click(R.Ok);
                 }
             }
@@ -84,7 +84,7 @@ namespace SelraRia.Tests.Jobs
             Assert.Equal((45.50m, "Credit Card"), (sale.Amount, (string)sale.Details["PaymentType"]));
             Assert.Equal(1045.50m, Merchant(app).Balance);
             Assert.True(app.Shows(R.Youraccountisreloaded));
-            Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, p => p is Views.PageLoader);
+            Assert.False(app.LoaderShown);
             app.Click(R.Ok);
             app.Phone.WaitFor(() => app.Page is Views.LandingPage);
         }

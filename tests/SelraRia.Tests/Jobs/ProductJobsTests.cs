@@ -113,7 +113,7 @@ namespace SelraRia.Tests.Jobs
             app.NetworkLost = true;
             app.Click(R.@continue);
             Assert.IsType<ErrorMessagePopup>(app.Page);
-            Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, p => p is PageLoader);
+            Assert.False(app.LoaderShown);
             Assert.Empty(app.State.Orders);
         }
 

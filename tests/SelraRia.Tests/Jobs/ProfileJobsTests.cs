@@ -34,7 +34,7 @@ namespace SelraRia.Tests.Jobs
             app.NetworkLost = true;
             app.Click(R.@continue);
             Assert.IsType<Views.ErrorMessagePopup>(app.Page);
-            Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, p => p is Views.PageLoader);
+            Assert.False(app.LoaderShown);
             app.Click(R.Ok);
             app.NetworkLost = false;
             Submit(app);
@@ -125,7 +125,7 @@ namespace SelraRia.Tests.Jobs
             app.NetworkLost = true;
             app.Phone.Tap(app.Phone.FindAll<IconImage>().Single(i => i.Icon == "ion-ios-camera"));
             Assert.IsType<Views.ErrorMessagePopup>(app.Page);
-            Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, p => p is Views.PageLoader);
+            Assert.False(app.LoaderShown);
             app.Click(R.Ok);
             app.NetworkLost = false;
 

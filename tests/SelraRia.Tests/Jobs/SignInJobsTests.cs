@@ -60,7 +60,7 @@ namespace SelraRia.Tests.Jobs
             app.Click("Continue");
             app.EnterPin("2468");
             ShownMessage(app);
-            Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, p => p is PageLoader);
+            Assert.False(app.LoaderShown);
             CloseMessage(app);
             Assert.IsType<SignupPage>(app.Page);
         }

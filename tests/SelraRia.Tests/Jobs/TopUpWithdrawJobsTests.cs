@@ -59,7 +59,7 @@ namespace SelraRia.Tests
             app.Click(R.@continue);
 
             Assert.Equal(R.Youraccountisreloaded, Message(app));
-            Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, p => p is PageLoader);
+            Assert.False(app.LoaderShown);
             var reload = Assert.Single(app.State.Reloads);
             Assert.Equal(("CreditCard", "Completed", 100m), (reload.Kind, reload.Status, reload.Amount));
             Assert.Equal(2600m, User(app).Balance);
